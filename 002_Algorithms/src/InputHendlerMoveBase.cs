@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class InputHendlerMoveBase : W2Input
+{
+    protected bool mKeyStay;
+
+    public InputHendlerMoveBase()
+    {
+
+    }
+}

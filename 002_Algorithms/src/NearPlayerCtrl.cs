@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class NearPlayerCtrl : MonoBehaviour
+{
+	void Start ()
+    {
+		
+	}
+	
+	void Update ()
+    {
+	
+	}
+}

@@ -1,0 +1,6 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class UIFriendInfo : UIGridWithValueHandle<UIFriend_Cell_Info, GameGuild> {
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UIHeroGodInfoHandler : UIHandler
+{
+    void Start()
+    {
+        Disable();
+    }
+}

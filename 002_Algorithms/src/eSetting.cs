@@ -1,0 +1,9 @@
+public enum eSetting
+{
+    Bulletin,
+    Setting,
+    Account,
+    CustomerService,
+    Billing,
+    Social
+}

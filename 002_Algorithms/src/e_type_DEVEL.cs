@@ -1,0 +1,8 @@
+public enum e_type_DEVEL
+{
+    LEVEL,
+    BUSINESS,
+    MILIT,
+    TECH,
+    FAITH
+}
