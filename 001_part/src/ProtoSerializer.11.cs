@@ -229,10 +229,10 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
         int tmpNewRecruitSoulId;
         // For example, newRecruitSoulId 3 and recruitSoulId 7 give the bytes 08 03 10 07; a
         // negative value takes ten bytes, because int32 varints are sign-extended to 64 bits.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpNewRecruitSoulId = instance.newRecruitSoulId, dest);
         int tmpRecruitSoulId;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpRecruitSoulId = instance.recruitSoulId, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)instance, dest);
     }
@@ -289,7 +289,7 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
             // Read below accepts both forms.
             foreach (long item in tmpIds)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt64(item, dest);
             }
         }
@@ -298,27 +298,27 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
         // here is skipped when it is zero, so a reader creating a new object sees the same zero
         // from the default.
         if((tmpGiveMoney = instance.giveMoney1) != 0) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmpGiveMoney, dest);
         }
         int tmpGiveMoney2;
         if((tmpGiveMoney2 = instance.giveMoney2) != 0) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmpGiveMoney2, dest);
         }
         int tmpGiveMoney3;
         if((tmpGiveMoney3 = instance.giveMoney3) != 0) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmpGiveMoney3, dest);
         }
         int tmpGiveElite;
         if((tmpGiveElite = instance.giveElite) != 0) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmpGiveElite, dest);
         }
         int tmpGivePrestige;
         if((tmpGivePrestige = instance.givePrestige) != 0) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmpGivePrestige, dest);
         }
         List<global::Proto_JavaNet.MailItem> tmpItems;
@@ -373,7 +373,7 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     // In the packed form, HasSubValue keeps returning true until the block's
                     // declared length is used up; for example, 0A 02 05 09 yields ids 5 and 9.
                     global::ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-                    while (ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) {
+                    while (ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) {
                         tmpIds.Add(source.ReadInt64());
                     }
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
@@ -462,45 +462,45 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
         bool tmpIsWin;
         // Writing every scalar, even zero or false, makes each one present on the wire, so a Read
         // merging into an existing instance always overwrites these thirteen values.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteBoolean(tmpIsWin = instance.isWin, dest);
         int tmpTime;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpTime = instance.time, dest);
         int tmpHighestDamage;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpHighestDamage = instance.highestDamage, dest);
         int tmpPartLose;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpPartLose = instance.partLose, dest);
         int tmpSceneLose;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpSceneLose = instance.sceneLose, dest);
         int tmpScore;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpScore = instance.score, dest);
         int tmpRating;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpRating = instance.rating, dest);
         int tmpGuildManual;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpGuildManual = instance.guildManual, dest);
         int tmpGuildLevel;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpGuildLevel = instance.guildLevel, dest);
         int tmpRewardExp;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpRewardExp = instance.rewardExp, dest);
         int tmpRoleExp;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpRoleExp = instance.roleExp, dest);
         int tmpMoney;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
         // Field 12 carries money2 and field 13 carries money3; the temporary names differ from the
         // member names, so the field number is the one to check when changing this mapping.
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpMoney = instance.money2, dest);
         int tmpMoney2;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmpMoney2 = instance.money3, dest);
         List<global::Proto_JavaNet.ItemCount> tmpItemList;
         if((tmpItemList = instance.ItemList) != null) {

@@ -182,7 +182,7 @@ public sealed partial class ProtoSerializer : TypeModel
     if (obj.GetType() != typeof (Proto_JavaNet.C2SFindGoodsById))
       TypeModel.ThrowUnexpectedSubtype(typeof (Proto_JavaNet.C2SFindGoodsById), obj.GetType());
     long goodsId = obj.goodsId;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt64(goodsId, writer);
     // Extension data gathered by Read goes after the known field, so a message that is read and
     // written again keeps fields this class does not define.
@@ -227,35 +227,35 @@ public sealed partial class ProtoSerializer : TypeModel
     if (obj.GetType() != typeof (Proto_JavaNet.C2SFindOrder))
       TypeModel.ThrowUnexpectedSubtype(typeof (Proto_JavaNet.C2SFindOrder), obj.GetType());
     int pageIndex = obj.pageIndex;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(pageIndex, writer);
     int pageSize = obj.pageSize;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     ProtoWriter.WriteInt32(pageSize, writer);
     // The rank filters are skipped when they are zero. For example, rank_1 = 0 and rank_2 = 3
     // emits only field 4 with value 3.
     int rank1 = obj.rank_1;
     if (rank1 != 0)
     {
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       ProtoWriter.WriteInt32(rank1, writer);
     }
     int rank2 = obj.rank_2;
     if (rank2 != 0)
     {
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
       ProtoWriter.WriteInt32(rank2, writer);
     }
     int rank3 = obj.rank_3;
     if (rank3 != 0)
     {
-      ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
       ProtoWriter.WriteInt32(rank3, writer);
     }
     int rank4 = obj.rank_4;
     if (rank4 != 0)
     {
-      ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
       ProtoWriter.WriteInt32(rank4, writer);
     }
     // From here on, the int filters use -1 as the skip value instead of zero, so a zero is sent.
@@ -264,13 +264,13 @@ public sealed partial class ProtoSerializer : TypeModel
     int sortType = obj.sortType;
     if (sortType != -1)
     {
-      ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
       ProtoWriter.WriteInt32(sortType, writer);
     }
     int grade = obj.grade;
     if (grade != -1)
     {
-      ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
       ProtoWriter.WriteInt32(grade, writer);
     }
     string name = obj.name;
@@ -284,31 +284,31 @@ public sealed partial class ProtoSerializer : TypeModel
     int job = obj.job;
     if (job != -1)
     {
-      ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
       ProtoWriter.WriteInt32(job, writer);
     }
     int fightValueMin = obj.fightValueMin;
     if (fightValueMin != -1)
     {
-      ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
       ProtoWriter.WriteInt32(fightValueMin, writer);
     }
     int fightValueMax = obj.fightValueMax;
     if (fightValueMax != -1)
     {
-      ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
       ProtoWriter.WriteInt32(fightValueMax, writer);
     }
     int allMoneyMin = obj.allMoneyMin;
     if (allMoneyMin != -1)
     {
-      ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
       ProtoWriter.WriteInt32(allMoneyMin, writer);
     }
     int allMoneyMax = obj.allMoneyMax;
     if (allMoneyMax != -1)
     {
-      ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
       ProtoWriter.WriteInt32(allMoneyMax, writer);
     }
     // Unknown fields collected on read are appended after field 14.
@@ -446,7 +446,7 @@ public sealed partial class ProtoSerializer : TypeModel
     if (obj.GetType() != typeof (Proto_JavaNet.C2SFindOrderById))
       TypeModel.ThrowUnexpectedSubtype(typeof (Proto_JavaNet.C2SFindOrderById), obj.GetType());
     long orderId = obj.orderId;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt64(orderId, writer);
     ProtoWriter.AppendExtensionData(obj, writer);
   }
@@ -521,7 +521,7 @@ public sealed partial class ProtoSerializer : TypeModel
     Proto_JavaNet.C2SGetCountryMission.MissionType missonType = obj.missonType;
     // The header goes out before the switch. When the enum value is unmapped, the exception is
     // raised after the header has already been written.
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     switch (missonType)
     {
       case Proto_JavaNet.C2SGetCountryMission.MissionType.Daily:
@@ -591,7 +591,7 @@ public sealed partial class ProtoSerializer : TypeModel
   /// </summary>
   private static void Write(Proto_JavaNet.C2SGetCountryMission.MissionType obj, ProtoWriter writer)
   {
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     switch (obj)
     {
       case Proto_JavaNet.C2SGetCountryMission.MissionType.Daily:
@@ -669,7 +669,7 @@ public sealed partial class ProtoSerializer : TypeModel
     if (obj.GetType() != typeof (Proto_JavaNet.C2SGetPurchasePrice))
       TypeModel.ThrowUnexpectedSubtype(typeof (Proto_JavaNet.C2SGetPurchasePrice), obj.GetType());
     int itemModelId = obj.itemModelId;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(itemModelId, writer);
     ProtoWriter.AppendExtensionData(obj, writer);
   }
@@ -711,7 +711,7 @@ public sealed partial class ProtoSerializer : TypeModel
     if (obj.GetType() != typeof (Proto_JavaNet.C2SGetRoulette))
       TypeModel.ThrowUnexpectedSubtype(typeof (Proto_JavaNet.C2SGetRoulette), obj.GetType());
     int locationId = obj.locationId;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(locationId, writer);
     ProtoWriter.AppendExtensionData(obj, writer);
   }

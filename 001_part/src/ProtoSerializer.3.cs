@@ -84,7 +84,7 @@ public sealed partial class ProtoSerializer : TypeModel
 	{
 		if(instance.GetType() != typeof(global::Proto_JavaNet.Country)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Proto_JavaNet.Country), instance.GetType());
 		int num1 = instance.countryId;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num1, dest);
 		string str2 = instance.countryName;
 		if (str2 != null)
@@ -101,85 +101,85 @@ public sealed partial class ProtoSerializer : TypeModel
 		int num2 = instance.population;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num2, dest);
 		}
 		int num = instance.populationMax;
 		if (num != -1)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		int num3 = instance.heroCnt;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num3, dest);
 		}
 		int num4 = instance.money2;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num4, dest);
 		}
 		int num5 = instance.money1;
 		if (num5 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num5, dest);
 		}
 		int num6 = instance.god;
 		if (num6 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num6, dest);
 		}
 		int num7 = instance.countryLv;
 		if (num7 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num7, dest);
 		}
 		int num8 = instance.businessLv;
 		if (num8 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num8, dest);
 		}
 		int num9 = instance.militaryLv;
 		if (num9 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num9, dest);
 		}
 		int num10 = instance.teachnologyLv;
 		if (num10 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num10, dest);
 		}
 		int num11 = instance.faithLv;
 		if (num11 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num11, dest);
 		}
 		int num12 = instance.developmentType;
 		if (num12 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num12, dest);
 		}
 		int num13 = instance.winningCnt;
 		if (num13 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(16, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(16, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num13, dest);
 		}
 		int num14 = instance.failCnt;
 		if (num14 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(17, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(17, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num14, dest);
 		}
 		string str3 = instance.citizenBulletin;
@@ -388,7 +388,7 @@ public sealed partial class ProtoSerializer : TypeModel
 	{
 		if(instance.GetType() != typeof(global::Proto_JavaNet.CountryMember)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Proto_JavaNet.CountryMember), instance.GetType());
 		long num1 = instance.pid;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(num1, dest);
 		string str = instance.name;
 		if (str != null)
@@ -399,13 +399,13 @@ public sealed partial class ProtoSerializer : TypeModel
 		int num2 = instance.level;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num2, dest);
 		}
 		int num = instance.title;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		string str2 = instance.declaration;
@@ -417,25 +417,25 @@ public sealed partial class ProtoSerializer : TypeModel
 		int num3 = instance.contribution;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num3, dest);
 		}
 		int num4 = instance.twContribution;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num4, dest);
 		}
 		int num5 = instance.lwContribution;
 		if (num5 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num5, dest);
 		}
 		int num6 = instance.vipLevel;
 		if (num6 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num6, dest);
 		}
 		string str3 = instance.countryName;
@@ -447,31 +447,31 @@ public sealed partial class ProtoSerializer : TypeModel
 		int num7 = instance.countryFundMoney2;
 		if (num7 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num7, dest);
 		}
 		int num8 = instance.countryFundMoney3;
 		if (num8 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num8, dest);
 		}
 		int num9 = instance.personalMoney2;
 		if (num9 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num9, dest);
 		}
 		int num10 = instance.personalMoney3;
 		if (num10 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num10, dest);
 		}
 		int num11 = instance.ranking;
 		if (num11 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num11, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -660,12 +660,12 @@ public sealed partial class ProtoSerializer : TypeModel
 	{
 		if(instance.GetType() != typeof(global::Proto_JavaNet.CountryMission)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Proto_JavaNet.CountryMission), instance.GetType());
 		int num1 = instance.id;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num1, dest);
 		global::Proto_JavaNet.CountryMission.Type enumValue2 = instance.type;
 		if(enumValue2 != global::Proto_JavaNet.CountryMission.Type.Construction) // optional
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			switch (enumValue2)
 			{
 				case global::Proto_JavaNet.CountryMission.Type.Construction:
@@ -683,7 +683,7 @@ public sealed partial class ProtoSerializer : TypeModel
 		global::Proto_JavaNet.CountryMission.Property enumValue1 = instance.property;
 		if(enumValue1 != global::Proto_JavaNet.CountryMission.Property.Civilian) // optional
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			switch (enumValue1)
 			{
 				case global::Proto_JavaNet.CountryMission.Property.Civilian:
@@ -704,73 +704,73 @@ public sealed partial class ProtoSerializer : TypeModel
 		int num2 = instance.exp;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num2, dest);
 		}
 		int num = instance.exp_x;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		int num3 = instance.req_item1;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num3, dest);
 		}
 		int num4 = instance.honor1;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num4, dest);
 		}
 		int num5 = instance.req_item2;
 		if (num5 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num5, dest);
 		}
 		int num6 = instance.honor2;
 		if (num6 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num6, dest);
 		}
 		int num7 = instance.req_item3;
 		if (num7 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num7, dest);
 		}
 		int num8 = instance.honor3;
 		if (num8 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num8, dest);
 		}
 		int num9 = instance.target;
 		if (num9 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num9, dest);
 		}
 		int num10 = instance.money2;
 		if (num10 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num10, dest);
 		}
 		int num11 = instance.money3;
 		if (num11 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num11, dest);
 		}
 		global::Proto_JavaNet.DevelopmentType enumValue = instance.building;
 		if(enumValue != global::Proto_JavaNet.DevelopmentType.Office) // optional
 		{
-			ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
 			switch (enumValue)
 			{
 				case global::Proto_JavaNet.DevelopmentType.Office:
@@ -797,7 +797,7 @@ public sealed partial class ProtoSerializer : TypeModel
 		int num12 = instance.level;
 		if (num12 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(16, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(16, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num12, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);

@@ -27,14 +27,14 @@ public sealed partial class ProtoSerializer : TypeModel
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(GetAllCountryMemebers.S2CMsg), a.GetType());
 		}
-		List<CountryMember> members = a.members;
+		List<Proto_JavaNet.CountryMember> members = a.members;
 		if (members != null)
 		{
-			using (List<CountryMember>.Enumerator enumerator = members.GetEnumerator())
+			using (List<Proto_JavaNet.CountryMember>.Enumerator enumerator = members.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					CountryMember countryMember = enumerator.Current;
+					Proto_JavaNet.CountryMember countryMember = enumerator.Current;
 					// The header goes first, then the length-prefixed body. StartSubItem reserves
 					// room for the length and EndSubItem fills it in after the member's own Write
 					// has run, so these three calls must stay paired and in this order.
@@ -69,10 +69,10 @@ public sealed partial class ProtoSerializer : TypeModel
 					ProtoReader.NoteObject(s2CMsg, b);
 					a = s2CMsg;
 				}
-				List<CountryMember> list = a.members;
+				List<Proto_JavaNet.CountryMember> list = a.members;
 				if (list == null)
 				{
-					list = new List<CountryMember>();
+					list = new List<Proto_JavaNet.CountryMember>();
 				}
 				// Remembers field 1 so the do-while can consume consecutive field 1 entries in one
 				// pass. TryReadFieldHeader advances only when the next header matches; otherwise
@@ -81,11 +81,11 @@ public sealed partial class ProtoSerializer : TypeModel
 				int fieldNumber2 = b.FieldNumber;
 				do
 				{
-					List<CountryMember> list2 = list;
+					List<Proto_JavaNet.CountryMember> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(b);
 					// Each element is read with null, so every entry becomes a new CountryMember
 					// and is never merged into an earlier one.
-					CountryMember item = ProtoSerializer.Read(null, b);
+					Proto_JavaNet.CountryMember item = ProtoSerializer.Read((Proto_JavaNet.CountryMember)null, b);
 					ProtoReader.EndSubItem(token, b);
 					list2.Add(item);
 				}
@@ -343,7 +343,7 @@ public sealed partial class ProtoSerializer : TypeModel
 				{
 					List<GetCountryTreasuryAndSalary.Salary> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(b);
-					GetCountryTreasuryAndSalary.Salary item = ProtoSerializer.Read(null, b);
+					GetCountryTreasuryAndSalary.Salary item = ProtoSerializer.Read((GetCountryTreasuryAndSalary.Salary)null, b);
 					ProtoReader.EndSubItem(token, b);
 					list2.Add(item);
 				}
@@ -579,14 +579,14 @@ public sealed partial class ProtoSerializer : TypeModel
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(GetMinisters.S2CMsg), a.GetType());
 		}
-		List<CountryMember> members = a.members;
+		List<Proto_JavaNet.CountryMember> members = a.members;
 		if (members != null)
 		{
-			using (List<CountryMember>.Enumerator enumerator = members.GetEnumerator())
+			using (List<Proto_JavaNet.CountryMember>.Enumerator enumerator = members.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					CountryMember countryMember = enumerator.Current;
+					Proto_JavaNet.CountryMember countryMember = enumerator.Current;
 					ProtoWriter.WriteFieldHeader(1, WireType.String, b);
 					SubItemToken token = ProtoWriter.StartSubItem(countryMember, b);
 					ProtoSerializer.Write(countryMember, b);
@@ -613,17 +613,17 @@ public sealed partial class ProtoSerializer : TypeModel
 					ProtoReader.NoteObject(s2CMsg, b);
 					a = s2CMsg;
 				}
-				List<CountryMember> list = a.members;
+				List<Proto_JavaNet.CountryMember> list = a.members;
 				if (list == null)
 				{
-					list = new List<CountryMember>();
+					list = new List<Proto_JavaNet.CountryMember>();
 				}
 				int fieldNumber2 = b.FieldNumber;
 				do
 				{
-					List<CountryMember> list2 = list;
+					List<Proto_JavaNet.CountryMember> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(b);
-					CountryMember item = ProtoSerializer.Read(null, b);
+					Proto_JavaNet.CountryMember item = ProtoSerializer.Read((Proto_JavaNet.CountryMember)null, b);
 					ProtoReader.EndSubItem(token, b);
 					list2.Add(item);
 				}
@@ -653,11 +653,11 @@ public sealed partial class ProtoSerializer : TypeModel
 	/// goodsId is written unconditionally, so even an id of zero is on the wire. The int fields use
 	/// -1 as the not-set marker and are skipped at that value.
 	/// </summary>
-	private static void Write(Goods a, ProtoWriter b)
+	private static void Write(Proto_JavaNet.Goods a, ProtoWriter b)
 	{
-		if (a.GetType() != typeof(Goods))
+		if (a.GetType() != typeof(Proto_JavaNet.Goods))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(Goods), a.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(Proto_JavaNet.Goods), a.GetType());
 		}
 		long goodsId = a.goodsId;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
@@ -712,7 +712,7 @@ public sealed partial class ProtoSerializer : TypeModel
 	/// Dispatches fields 1 to 7 to goodsId, goodsCount, money1, tipMoney1, times, ownerName and
 	/// goodsItem. Any other number becomes extension data.
 	/// </summary>
-	private static Goods Read(Goods a, ProtoReader b)
+	private static Proto_JavaNet.Goods Read(Proto_JavaNet.Goods a, ProtoReader b)
 	{
 		for (int fieldNumber = b.ReadFieldHeader(); fieldNumber > 0; fieldNumber = b.ReadFieldHeader())
 		{
@@ -732,7 +732,7 @@ public sealed partial class ProtoSerializer : TypeModel
 									{
 										if (a == null)
 										{
-											Goods goods = new Goods();
+											Proto_JavaNet.Goods goods = new Proto_JavaNet.Goods();
 											ProtoReader.NoteObject(goods, b);
 											a = goods;
 										}
@@ -742,7 +742,7 @@ public sealed partial class ProtoSerializer : TypeModel
 									{
 										if (a == null)
 										{
-											Goods goods2 = new Goods();
+											Proto_JavaNet.Goods goods2 = new Proto_JavaNet.Goods();
 											ProtoReader.NoteObject(goods2, b);
 											a = goods2;
 										}
@@ -765,7 +765,7 @@ public sealed partial class ProtoSerializer : TypeModel
 								{
 									if (a == null)
 									{
-										Goods goods3 = new Goods();
+										Proto_JavaNet.Goods goods3 = new Proto_JavaNet.Goods();
 										ProtoReader.NoteObject(goods3, b);
 										a = goods3;
 									}
@@ -781,7 +781,7 @@ public sealed partial class ProtoSerializer : TypeModel
 							{
 								if (a == null)
 								{
-									Goods goods4 = new Goods();
+									Proto_JavaNet.Goods goods4 = new Proto_JavaNet.Goods();
 									ProtoReader.NoteObject(goods4, b);
 									a = goods4;
 								}
@@ -793,7 +793,7 @@ public sealed partial class ProtoSerializer : TypeModel
 						{
 							if (a == null)
 							{
-								Goods goods5 = new Goods();
+								Proto_JavaNet.Goods goods5 = new Proto_JavaNet.Goods();
 								ProtoReader.NoteObject(goods5, b);
 								a = goods5;
 							}
@@ -805,7 +805,7 @@ public sealed partial class ProtoSerializer : TypeModel
 					{
 						if (a == null)
 						{
-							Goods goods6 = new Goods();
+							Proto_JavaNet.Goods goods6 = new Proto_JavaNet.Goods();
 							ProtoReader.NoteObject(goods6, b);
 							a = goods6;
 						}
@@ -817,7 +817,7 @@ public sealed partial class ProtoSerializer : TypeModel
 				{
 					if (a == null)
 					{
-						Goods goods7 = new Goods();
+						Proto_JavaNet.Goods goods7 = new Proto_JavaNet.Goods();
 						ProtoReader.NoteObject(goods7, b);
 						a = goods7;
 					}
@@ -829,7 +829,7 @@ public sealed partial class ProtoSerializer : TypeModel
 			{
 				if (a == null)
 				{
-					Goods goods8 = new Goods();
+					Proto_JavaNet.Goods goods8 = new Proto_JavaNet.Goods();
 					ProtoReader.NoteObject(goods8, b);
 					a = goods8;
 				}
@@ -840,7 +840,7 @@ public sealed partial class ProtoSerializer : TypeModel
 		}
 		if (a == null)
 		{
-			Goods goods9 = new Goods();
+			Proto_JavaNet.Goods goods9 = new Proto_JavaNet.Goods();
 			ProtoReader.NoteObject(goods9, b);
 			a = goods9;
 		}

@@ -109,17 +109,17 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
 		long field_itemId = value.itemId;
 		// A header is (field << 3) | wire type, so field 1 as Varint is the byte 0x08. An itemId
 		// of 300 then follows as the varint bytes 0xAC 0x02.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(field_itemId, writer);
 		
 		int field_goodsCount = value.goodsCount;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		// A negative goodsCount is written as a sign-extended 64-bit varint, so -1 takes ten bytes
 		// here.
 		ProtoWriter.WriteInt32(field_goodsCount, writer);
 		
 		int field_money1 = value.money1;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(field_money1, writer);
 		// Extension data goes after the known fields, so fields that Read placed there through its
 		// default branch are written back unchanged.
@@ -176,7 +176,7 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
 		if(value.GetType() != typeof(Proto_JavaNet.Guild)) ThrowUnexpectedSubtype(typeof(Proto_JavaNet.Guild), value.GetType());
 		
 		long field_id = value.id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(field_id, writer);
 		
 		string field_name = value.name;
@@ -199,119 +199,119 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
 		// ten-byte varint, and 5 is written as 0x18 0x05.
 		if(field_level != -1)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_level, writer);
 		}
 		
 		int field_curtExp = value.curtExp;
 		if(field_curtExp != -1)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_curtExp, writer);
 		}
 		
 		int field_maxExp = value.maxExp;
 		if(field_maxExp != -1)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_maxExp, writer);
 		}
 		
 		int field_curManual = value.curManual;
 		if(field_curManual != -1)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_curManual, writer);
 		}
 		
 		int field_maxManual = value.maxManual;
 		if(field_maxManual != -1)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_maxManual, writer);
 		}
 		
 		int field_money1 = value.money1;
 		if(field_money1 != -1)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_money1, writer);
 		}
 		
 		int field_money2 = value.money2;
 		if(field_money2 != -1)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_money2, writer);
 		}
 		
 		int field_money3 = value.money3;
 		if(field_money3 != -1)
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_money3, writer);
 		}
 		
 		int field_talent = value.talent;
 		if(field_talent != -1)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_talent, writer);
 		}
 		
 		int field_elite = value.elite;
 		if(field_elite != -1)
 		{
-			ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_elite, writer);
 		}
 		
 		int field_fightHero1MiniId = value.fightHero1MiniId;
 		if(field_fightHero1MiniId != -1)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_fightHero1MiniId, writer);
 		}
 		
 		int field_fightHero2MiniId = value.fightHero2MiniId;
 		if(field_fightHero2MiniId != -1)
 		{
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_fightHero2MiniId, writer);
 		}
 		
 		int field_fightHero3MiniId = value.fightHero3MiniId;
 		if(field_fightHero3MiniId != -1)
 		{
-			ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_fightHero3MiniId, writer);
 		}
 		
 		int field_prestige = value.prestige;
 		if(field_prestige != -1)
 		{
-			ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_prestige, writer);
 		}
 		
 		int field_honorScores = value.honorScores;
 		if(field_honorScores != -1)
 		{
-			ProtoWriter.WriteFieldHeader(17, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_honorScores, writer);
 		}
 		
 		int field_lucky = value.lucky;
 		if(field_lucky != -1)
 		{
-			ProtoWriter.WriteFieldHeader(18, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_lucky, writer);
 		}
 		
 		int field_vipLevel = value.vipLevel;
 		if(field_vipLevel != -1)
 		{
-			ProtoWriter.WriteFieldHeader(19, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_vipLevel, writer);
 		}
 		// Written after field 19, so any unrecognised fields kept from an earlier read follow all
@@ -453,15 +453,15 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
 		if(value.GetType() != typeof(Proto_JavaNet.GuildSkill)) ThrowUnexpectedSubtype(typeof(Proto_JavaNet.GuildSkill), value.GetType());
 		
 		int field_modelId = value.modelId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(field_modelId, writer);
 		
 		int field_level = value.level;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(field_level, writer);
 		
 		int field_position = value.position;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(field_position, writer);
 		ProtoWriter.AppendExtensionData(value, writer);
 	}
@@ -531,7 +531,7 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
 		int field_allTalent = value.allTalent;
 		if(field_allTalent != -1)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_allTalent, writer);
 		}
 		
@@ -557,56 +557,56 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
 		// wire.
 		if(field_skillid1 != -1)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_skillid1, writer);
 		}
 		
 		int field_skillid2 = value.skillid2;
 		if(field_skillid2 != -1)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_skillid2, writer);
 		}
 		
 		int field_skillid3 = value.skillid3;
 		if(field_skillid3 != -1)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_skillid3, writer);
 		}
 		
 		int field_remainTalent = value.remainTalent;
 		if(field_remainTalent != -1)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_remainTalent, writer);
 		}
 		
 		int field_godId = value.godId;
 		if(field_godId != -1)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_godId, writer);
 		}
 		
 		int field_godLevel = value.godLevel;
 		if(field_godLevel != -1)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_godLevel, writer);
 		}
 		
 		int field_godElite = value.godElite;
 		if(field_godElite != -1)
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_godElite, writer);
 		}
 		
 		int field_trainingCount = value.trainingCount;
 		if(field_trainingCount != -1)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_trainingCount, writer);
 		}
 		
@@ -628,105 +628,105 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
 		int field_addHp = value.addHp;
 		if(field_addHp != -1)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addHp, writer);
 		}
 		
 		int field_addMagic = value.addMagic;
 		if(field_addMagic != -1)
 		{
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addMagic, writer);
 		}
 		
 		int field_addStr = value.addStr;
 		if(field_addStr != -1)
 		{
-			ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addStr, writer);
 		}
 		
 		int field_addAgi = value.addAgi;
 		if(field_addAgi != -1)
 		{
-			ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addAgi, writer);
 		}
 		
 		int field_addIlt = value.addIlt;
 		if(field_addIlt != -1)
 		{
-			ProtoWriter.WriteFieldHeader(17, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addIlt, writer);
 		}
 		
 		int field_addMove = value.addMove;
 		if(field_addMove != -1)
 		{
-			ProtoWriter.WriteFieldHeader(18, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addMove, writer);
 		}
 		
 		int field_addAttk = value.addAttk;
 		if(field_addAttk != -1)
 		{
-			ProtoWriter.WriteFieldHeader(19, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addAttk, writer);
 		}
 		
 		int field_addDef = value.addDef;
 		if(field_addDef != -1)
 		{
-			ProtoWriter.WriteFieldHeader(20, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addDef, writer);
 		}
 		
 		int field_addCritical = value.addCritical;
 		if(field_addCritical != -1)
 		{
-			ProtoWriter.WriteFieldHeader(21, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(21, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addCritical, writer);
 		}
 		
 		int field_addToughness = value.addToughness;
 		if(field_addToughness != -1)
 		{
-			ProtoWriter.WriteFieldHeader(22, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(22, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addToughness, writer);
 		}
 		
 		int field_addFrozenDef = value.addFrozenDef;
 		if(field_addFrozenDef != -1)
 		{
-			ProtoWriter.WriteFieldHeader(23, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(23, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addFrozenDef, writer);
 		}
 		
 		int field_addBurningDef = value.addBurningDef;
 		if(field_addBurningDef != -1)
 		{
-			ProtoWriter.WriteFieldHeader(24, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(24, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addBurningDef, writer);
 		}
 		
 		int field_addPosionDef = value.addPosionDef;
 		if(field_addPosionDef != -1)
 		{
-			ProtoWriter.WriteFieldHeader(25, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(25, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addPosionDef, writer);
 		}
 		
 		int field_addParalysisDef = value.addParalysisDef;
 		if(field_addParalysisDef != -1)
 		{
-			ProtoWriter.WriteFieldHeader(26, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(26, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addParalysisDef, writer);
 		}
 		
 		int field_addStiffDef = value.addStiffDef;
 		if(field_addStiffDef != -1)
 		{
-			ProtoWriter.WriteFieldHeader(27, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(27, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addStiffDef, writer);
 		}
 		
@@ -735,56 +735,56 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
 		// while 0 is written as 0xE0 0x01 0x00.
 		if(field_curHp != -1)
 		{
-			ProtoWriter.WriteFieldHeader(28, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(28, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_curHp, writer);
 		}
 		
 		int field_curMp = value.curMp;
 		if(field_curMp != -1)
 		{
-			ProtoWriter.WriteFieldHeader(29, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(29, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_curMp, writer);
 		}
 		
 		int field_addFrozen = value.addFrozen;
 		if(field_addFrozen != -1)
 		{
-			ProtoWriter.WriteFieldHeader(30, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(30, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addFrozen, writer);
 		}
 		
 		int field_addBurning = value.addBurning;
 		if(field_addBurning != -1)
 		{
-			ProtoWriter.WriteFieldHeader(31, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(31, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addBurning, writer);
 		}
 		
 		int field_addPosion = value.addPosion;
 		if(field_addPosion != -1)
 		{
-			ProtoWriter.WriteFieldHeader(32, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(32, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addPosion, writer);
 		}
 		
 		int field_addParalysis = value.addParalysis;
 		if(field_addParalysis != -1)
 		{
-			ProtoWriter.WriteFieldHeader(33, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(33, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addParalysis, writer);
 		}
 		
 		int field_addDodgeDis = value.addDodgeDis;
 		if(field_addDodgeDis != -1)
 		{
-			ProtoWriter.WriteFieldHeader(34, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(34, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addDodgeDis, writer);
 		}
 		
 		int field_addDodgeTime = value.addDodgeTime;
 		if(field_addDodgeTime != -1)
 		{
-			ProtoWriter.WriteFieldHeader(35, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(35, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field_addDodgeTime, writer);
 		}
 		// Written after field 35, so any unrecognised fields kept from an earlier read come after

@@ -424,8 +424,6 @@ private static Proto_JavaNet.AreaInfo Read(Proto_JavaNet.AreaInfo message, Proto
                     message = new Proto_JavaNet.AreaInfo();
                     ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
-                // text is declared in the case 2 section, but C# scopes it to the whole switch
-                // block, so case 3 can assign and use it without declaring it again.
                 string text;
                 text = reader.ReadString();
                 // Only a non-null result is assigned; otherwise name keeps its current value.
@@ -440,7 +438,7 @@ private static Proto_JavaNet.AreaInfo Read(Proto_JavaNet.AreaInfo message, Proto
                     message = new Proto_JavaNet.AreaInfo();
                     ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
-                text = reader.ReadString();
+                string text = reader.ReadString();
                 if((text != null)) {
                     message.areaIp = text;
                 }

@@ -12,754 +12,753 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
     /// only inside the chosen Read. So messages taken from one reader must be dispatched in the
     /// order their bytes appear.
     /// </summary>
-    protected internal object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
+    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
         // The case labels are contiguous integers from 0 to 336 with no gaps, and C# rejects
         // duplicate case labels, so each key reaches exactly one branch. Every branch returns
         // directly, so nothing falls through. Example: key 186 selects Item and key 187 selects
         // ItemCount, while 337 or -1 matches no label and ends in the default branch.
         switch (key) {
             case 0:
-                // Every branch has this shape: cast value, call this.Read with the cast value and
+                // Every message branch has this shape: cast value, call Read with the cast value and
                 // the same source, and return the result as object with no wrapping, check or
                 // fallback. Example: key 0 with an AchievementObj instance binds
                 // Read(AchievementObj, ProtoReader). Key 0 with an ActivityObj instance throws at
                 // the cast unless ActivityObj derives from AchievementObj.
-                return this.Read(((Proto_JavaNet.AchievementObj)(value)), source);
+                return Read(((Proto_JavaNet.AchievementObj)(value)), source);
             case 1:
-                return this.Read(((Proto_JavaNet.ActivityObj)(value)), source);
+                return Read(((Proto_JavaNet.ActivityObj)(value)), source);
             case 2:
-                return this.Read(((Proto_JavaNet.AppointMinister)(value)), source);
+                return Read(((Proto_JavaNet.AppointMinister)(value)), source);
             case 3:
                 // Key 3 is the first nested type. AppointMinister.C2SMsg sorts right after its
                 // outer type AppointMinister at key 2, because its full name extends the outer
                 // name with a dot. The two are distinct types, so an AppointMinister.C2SMsg object
                 // sent under key 2 fails the cast unless it derives from AppointMinister, and the
                 // outer object sent under key 3 fails the same way.
-                return this.Read(((Proto_JavaNet.AppointMinister.C2SMsg)(value)), source);
+                return Read(((Proto_JavaNet.AppointMinister.C2SMsg)(value)), source);
             case 4:
-                return this.Read(((Proto_JavaNet.AreaInfo)(value)), source);
+                return Read(((Proto_JavaNet.AreaInfo)(value)), source);
             case 5:
-                return this.Read(((Proto_JavaNet.BattleData)(value)), source);
+                return Read(((Proto_JavaNet.BattleData)(value)), source);
             case 6:
                 // Keys 6 to 148 hold the names that start with C2S, in one unbroken run. They
                 // follow AreaInfo and BattleData because ordinal comparison puts 'C' after 'A' and
                 // 'B'.
-                return this.Read(((Proto_JavaNet.C2SAchievementList)(value)), source);
+                return Read(((Proto_JavaNet.C2SAchievementList)(value)), source);
             case 7:
-                return this.Read(((Proto_JavaNet.C2SAchievementReceive)(value)), source);
+                return Read(((Proto_JavaNet.C2SAchievementReceive)(value)), source);
             case 8:
-                return this.Read(((Proto_JavaNet.C2SActivityList)(value)), source);
+                return Read(((Proto_JavaNet.C2SActivityList)(value)), source);
             case 9:
-                return this.Read(((Proto_JavaNet.C2SActivityReceive)(value)), source);
+                return Read(((Proto_JavaNet.C2SActivityReceive)(value)), source);
             case 10:
-                return this.Read(((Proto_JavaNet.C2SAddFriend)(value)), source);
+                return Read(((Proto_JavaNet.C2SAddFriend)(value)), source);
             case 11:
-                return this.Read(((Proto_JavaNet.C2SApplyColiseum)(value)), source);
+                return Read(((Proto_JavaNet.C2SApplyColiseum)(value)), source);
             case 12:
-                return this.Read(((Proto_JavaNet.C2SApplyJoinCountry)(value)), source);
+                return Read(((Proto_JavaNet.C2SApplyJoinCountry)(value)), source);
             case 13:
-                return this.Read(((Proto_JavaNet.C2SAreaList)(value)), source);
+                return Read(((Proto_JavaNet.C2SAreaList)(value)), source);
             case 14:
-                return this.Read(((Proto_JavaNet.C2SAreaTriggle)(value)), source);
+                return Read(((Proto_JavaNet.C2SAreaTriggle)(value)), source);
             case 15:
-                return this.Read(((Proto_JavaNet.C2SBattleLeave)(value)), source);
+                return Read(((Proto_JavaNet.C2SBattleLeave)(value)), source);
             case 16:
-                return this.Read(((Proto_JavaNet.C2SBattleLoadFinish)(value)), source);
+                return Read(((Proto_JavaNet.C2SBattleLoadFinish)(value)), source);
             case 17:
-                return this.Read(((Proto_JavaNet.C2SBoxOption)(value)), source);
+                return Read(((Proto_JavaNet.C2SBoxOption)(value)), source);
             case 18:
-                return this.Read(((Proto_JavaNet.C2SBulletHit)(value)), source);
+                return Read(((Proto_JavaNet.C2SBulletHit)(value)), source);
             case 19:
-                return this.Read(((Proto_JavaNet.C2SBuyGoods)(value)), source);
+                return Read(((Proto_JavaNet.C2SBuyGoods)(value)), source);
             case 20:
-                return this.Read(((Proto_JavaNet.C2SCheckLogin)(value)), source);
+                return Read(((Proto_JavaNet.C2SCheckLogin)(value)), source);
             case 21:
-                return this.Read(((Proto_JavaNet.C2SChooseDevelopType)(value)), source);
+                return Read(((Proto_JavaNet.C2SChooseDevelopType)(value)), source);
             case 22:
-                return this.Read(((Proto_JavaNet.C2SCityLineList)(value)), source);
+                return Read(((Proto_JavaNet.C2SCityLineList)(value)), source);
             case 23:
-                return this.Read(((Proto_JavaNet.C2SCleanItemNewTag)(value)), source);
+                return Read(((Proto_JavaNet.C2SCleanItemNewTag)(value)), source);
             case 24:
-                return this.Read(((Proto_JavaNet.C2SCountryCandiatesInfo)(value)), source);
+                return Read(((Proto_JavaNet.C2SCountryCandiatesInfo)(value)), source);
             case 25:
-                return this.Read(((Proto_JavaNet.C2SCountryInfo)(value)), source);
+                return Read(((Proto_JavaNet.C2SCountryInfo)(value)), source);
             case 26:
-                return this.Read(((Proto_JavaNet.C2SCountryMemberInfo)(value)), source);
+                return Read(((Proto_JavaNet.C2SCountryMemberInfo)(value)), source);
             case 27:
-                return this.Read(((Proto_JavaNet.C2SDeleteFriend)(value)), source);
+                return Read(((Proto_JavaNet.C2SDeleteFriend)(value)), source);
             case 28:
-                return this.Read(((Proto_JavaNet.C2SDeleteMial)(value)), source);
+                return Read(((Proto_JavaNet.C2SDeleteMial)(value)), source);
             case 29:
-                return this.Read(((Proto_JavaNet.C2SDestructionBroken)(value)), source);
+                return Read(((Proto_JavaNet.C2SDestructionBroken)(value)), source);
             case 30:
-                return this.Read(((Proto_JavaNet.C2SDonateItem)(value)), source);
+                return Read(((Proto_JavaNet.C2SDonateItem)(value)), source);
             case 31:
-                return this.Read(((Proto_JavaNet.C2SElectAtkMapPoint)(value)), source);
+                return Read(((Proto_JavaNet.C2SElectAtkMapPoint)(value)), source);
             case 32:
-                return this.Read(((Proto_JavaNet.C2SElectGod)(value)), source);
+                return Read(((Proto_JavaNet.C2SElectGod)(value)), source);
             case 33:
                 // Handled exactly like every other key. No branch special-cases a type, so a
                 // message type with nothing in its name to read still binds its own Read overload,
                 // and that Read decides what it takes from source.
-                return this.Read(((Proto_JavaNet.C2SEmptyMessage)(value)), source);
+                return Read(((Proto_JavaNet.C2SEmptyMessage)(value)), source);
             case 34:
-                return this.Read(((Proto_JavaNet.C2SEnterBattle)(value)), source);
+                return Read(((Proto_JavaNet.C2SEnterBattle)(value)), source);
             case 35:
                 // When one name is a prefix of another, the shorter sorts first, so
                 // C2SEnterColiseum takes key 35 and C2SEnterColiseumRank takes key 36. The same
                 // rule places Goods, GoodsInfo and GoodsSubmit at 174 to 176, and Target and
-                // TargetBuff at 332 and 333.
-                return this.Read(((Proto_JavaNet.C2SEnterColiseum)(value)), source);
+                // TargetType at 332 and 333.
+                return Read(((Proto_JavaNet.C2SEnterColiseum)(value)), source);
             case 36:
-                return this.Read(((Proto_JavaNet.C2SEnterColiseumRank)(value)), source);
+                return Read(((Proto_JavaNet.C2SEnterColiseumRank)(value)), source);
             case 37:
-                return this.Read(((Proto_JavaNet.C2SEnterExchangeSoul)(value)), source);
+                return Read(((Proto_JavaNet.C2SEnterExchangeSoul)(value)), source);
             case 38:
-                return this.Read(((Proto_JavaNet.C2SEnterHunting)(value)), source);
+                return Read(((Proto_JavaNet.C2SEnterHunting)(value)), source);
             case 39:
-                return this.Read(((Proto_JavaNet.C2SEnterMap)(value)), source);
+                return Read(((Proto_JavaNet.C2SEnterMap)(value)), source);
             case 40:
-                return this.Read(((Proto_JavaNet.C2SEnterRandomRecruit)(value)), source);
+                return Read(((Proto_JavaNet.C2SEnterRandomRecruit)(value)), source);
             case 41:
-                return this.Read(((Proto_JavaNet.C2SEnterRoom)(value)), source);
+                return Read(((Proto_JavaNet.C2SEnterRoom)(value)), source);
             case 42:
-                return this.Read(((Proto_JavaNet.C2SEnterRouletteItem)(value)), source);
+                return Read(((Proto_JavaNet.C2SEnterRouletteItem)(value)), source);
             case 43:
-                return this.Read(((Proto_JavaNet.C2SEvent)(value)), source);
+                return Read(((Proto_JavaNet.C2SEvent)(value)), source);
             case 44:
-                return this.Read(((Proto_JavaNet.C2SExchangeHero)(value)), source);
+                return Read(((Proto_JavaNet.C2SExchangeHero)(value)), source);
             case 45:
-                return this.Read(((Proto_JavaNet.C2SExchangeMoney)(value)), source);
+                return Read(((Proto_JavaNet.C2SExchangeMoney)(value)), source);
             case 46:
-                return this.Read(((Proto_JavaNet.C2SExchangeSoul)(value)), source);
+                return Read(((Proto_JavaNet.C2SExchangeSoul)(value)), source);
             case 47:
-                return this.Read(((Proto_JavaNet.C2SExtractAttachment)(value)), source);
+                return Read(((Proto_JavaNet.C2SExtractAttachment)(value)), source);
             case 48:
-                return this.Read(((Proto_JavaNet.C2SExtractAttachmentByType)(value)), source);
+                return Read(((Proto_JavaNet.C2SExtractAttachmentByType)(value)), source);
             case 49:
-                return this.Read(((Proto_JavaNet.C2SFindFriendList)(value)), source);
+                return Read(((Proto_JavaNet.C2SFindFriendList)(value)), source);
             case 50:
-                return this.Read(((Proto_JavaNet.C2SFindGoods)(value)), source);
+                return Read(((Proto_JavaNet.C2SFindGoods)(value)), source);
             case 51:
-                return this.Read(((Proto_JavaNet.C2SFindGoodsById)(value)), source);
+                return Read(((Proto_JavaNet.C2SFindGoodsById)(value)), source);
             case 52:
-                return this.Read(((Proto_JavaNet.C2SFindOrder)(value)), source);
+                return Read(((Proto_JavaNet.C2SFindOrder)(value)), source);
             case 53:
-                return this.Read(((Proto_JavaNet.C2SFindOrderById)(value)), source);
+                return Read(((Proto_JavaNet.C2SFindOrderById)(value)), source);
             case 54:
-                return this.Read(((Proto_JavaNet.C2SGetAllCountryMissionHeros)(value)), source);
+                return Read(((Proto_JavaNet.C2SGetAllCountryMissionHeros)(value)), source);
             case 55:
-                return this.Read(((Proto_JavaNet.C2SGetCountryMission)(value)), source);
+                return Read(((Proto_JavaNet.C2SGetCountryMission)(value)), source);
             case 56:
-                return this.Read(((Proto_JavaNet.C2SGetFinalBattleInfo)(value)), source);
+                return _56(value, source);
             case 57:
-                return this.Read(((Proto_JavaNet.C2SGetFriendList)(value)), source);
+                return Read(((Proto_JavaNet.C2SGetFriendList)(value)), source);
             case 58:
-                return this.Read(((Proto_JavaNet.C2SGetPurchasePrice)(value)), source);
+                return Read(((Proto_JavaNet.C2SGetPurchasePrice)(value)), source);
             case 59:
-                return this.Read(((Proto_JavaNet.C2SGetRoulette)(value)), source);
+                return Read(((Proto_JavaNet.C2SGetRoulette)(value)), source);
             case 60:
-                return this.Read(((Proto_JavaNet.C2SGetWorldMap)(value)), source);
+                return Read(((Proto_JavaNet.C2SGetWorldMap)(value)), source);
             case 61:
-                return this.Read(((Proto_JavaNet.C2SGodhoodReset)(value)), source);
+                return Read(((Proto_JavaNet.C2SGodhoodReset)(value)), source);
             case 62:
-                return this.Read(((Proto_JavaNet.C2SGodhoodUp)(value)), source);
+                return Read(((Proto_JavaNet.C2SGodhoodUp)(value)), source);
             case 63:
-                return this.Read(((Proto_JavaNet.C2SGuildCreate)(value)), source);
+                return Read(((Proto_JavaNet.C2SGuildCreate)(value)), source);
             case 64:
-                return this.Read(((Proto_JavaNet.C2SGuildLogin)(value)), source);
+                return Read(((Proto_JavaNet.C2SGuildLogin)(value)), source);
             case 65:
-                return this.Read(((Proto_JavaNet.C2SGuildSkillDelete)(value)), source);
+                return Read(((Proto_JavaNet.C2SGuildSkillDelete)(value)), source);
             case 66:
-                return this.Read(((Proto_JavaNet.C2SGuildSkillLearn)(value)), source);
+                return Read(((Proto_JavaNet.C2SGuildSkillLearn)(value)), source);
             case 67:
                 // C2SHeartBeatMeg precedes C2SHeroAdvanced because 'a' sorts before 'r' at the
                 // first letter where they differ. That places key 67 between the C2SGuild keys (63
                 // to 66) and the C2SHero keys (68 to 75).
-                return this.Read(((Proto_JavaNet.C2SHeartBeatMeg)(value)), source);
+                return Read(((Proto_JavaNet.C2SHeartBeatMeg)(value)), source);
             case 68:
-                return this.Read(((Proto_JavaNet.C2SHeroAdvanced)(value)), source);
+                return Read(((Proto_JavaNet.C2SHeroAdvanced)(value)), source);
             case 69:
-                return this.Read(((Proto_JavaNet.C2SHeroCreate)(value)), source);
+                return Read(((Proto_JavaNet.C2SHeroCreate)(value)), source);
             case 70:
-                return this.Read(((Proto_JavaNet.C2SHeroForBuilding)(value)), source);
+                return Read(((Proto_JavaNet.C2SHeroForBuilding)(value)), source);
             case 71:
-                return this.Read(((Proto_JavaNet.C2SHeroInfo)(value)), source);
+                return Read(((Proto_JavaNet.C2SHeroInfo)(value)), source);
             case 72:
-                return this.Read(((Proto_JavaNet.C2SHeroInfoFind)(value)), source);
+                return Read(((Proto_JavaNet.C2SHeroInfoFind)(value)), source);
             case 73:
-                return this.Read(((Proto_JavaNet.C2SHeroList)(value)), source);
+                return Read(((Proto_JavaNet.C2SHeroList)(value)), source);
             case 74:
-                return this.Read(((Proto_JavaNet.C2SHeroSkillLearn)(value)), source);
+                return Read(((Proto_JavaNet.C2SHeroSkillLearn)(value)), source);
             case 75:
-                return this.Read(((Proto_JavaNet.C2SHeroSkillReset)(value)), source);
+                return Read(((Proto_JavaNet.C2SHeroSkillReset)(value)), source);
             case 76:
-                return this.Read(((Proto_JavaNet.C2SItemCompositen)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemCompositen)(value)), source);
             case 77:
-                return this.Read(((Proto_JavaNet.C2SItemEquip)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemEquip)(value)), source);
             case 78:
-                return this.Read(((Proto_JavaNet.C2SItemEquipAuto)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemEquipAuto)(value)), source);
             case 79:
-                return this.Read(((Proto_JavaNet.C2SItemIdentify)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemIdentify)(value)), source);
             case 80:
-                return this.Read(((Proto_JavaNet.C2SItemInlay)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemInlay)(value)), source);
             case 81:
-                return this.Read(((Proto_JavaNet.C2SItemList)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemList)(value)), source);
             case 82:
-                return this.Read(((Proto_JavaNet.C2SItemRepickGem)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemRepickGem)(value)), source);
             case 83:
-                return this.Read(((Proto_JavaNet.C2SItemResolve)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemResolve)(value)), source);
             case 84:
-                return this.Read(((Proto_JavaNet.C2SItemSell)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemSell)(value)), source);
             case 85:
-                return this.Read(((Proto_JavaNet.C2SItemStrengthen)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemStrengthen)(value)), source);
             case 86:
-                return this.Read(((Proto_JavaNet.C2SItemUnload)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemUnload)(value)), source);
             case 87:
-                return this.Read(((Proto_JavaNet.C2SItemUse)(value)), source);
+                return Read(((Proto_JavaNet.C2SItemUse)(value)), source);
             case 88:
-                return this.Read(((Proto_JavaNet.C2SJoinFinalBattle)(value)), source);
+                return Read(((Proto_JavaNet.C2SJoinFinalBattle)(value)), source);
             case 89:
-                return this.Read(((Proto_JavaNet.C2SJoinHeroLargeBattle)(value)), source);
+                return _89(value, source);
             case 90:
-                return this.Read(((Proto_JavaNet.C2SJoinOutpostBattle)(value)), source);
+                return Read(((Proto_JavaNet.C2SJoinOutpostBattle)(value)), source);
             case 91:
-                return this.Read(((Proto_JavaNet.C2SKingSetFinalBattleTeam)(value)), source);
+                return Read(((Proto_JavaNet.C2SKingSetFinalBattleTeam)(value)), source);
             case 92:
-                return this.Read(((Proto_JavaNet.C2SLeaveMap)(value)), source);
+                return Read(((Proto_JavaNet.C2SLeaveMap)(value)), source);
             case 93:
                 // If a cast throws, as with an object that is not a C2SLogin under key 93, Read is
                 // never called and source stays at its current position. No branch catches the
                 // exception, so it leaves this method unchanged.
-                return this.Read(((Proto_JavaNet.C2SLogin)(value)), source);
+                return Read(((Proto_JavaNet.C2SLogin)(value)), source);
             case 94:
-                return this.Read(((Proto_JavaNet.C2SLoginServerCheck)(value)), source);
+                return Read(((Proto_JavaNet.C2SLoginServerCheck)(value)), source);
             case 95:
-                return this.Read(((Proto_JavaNet.C2SMailGetNum)(value)), source);
+                return Read(((Proto_JavaNet.C2SMailGetNum)(value)), source);
             case 96:
-                return this.Read(((Proto_JavaNet.C2SMailList)(value)), source);
+                return Read(((Proto_JavaNet.C2SMailList)(value)), source);
             case 97:
-                return this.Read(((Proto_JavaNet.C2SMapMove)(value)), source);
+                return Read(((Proto_JavaNet.C2SMapMove)(value)), source);
             case 98:
-                return this.Read(((Proto_JavaNet.C2SMove)(value)), source);
+                return Read(((Proto_JavaNet.C2SMove)(value)), source);
             case 99:
-                return this.Read(((Proto_JavaNet.C2SMoveStop)(value)), source);
+                return Read(((Proto_JavaNet.C2SMoveStop)(value)), source);
             case 100:
-                return this.Read(((Proto_JavaNet.C2SNewHeroBuy)(value)), source);
+                return Read(((Proto_JavaNet.C2SNewHeroBuy)(value)), source);
             case 101:
-                return this.Read(((Proto_JavaNet.C2SNewHeroList)(value)), source);
+                return Read(((Proto_JavaNet.C2SNewHeroList)(value)), source);
             case 102:
-                return this.Read(((Proto_JavaNet.C2SOffShielding)(value)), source);
+                return Read(((Proto_JavaNet.C2SOffShielding)(value)), source);
             case 103:
-                return this.Read(((Proto_JavaNet.C2SOpenHuntChests)(value)), source);
+                return Read(((Proto_JavaNet.C2SOpenHuntChests)(value)), source);
             case 104:
-                return this.Read(((Proto_JavaNet.C2SOrderCancel)(value)), source);
+                return Read(((Proto_JavaNet.C2SOrderCancel)(value)), source);
             case 105:
-                return this.Read(((Proto_JavaNet.C2SOrderMyList)(value)), source);
+                return Read(((Proto_JavaNet.C2SOrderMyList)(value)), source);
             case 106:
-                return this.Read(((Proto_JavaNet.C2SOrderSubmit)(value)), source);
+                return Read(((Proto_JavaNet.C2SOrderSubmit)(value)), source);
             case 107:
-                return this.Read(((Proto_JavaNet.C2SPkHuntBoss)(value)), source);
+                return Read(((Proto_JavaNet.C2SPkHuntBoss)(value)), source);
             case 108:
-                return this.Read(((Proto_JavaNet.C2SProbeHunting)(value)), source);
+                return Read(((Proto_JavaNet.C2SProbeHunting)(value)), source);
             case 109:
-                return this.Read(((Proto_JavaNet.C2SProvide)(value)), source);
+                return Read(((Proto_JavaNet.C2SProvide)(value)), source);
             case 110:
-                return this.Read(((Proto_JavaNet.C2SQuitColiseum)(value)), source);
+                return Read(((Proto_JavaNet.C2SQuitColiseum)(value)), source);
             case 111:
-                return this.Read(((Proto_JavaNet.C2SRandomRecruit)(value)), source);
+                return Read(((Proto_JavaNet.C2SRandomRecruit)(value)), source);
             case 112:
-                return this.Read(((Proto_JavaNet.C2SReadMail)(value)), source);
+                return Read(((Proto_JavaNet.C2SReadMail)(value)), source);
             case 113:
-                return this.Read(((Proto_JavaNet.C2SReceiveHuntChests)(value)), source);
+                return Read(((Proto_JavaNet.C2SReceiveHuntChests)(value)), source);
             case 114:
-                return this.Read(((Proto_JavaNet.C2SRefreshSoul)(value)), source);
+                return Read(((Proto_JavaNet.C2SRefreshSoul)(value)), source);
             case 115:
-                return this.Read(((Proto_JavaNet.C2SResetRouletteCount)(value)), source);
+                return Read(((Proto_JavaNet.C2SResetRouletteCount)(value)), source);
             case 116:
-                return this.Read(((Proto_JavaNet.C2SSceneRefurbish)(value)), source);
+                return Read(((Proto_JavaNet.C2SSceneRefurbish)(value)), source);
             case 117:
-                return this.Read(((Proto_JavaNet.C2SSellCancel)(value)), source);
+                return Read(((Proto_JavaNet.C2SSellCancel)(value)), source);
             case 118:
-                return this.Read(((Proto_JavaNet.C2SSellMyList)(value)), source);
+                return Read(((Proto_JavaNet.C2SSellMyList)(value)), source);
             case 119:
-                return this.Read(((Proto_JavaNet.C2SSellSubmit)(value)), source);
+                return Read(((Proto_JavaNet.C2SSellSubmit)(value)), source);
             case 120:
-                return this.Read(((Proto_JavaNet.C2SSendGmMail)(value)), source);
+                return Read(((Proto_JavaNet.C2SSendGmMail)(value)), source);
             case 121:
-                return this.Read(((Proto_JavaNet.C2SSendPlayerMail)(value)), source);
+                return Read(((Proto_JavaNet.C2SSendPlayerMail)(value)), source);
             case 122:
-                return this.Read(((Proto_JavaNet.C2SSetFithtHero)(value)), source);
+                return Read(((Proto_JavaNet.C2SSetFithtHero)(value)), source);
             case 123:
-                return this.Read(((Proto_JavaNet.C2SSetHeroSkillPos)(value)), source);
+                return Read(((Proto_JavaNet.C2SSetHeroSkillPos)(value)), source);
             case 124:
-                return this.Read(((Proto_JavaNet.C2SShieldingFriend)(value)), source);
+                return Read(((Proto_JavaNet.C2SShieldingFriend)(value)), source);
             case 125:
-                return this.Read(((Proto_JavaNet.C2SShopBuy)(value)), source);
+                return Read(((Proto_JavaNet.C2SShopBuy)(value)), source);
             case 126:
-                return this.Read(((Proto_JavaNet.C2SShopList)(value)), source);
+                return Read(((Proto_JavaNet.C2SShopList)(value)), source);
             case 127:
-                return this.Read(((Proto_JavaNet.C2SSkill)(value)), source);
+                return Read(((Proto_JavaNet.C2SSkill)(value)), source);
             case 128:
-                return this.Read(((Proto_JavaNet.C2SStallBuy)(value)), source);
+                return Read(((Proto_JavaNet.C2SStallBuy)(value)), source);
             case 129:
-                return this.Read(((Proto_JavaNet.C2SStallEnd)(value)), source);
+                return Read(((Proto_JavaNet.C2SStallEnd)(value)), source);
             case 130:
-                return this.Read(((Proto_JavaNet.C2SStallGetLog)(value)), source);
+                return Read(((Proto_JavaNet.C2SStallGetLog)(value)), source);
             case 131:
-                return this.Read(((Proto_JavaNet.C2SStallGoodsList)(value)), source);
+                return Read(((Proto_JavaNet.C2SStallGoodsList)(value)), source);
             case 132:
-                return this.Read(((Proto_JavaNet.C2SStallStart)(value)), source);
+                return Read(((Proto_JavaNet.C2SStallStart)(value)), source);
             case 133:
-                return this.Read(((Proto_JavaNet.C2SStiffSync)(value)), source);
+                return Read(((Proto_JavaNet.C2SStiffSync)(value)), source);
             case 134:
-                return this.Read(((Proto_JavaNet.C2SStopRoulette)(value)), source);
+                return Read(((Proto_JavaNet.C2SStopRoulette)(value)), source);
             case 135:
-                return this.Read(((Proto_JavaNet.C2STaskList)(value)), source);
+                return Read(((Proto_JavaNet.C2STaskList)(value)), source);
             case 136:
-                return this.Read(((Proto_JavaNet.C2STeamChangeCaptain)(value)), source);
+                return Read(((Proto_JavaNet.C2STeamChangeCaptain)(value)), source);
             case 137:
-                return this.Read(((Proto_JavaNet.C2STeamExit)(value)), source);
+                return Read(((Proto_JavaNet.C2STeamExit)(value)), source);
             case 138:
-                return this.Read(((Proto_JavaNet.C2STeamInvite)(value)), source);
+                return Read(((Proto_JavaNet.C2STeamInvite)(value)), source);
             case 139:
-                return this.Read(((Proto_JavaNet.C2STeamRemoveMember)(value)), source);
+                return Read(((Proto_JavaNet.C2STeamRemoveMember)(value)), source);
             case 140:
-                return this.Read(((Proto_JavaNet.C2STestCode)(value)), source);
+                return Read(((Proto_JavaNet.C2STestCode)(value)), source);
             case 141:
-                return this.Read(((Proto_JavaNet.C2STextChat)(value)), source);
+                return Read(((Proto_JavaNet.C2STextChat)(value)), source);
             case 142:
-                return this.Read(((Proto_JavaNet.C2STriaining)(value)), source);
+                return Read(((Proto_JavaNet.C2STriaining)(value)), source);
             case 143:
-                return this.Read(((Proto_JavaNet.C2STriainingReset)(value)), source);
+                return Read(((Proto_JavaNet.C2STriainingReset)(value)), source);
             case 144:
-                return this.Read(((Proto_JavaNet.C2STriainingSave)(value)), source);
+                return Read(((Proto_JavaNet.C2STriainingSave)(value)), source);
             case 145:
-                return this.Read(((Proto_JavaNet.C2SVoiceChat)(value)), source);
+                return Read(((Proto_JavaNet.C2SVoiceChat)(value)), source);
             case 146:
-                return this.Read(((Proto_JavaNet.C2SVoteForKing)(value)), source);
+                return Read(((Proto_JavaNet.C2SVoteForKing)(value)), source);
             case 147:
-                return this.Read(((Proto_JavaNet.C2SWithdrawOutpostTeam)(value)), source);
+                return Read(((Proto_JavaNet.C2SWithdrawOutpostTeam)(value)), source);
             case 148:
-                return this.Read(((Proto_JavaNet.C2SWithdrowMissionHero)(value)), source);
+                return Read(((Proto_JavaNet.C2SWithdrowMissionHero)(value)), source);
             case 149:
                 // ChatMsgInfo follows the whole C2S run. Ordinal comparison puts the digit '2'
                 // (0x32) before the lowercase 'h' (0x68), so every C2S name sorts ahead of every
                 // name starting with Ch.
-                return this.Read(((Proto_JavaNet.ChatMsgInfo)(value)), source);
+                return Read(((Proto_JavaNet.ChatMsgInfo)(value)), source);
             case 150:
-                return this.Read(((Proto_JavaNet.ChatMsgInfoEx)(value)), source);
+                return _150(value, source);
             case 151:
-                return this.Read(((Proto_JavaNet.ColiseumNotify)(value)), source);
+                return Read(((Proto_JavaNet.ColiseumNotify)(value)), source);
             case 152:
-                return this.Read(((Proto_JavaNet.Country)(value)), source);
+                return Read(((Proto_JavaNet.Country)(value)), source);
             case 153:
-                return this.Read(((Proto_JavaNet.CountryMember)(value)), source);
+                return Read(((Proto_JavaNet.CountryMember)(value)), source);
             case 154:
-                return this.Read(((Proto_JavaNet.CountryMission)(value)), source);
+                return Read(((Proto_JavaNet.CountryMission)(value)), source);
             case 155:
                 // The nested types of CountryMission (keys 155 and 156) come before
                 // CountryMissionHero (157), because '.' (0x2E) sorts before 'H' (0x48). To keep
                 // the ordinal order, adding any type whose name falls inside the range means
                 // renumbering every later case in this switch.
-                return this.Read(((Proto_JavaNet.CountryMission.MissionEvent)(value)), source);
+                return _155(value, source);
             case 156:
-                return this.Read(((Proto_JavaNet.CountryMission.MissionHero)(value)), source);
+                return _156(value, source);
             case 157:
-                return this.Read(((Proto_JavaNet.CountryMissionHero)(value)), source);
+                return Read(((Proto_JavaNet.CountryMissionHero)(value)), source);
             case 158:
-                return this.Read(((Proto_JavaNet.DefineMeg)(value)), source);
+                return Read(((Proto_JavaNet.DefineMeg)(value)), source);
             case 159:
-                // Disciple_S2CMsg is not part of the S2C run at 203 to 322. Ordinal order compares
-                // the whole name, and this one starts with 'D', so it sits among the D names. A
-                // search by prefix for S2C types would miss it, and would also miss the nested
-                // S2CMsg types at 168, 170 and 173.
-                return this.Read(((Proto_JavaNet.Disciple_S2CMsg)(value)), source);
+                // Key 159 is the DevelopmentType enumeration. Every enumeration key (56, 89, 150,
+                // 155, 156, 159, 193, 331 and 333) goes through its helper in ProtoSerializer.14.cs,
+                // which hands the existing value, or the enumeration's default, to its Read.
+                return _159(value, source);
             case 160:
-                return this.Read(((Proto_JavaNet.DonateMoney)(value)), source);
+                return Read(((Proto_JavaNet.DonateMoney)(value)), source);
             case 161:
                 // Nested C2SMsg types sit beside their outer types at keys 3, 161 and 167, not in
                 // the C2S run of 6 to 148. They are found by their outer type's name, not by the
                 // C2S prefix.
-                return this.Read(((Proto_JavaNet.DonateMoney.C2SMsg)(value)), source);
+                return Read(((Proto_JavaNet.DonateMoney.C2SMsg)(value)), source);
             case 162:
-                return this.Read(((Proto_JavaNet.EmitterCreate)(value)), source);
+                return Read(((Proto_JavaNet.EmitterCreate)(value)), source);
             case 163:
-                return this.Read(((Proto_JavaNet.FightObj)(value)), source);
+                return Read(((Proto_JavaNet.FightObj)(value)), source);
             case 164:
-                return this.Read(((Proto_JavaNet.FightViewObj)(value)), source);
+                return Read(((Proto_JavaNet.FightViewObj)(value)), source);
             case 165:
-                return this.Read(((Proto_JavaNet.FriendInfo)(value)), source);
+                return Read(((Proto_JavaNet.FriendInfo)(value)), source);
             case 166:
-                return this.Read(((Proto_JavaNet.GetAllCountryMemebers)(value)), source);
+                return Read(((Proto_JavaNet.GetAllCountryMemebers)(value)), source);
             case 167:
-                return this.Read(((Proto_JavaNet.GetAllCountryMemebers.C2SMsg)(value)), source);
+                return Read(((Proto_JavaNet.GetAllCountryMemebers.C2SMsg)(value)), source);
             case 168:
                 // GetAllCountryMemebers has two nested types here, C2SMsg at 167 and then S2CMsg
                 // at 168, because 'C' sorts before 'S'. The outer type and both nested types are
                 // distinct, so value must be the exact type named by the key, or a type derived
                 // from it.
-                return this.Read(((Proto_JavaNet.GetAllCountryMemebers.S2CMsg)(value)), source);
+                return Read(((Proto_JavaNet.GetAllCountryMemebers.S2CMsg)(value)), source);
             case 169:
-                return this.Read(((Proto_JavaNet.GetCountryTreasuryAndSalary)(value)), source);
+                return Read(((Proto_JavaNet.GetCountryTreasuryAndSalary)(value)), source);
             case 170:
-                return this.Read(((Proto_JavaNet.GetCountryTreasuryAndSalary.S2CMsg)(value)), source);
+                return Read(((Proto_JavaNet.GetCountryTreasuryAndSalary.S2CMsg)(value)), source);
             case 171:
                 // Salary comes after S2CMsg inside GetCountryTreasuryAndSalary, because the digit
                 // '2' sorts before the lowercase 'a'. Every listed type gets its own key, nested
                 // or not; nesting changes only its position in the order.
-                return this.Read(((Proto_JavaNet.GetCountryTreasuryAndSalary.Salary)(value)), source);
+                return Read(((Proto_JavaNet.GetCountryTreasuryAndSalary.Salary)(value)), source);
             case 172:
-                return this.Read(((Proto_JavaNet.GetMinisters)(value)), source);
+                return Read(((Proto_JavaNet.GetMinisters)(value)), source);
             case 173:
-                return this.Read(((Proto_JavaNet.GetMinisters.S2CMsg)(value)), source);
+                return Read(((Proto_JavaNet.GetMinisters.S2CMsg)(value)), source);
             case 174:
-                return this.Read(((Proto_JavaNet.Goods)(value)), source);
+                return Read(((Proto_JavaNet.Goods)(value)), source);
             case 175:
-                return this.Read(((Proto_JavaNet.GoodsInfo)(value)), source);
+                return Read(((Proto_JavaNet.GoodsInfo)(value)), source);
             case 176:
-                return this.Read(((Proto_JavaNet.GoodsSubmit)(value)), source);
+                return Read(((Proto_JavaNet.GoodsSubmit)(value)), source);
             case 177:
-                return this.Read(((Proto_JavaNet.Guild)(value)), source);
+                return Read(((Proto_JavaNet.Guild)(value)), source);
             case 178:
-                return this.Read(((Proto_JavaNet.GuildSkill)(value)), source);
+                return Read(((Proto_JavaNet.GuildSkill)(value)), source);
             case 179:
                 // The cast follows only the inheritance chain, whatever the names suggest. An
                 // object passes key 179 only if it is a Hero or derives from Hero, and passes key
                 // 180 only if it is a HeroBase or derives from HeroBase.
-                return this.Read(((Proto_JavaNet.Hero)(value)), source);
+                return Read(((Proto_JavaNet.Hero)(value)), source);
             case 180:
-                return this.Read(((Proto_JavaNet.HeroBase)(value)), source);
+                return Read(((Proto_JavaNet.HeroBase)(value)), source);
             case 181:
-                return this.Read(((Proto_JavaNet.HeroHp)(value)), source);
+                return Read(((Proto_JavaNet.HeroHp)(value)), source);
             case 182:
                 // The same base name appears under three keys: C2SHeroInfo at 71, HeroInfo at 182
                 // and S2CHeroInfo at 258. They are different types, and the switch runs before any
                 // byte is read, so the key alone decides which Read parses the stream, never the
                 // stream's content.
-                return this.Read(((Proto_JavaNet.HeroInfo)(value)), source);
+                return Read(((Proto_JavaNet.HeroInfo)(value)), source);
             case 183:
-                return this.Read(((Proto_JavaNet.HeroSkill)(value)), source);
+                return Read(((Proto_JavaNet.HeroSkill)(value)), source);
             case 184:
-                return this.Read(((Proto_JavaNet.HeroTraining)(value)), source);
+                return Read(((Proto_JavaNet.HeroTraining)(value)), source);
             case 185:
-                return this.Read(((Proto_JavaNet.HuntingPointInfo)(value)), source);
+                return Read(((Proto_JavaNet.HuntingPointInfo)(value)), source);
             case 186:
-                return this.Read(((Proto_JavaNet.Item)(value)), source);
+                return Read(((Proto_JavaNet.Item)(value)), source);
             case 187:
-                return this.Read(((Proto_JavaNet.ItemCount)(value)), source);
+                return Read(((Proto_JavaNet.ItemCount)(value)), source);
             case 188:
-                return this.Read(((Proto_JavaNet.Mail)(value)), source);
+                return Read(((Proto_JavaNet.Mail)(value)), source);
             case 189:
-                return this.Read(((Proto_JavaNet.MailBase)(value)), source);
+                return Read(((Proto_JavaNet.MailBase)(value)), source);
             case 190:
-                return this.Read(((Proto_JavaNet.MailItem)(value)), source);
+                return Read(((Proto_JavaNet.MailItem)(value)), source);
             case 191:
-                return this.Read(((Proto_JavaNet.MailNum)(value)), source);
+                return Read(((Proto_JavaNet.MailNum)(value)), source);
             case 192:
-                return this.Read(((Proto_JavaNet.MapPoint)(value)), source);
+                return Read(((Proto_JavaNet.MapPoint)(value)), source);
             case 193:
-                return this.Read(((Proto_JavaNet.MessageBoxParams)(value)), source);
+                return _193(value, source);
             case 194:
-                return this.Read(((Proto_JavaNet.MessageBoxSenderPlayer)(value)), source);
+                return Read(((Proto_JavaNet.MessageBoxSenderPlayer)(value)), source);
             case 195:
-                return this.Read(((Proto_JavaNet.OrderSubmit)(value)), source);
+                return Read(((Proto_JavaNet.OrderSubmit)(value)), source);
             case 196:
-                return this.Read(((Proto_JavaNet.OutpostHero)(value)), source);
+                return Read(((Proto_JavaNet.OutpostHero)(value)), source);
             case 197:
-                return this.Read(((Proto_JavaNet.PartObj)(value)), source);
+                return Read(((Proto_JavaNet.PartObj)(value)), source);
             case 198:
-                return this.Read(((Proto_JavaNet.Point)(value)), source);
+                return Read(((Proto_JavaNet.Point)(value)), source);
             case 199:
-                return this.Read(((Proto_JavaNet.PurchaseOrder)(value)), source);
+                return Read(((Proto_JavaNet.PurchaseOrder)(value)), source);
             case 200:
-                return this.Read(((Proto_JavaNet.RankInfo)(value)), source);
+                return Read(((Proto_JavaNet.RankInfo)(value)), source);
             case 201:
-                return this.Read(((Proto_JavaNet.RouletteInfo)(value)), source);
+                return Read(((Proto_JavaNet.RouletteInfo)(value)), source);
             case 202:
-                return this.Read(((Proto_JavaNet.RouletteItemInfo)(value)), source);
+                return Read(((Proto_JavaNet.RouletteItemInfo)(value)), source);
             case 203:
                 // Keys 203 to 322 hold the names that start with S2C. They come after
                 // RouletteItemInfo because 'S' follows 'R' in the first letter.
-                return this.Read(((Proto_JavaNet.S2CAchievementList)(value)), source);
+                return Read(((Proto_JavaNet.S2CAchievementList)(value)), source);
             case 204:
-                return this.Read(((Proto_JavaNet.S2CAchievementReceive)(value)), source);
+                return Read(((Proto_JavaNet.S2CAchievementReceive)(value)), source);
             case 205:
-                return this.Read(((Proto_JavaNet.S2CActivityList)(value)), source);
+                return Read(((Proto_JavaNet.S2CActivityList)(value)), source);
             case 206:
-                return this.Read(((Proto_JavaNet.S2CActivityReceive)(value)), source);
+                return Read(((Proto_JavaNet.S2CActivityReceive)(value)), source);
             case 207:
-                return this.Read(((Proto_JavaNet.S2CAnimationDamageNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CAnimationDamageNotify)(value)), source);
             case 208:
-                return this.Read(((Proto_JavaNet.S2CAnimationPlayNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CAnimationPlayNotify)(value)), source);
             case 209:
-                return this.Read(((Proto_JavaNet.S2CAreaList)(value)), source);
+                return Read(((Proto_JavaNet.S2CAreaList)(value)), source);
             case 210:
-                return this.Read(((Proto_JavaNet.S2CAttritubeNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CAttritubeNotify)(value)), source);
             case 211:
-                return this.Read(((Proto_JavaNet.S2CBattleEmitterCreateNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CBattleEmitterCreateNotify)(value)), source);
             case 212:
-                return this.Read(((Proto_JavaNet.S2CBattleKickoutNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CBattleKickoutNotify)(value)), source);
             case 213:
-                return this.Read(((Proto_JavaNet.S2CBattleLeave)(value)), source);
+                return Read(((Proto_JavaNet.S2CBattleLeave)(value)), source);
             case 214:
-                return this.Read(((Proto_JavaNet.S2CBattleLoadFinishNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CBattleLoadFinishNotify)(value)), source);
             case 215:
-                return this.Read(((Proto_JavaNet.S2CBattleRoleExit)(value)), source);
+                return Read(((Proto_JavaNet.S2CBattleRoleExit)(value)), source);
             case 216:
-                return this.Read(((Proto_JavaNet.S2CBattleStartNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CBattleStartNotify)(value)), source);
             case 217:
                 // A traced mid-table lookup: key 217 casts value to S2CBattleSync, calls
                 // Read(S2CBattleSync, source) and returns the result typed as object. The caller
                 // has to cast it back to reach its members.
-                return this.Read(((Proto_JavaNet.S2CBattleSync)(value)), source);
+                return Read(((Proto_JavaNet.S2CBattleSync)(value)), source);
             case 218:
-                return this.Read(((Proto_JavaNet.S2CBattleTriggle)(value)), source);
+                return Read(((Proto_JavaNet.S2CBattleTriggle)(value)), source);
             case 219:
-                return this.Read(((Proto_JavaNet.S2CBuff)(value)), source);
+                return Read(((Proto_JavaNet.S2CBuff)(value)), source);
             case 220:
-                return this.Read(((Proto_JavaNet.S2CBulletHitNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CBulletHitNotify)(value)), source);
             case 221:
-                return this.Read(((Proto_JavaNet.S2CChatCommonMsg)(value)), source);
+                return Read(((Proto_JavaNet.S2CChatCommonMsg)(value)), source);
             case 222:
-                return this.Read(((Proto_JavaNet.S2CChatResultMsg)(value)), source);
+                return Read(((Proto_JavaNet.S2CChatResultMsg)(value)), source);
             case 223:
-                return this.Read(((Proto_JavaNet.S2CCheckLogin)(value)), source);
+                return Read(((Proto_JavaNet.S2CCheckLogin)(value)), source);
             case 224:
-                return this.Read(((Proto_JavaNet.S2CCityLineList)(value)), source);
+                return Read(((Proto_JavaNet.S2CCityLineList)(value)), source);
             case 225:
-                return this.Read(((Proto_JavaNet.S2CCommontMsg)(value)), source);
+                return Read(((Proto_JavaNet.S2CCommontMsg)(value)), source);
             case 226:
-                return this.Read(((Proto_JavaNet.S2CCountryCandiatesInfo)(value)), source);
+                return Read(((Proto_JavaNet.S2CCountryCandiatesInfo)(value)), source);
             case 227:
-                return this.Read(((Proto_JavaNet.S2CCountryInfo)(value)), source);
+                return Read(((Proto_JavaNet.S2CCountryInfo)(value)), source);
             case 228:
-                return this.Read(((Proto_JavaNet.S2CCountryMemberInfo)(value)), source);
+                return Read(((Proto_JavaNet.S2CCountryMemberInfo)(value)), source);
             case 229:
-                return this.Read(((Proto_JavaNet.S2CCountryMission)(value)), source);
+                return Read(((Proto_JavaNet.S2CCountryMission)(value)), source);
             case 230:
-                return this.Read(((Proto_JavaNet.S2CDataSender)(value)), source);
+                return Read(((Proto_JavaNet.S2CDataSender)(value)), source);
             case 231:
-                return this.Read(((Proto_JavaNet.S2CEnterBattleNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CEnterBattleNotify)(value)), source);
             case 232:
-                return this.Read(((Proto_JavaNet.S2CEnterColiseum)(value)), source);
+                return Read(((Proto_JavaNet.S2CEnterColiseum)(value)), source);
             case 233:
-                return this.Read(((Proto_JavaNet.S2CEnterColiseumRank)(value)), source);
+                return Read(((Proto_JavaNet.S2CEnterColiseumRank)(value)), source);
             case 234:
-                return this.Read(((Proto_JavaNet.S2CEnterExchangeSoul)(value)), source);
+                return Read(((Proto_JavaNet.S2CEnterExchangeSoul)(value)), source);
             case 235:
-                return this.Read(((Proto_JavaNet.S2CEnterHunting)(value)), source);
+                return Read(((Proto_JavaNet.S2CEnterHunting)(value)), source);
             case 236:
-                return this.Read(((Proto_JavaNet.S2CEnterMap)(value)), source);
+                return Read(((Proto_JavaNet.S2CEnterMap)(value)), source);
             case 237:
-                return this.Read(((Proto_JavaNet.S2CEnterRandomRecruit)(value)), source);
+                return Read(((Proto_JavaNet.S2CEnterRandomRecruit)(value)), source);
             case 238:
-                return this.Read(((Proto_JavaNet.S2CEnterRoomNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CEnterRoomNotify)(value)), source);
             case 239:
-                return this.Read(((Proto_JavaNet.S2CEnterRouletteItem)(value)), source);
+                return Read(((Proto_JavaNet.S2CEnterRouletteItem)(value)), source);
             case 240:
-                return this.Read(((Proto_JavaNet.S2CExchangeSoul)(value)), source);
+                return Read(((Proto_JavaNet.S2CExchangeSoul)(value)), source);
             case 241:
-                return this.Read(((Proto_JavaNet.S2CExtractAttachmentByType)(value)), source);
+                return Read(((Proto_JavaNet.S2CExtractAttachmentByType)(value)), source);
             case 242:
-                return this.Read(((Proto_JavaNet.S2CFightEndNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CFightEndNotify)(value)), source);
             case 243:
-                return this.Read(((Proto_JavaNet.S2CFindFriendList)(value)), source);
+                return Read(((Proto_JavaNet.S2CFindFriendList)(value)), source);
             case 244:
-                return this.Read(((Proto_JavaNet.S2CFindGoods)(value)), source);
+                return Read(((Proto_JavaNet.S2CFindGoods)(value)), source);
             case 245:
-                return this.Read(((Proto_JavaNet.S2CFindGoodsById)(value)), source);
+                return Read(((Proto_JavaNet.S2CFindGoodsById)(value)), source);
             case 246:
-                return this.Read(((Proto_JavaNet.S2CFindOrder)(value)), source);
+                return Read(((Proto_JavaNet.S2CFindOrder)(value)), source);
             case 247:
-                return this.Read(((Proto_JavaNet.S2CFindOrderById)(value)), source);
+                return Read(((Proto_JavaNet.S2CFindOrderById)(value)), source);
             case 248:
-                return this.Read(((Proto_JavaNet.S2CGetAllCountryMissionHeros)(value)), source);
+                return Read(((Proto_JavaNet.S2CGetAllCountryMissionHeros)(value)), source);
             case 249:
-                return this.Read(((Proto_JavaNet.S2CGetFriendList)(value)), source);
+                return Read(((Proto_JavaNet.S2CGetFriendList)(value)), source);
             case 250:
-                return this.Read(((Proto_JavaNet.S2CGetPurchasePrice)(value)), source);
+                return Read(((Proto_JavaNet.S2CGetPurchasePrice)(value)), source);
             case 251:
-                return this.Read(((Proto_JavaNet.S2CGetRoulette)(value)), source);
+                return Read(((Proto_JavaNet.S2CGetRoulette)(value)), source);
             case 252:
-                return this.Read(((Proto_JavaNet.S2CGetWorldMap)(value)), source);
+                return Read(((Proto_JavaNet.S2CGetWorldMap)(value)), source);
             case 253:
-                return this.Read(((Proto_JavaNet.S2CGuildCreate)(value)), source);
+                return Read(((Proto_JavaNet.S2CGuildCreate)(value)), source);
             case 254:
-                return this.Read(((Proto_JavaNet.S2CGuildSkillDelete)(value)), source);
+                return Read(((Proto_JavaNet.S2CGuildSkillDelete)(value)), source);
             case 255:
-                return this.Read(((Proto_JavaNet.S2CGuildSkillUpdate)(value)), source);
+                return Read(((Proto_JavaNet.S2CGuildSkillUpdate)(value)), source);
             case 256:
-                return this.Read(((Proto_JavaNet.S2CGuildUPdateNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CGuildUPdateNotify)(value)), source);
             case 257:
-                return this.Read(((Proto_JavaNet.S2CHeroAdvanced)(value)), source);
+                return Read(((Proto_JavaNet.S2CHeroAdvanced)(value)), source);
             case 258:
-                return this.Read(((Proto_JavaNet.S2CHeroInfo)(value)), source);
+                return Read(((Proto_JavaNet.S2CHeroInfo)(value)), source);
             case 259:
-                return this.Read(((Proto_JavaNet.S2CHeroInfoFind)(value)), source);
+                return Read(((Proto_JavaNet.S2CHeroInfoFind)(value)), source);
             case 260:
-                return this.Read(((Proto_JavaNet.S2CHeroList)(value)), source);
+                return Read(((Proto_JavaNet.S2CHeroList)(value)), source);
             case 261:
-                return this.Read(((Proto_JavaNet.S2CHeroSkillReset)(value)), source);
+                return Read(((Proto_JavaNet.S2CHeroSkillReset)(value)), source);
             case 262:
-                return this.Read(((Proto_JavaNet.S2CHeroSkillUpdate)(value)), source);
+                return Read(((Proto_JavaNet.S2CHeroSkillUpdate)(value)), source);
             case 263:
-                return this.Read(((Proto_JavaNet.S2CHeroUpdate)(value)), source);
+                return Read(((Proto_JavaNet.S2CHeroUpdate)(value)), source);
             case 264:
-                return this.Read(((Proto_JavaNet.S2CHuntUpdate)(value)), source);
+                return Read(((Proto_JavaNet.S2CHuntUpdate)(value)), source);
             case 265:
-                return this.Read(((Proto_JavaNet.S2CItemAdd)(value)), source);
+                return Read(((Proto_JavaNet.S2CItemAdd)(value)), source);
             case 266:
-                return this.Read(((Proto_JavaNet.S2CItemDelete)(value)), source);
+                return Read(((Proto_JavaNet.S2CItemDelete)(value)), source);
             case 267:
-                return this.Read(((Proto_JavaNet.S2CItemInlay)(value)), source);
+                return Read(((Proto_JavaNet.S2CItemInlay)(value)), source);
             case 268:
-                return this.Read(((Proto_JavaNet.S2CItemList)(value)), source);
+                return Read(((Proto_JavaNet.S2CItemList)(value)), source);
             case 269:
-                return this.Read(((Proto_JavaNet.S2CItemStrengthen)(value)), source);
+                return Read(((Proto_JavaNet.S2CItemStrengthen)(value)), source);
             case 270:
-                return this.Read(((Proto_JavaNet.S2CItemUpdate)(value)), source);
+                return Read(((Proto_JavaNet.S2CItemUpdate)(value)), source);
             case 271:
                 // Paired request and reply names are not numbered together, since each lands in
                 // its own prefix run. There is no fixed offset between them: C2SHeroList is 73 and
                 // S2CHeroList is 260, which is 187 apart, while C2SLogin is 93 and S2CLogin is
                 // 271, which is 178 apart.
-                return this.Read(((Proto_JavaNet.S2CLogin)(value)), source);
+                return Read(((Proto_JavaNet.S2CLogin)(value)), source);
             case 272:
-                return this.Read(((Proto_JavaNet.S2CLoginNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CLoginNotify)(value)), source);
             case 273:
-                return this.Read(((Proto_JavaNet.S2CLoginServerCheck)(value)), source);
+                return Read(((Proto_JavaNet.S2CLoginServerCheck)(value)), source);
             case 274:
-                return this.Read(((Proto_JavaNet.S2CMailGetNum)(value)), source);
+                return Read(((Proto_JavaNet.S2CMailGetNum)(value)), source);
             case 275:
-                return this.Read(((Proto_JavaNet.S2CMailList)(value)), source);
+                return Read(((Proto_JavaNet.S2CMailList)(value)), source);
             case 276:
-                return this.Read(((Proto_JavaNet.S2CMapNoticePlayerChange)(value)), source);
+                return Read(((Proto_JavaNet.S2CMapNoticePlayerChange)(value)), source);
             case 277:
-                return this.Read(((Proto_JavaNet.S2CMapNoticePlayerIn)(value)), source);
+                return Read(((Proto_JavaNet.S2CMapNoticePlayerIn)(value)), source);
             case 278:
-                return this.Read(((Proto_JavaNet.S2CMapNoticePlayerOut)(value)), source);
+                return Read(((Proto_JavaNet.S2CMapNoticePlayerOut)(value)), source);
             case 279:
-                return this.Read(((Proto_JavaNet.S2CMessageBox)(value)), source);
+                return Read(((Proto_JavaNet.S2CMessageBox)(value)), source);
             case 280:
-                return this.Read(((Proto_JavaNet.S2CMessageBoxReply)(value)), source);
+                return Read(((Proto_JavaNet.S2CMessageBoxReply)(value)), source);
             case 281:
-                return this.Read(((Proto_JavaNet.S2CMoveNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CMoveNotify)(value)), source);
             case 282:
-                return this.Read(((Proto_JavaNet.S2CMoveStopNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CMoveStopNotify)(value)), source);
             case 283:
-                return this.Read(((Proto_JavaNet.S2CNewEnterNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CNewEnterNotify)(value)), source);
             case 284:
-                return this.Read(((Proto_JavaNet.S2CNewHeroGet)(value)), source);
+                return Read(((Proto_JavaNet.S2CNewHeroGet)(value)), source);
             case 285:
-                return this.Read(((Proto_JavaNet.S2CNewHeroList)(value)), source);
+                return Read(((Proto_JavaNet.S2CNewHeroList)(value)), source);
             case 286:
-                return this.Read(((Proto_JavaNet.S2CNewMailNotice)(value)), source);
+                return Read(((Proto_JavaNet.S2CNewMailNotice)(value)), source);
             case 287:
-                return this.Read(((Proto_JavaNet.S2CNoticeInfo)(value)), source);
+                return Read(((Proto_JavaNet.S2CNoticeInfo)(value)), source);
             case 288:
-                return this.Read(((Proto_JavaNet.S2COrderMyList)(value)), source);
+                return Read(((Proto_JavaNet.S2COrderMyList)(value)), source);
             case 289:
-                return this.Read(((Proto_JavaNet.S2COrderSubmit)(value)), source);
+                return Read(((Proto_JavaNet.S2COrderSubmit)(value)), source);
             case 290:
-                return this.Read(((Proto_JavaNet.S2COutpostHeroList)(value)), source);
+                return Read(((Proto_JavaNet.S2COutpostHeroList)(value)), source);
             case 291:
-                return this.Read(((Proto_JavaNet.S2CProbeHunting)(value)), source);
+                return Read(((Proto_JavaNet.S2CProbeHunting)(value)), source);
             case 292:
-                return this.Read(((Proto_JavaNet.S2CRandomRecruit)(value)), source);
+                return Read(((Proto_JavaNet.S2CRandomRecruit)(value)), source);
             case 293:
-                return this.Read(((Proto_JavaNet.S2CReadMail)(value)), source);
+                return Read(((Proto_JavaNet.S2CReadMail)(value)), source);
             case 294:
-                return this.Read(((Proto_JavaNet.S2CRefreshSoul)(value)), source);
+                return Read(((Proto_JavaNet.S2CRefreshSoul)(value)), source);
             case 295:
-                return this.Read(((Proto_JavaNet.S2CSceneRefurbish)(value)), source);
+                return Read(((Proto_JavaNet.S2CSceneRefurbish)(value)), source);
             case 296:
-                return this.Read(((Proto_JavaNet.S2CScreenLock)(value)), source);
+                return Read(((Proto_JavaNet.S2CScreenLock)(value)), source);
             case 297:
-                return this.Read(((Proto_JavaNet.S2CSellMyList)(value)), source);
+                return Read(((Proto_JavaNet.S2CSellMyList)(value)), source);
             case 298:
-                return this.Read(((Proto_JavaNet.S2CSellSubmit)(value)), source);
+                return Read(((Proto_JavaNet.S2CSellSubmit)(value)), source);
             case 299:
-                return this.Read(((Proto_JavaNet.S2CShopBuy)(value)), source);
+                return Read(((Proto_JavaNet.S2CShopBuy)(value)), source);
             case 300:
-                return this.Read(((Proto_JavaNet.S2CShopItemRefresh)(value)), source);
+                return Read(((Proto_JavaNet.S2CShopItemRefresh)(value)), source);
             case 301:
-                return this.Read(((Proto_JavaNet.S2CShopList)(value)), source);
+                return Read(((Proto_JavaNet.S2CShopList)(value)), source);
             case 302:
-                return this.Read(((Proto_JavaNet.S2CSkillNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CSkillNotify)(value)), source);
             case 303:
-                return this.Read(((Proto_JavaNet.S2CStallEnd)(value)), source);
+                return Read(((Proto_JavaNet.S2CStallEnd)(value)), source);
             case 304:
-                return this.Read(((Proto_JavaNet.S2CStallGetLog)(value)), source);
+                return Read(((Proto_JavaNet.S2CStallGetLog)(value)), source);
             case 305:
-                return this.Read(((Proto_JavaNet.S2CStallGoodsList)(value)), source);
+                return Read(((Proto_JavaNet.S2CStallGoodsList)(value)), source);
             case 306:
-                return this.Read(((Proto_JavaNet.S2CStallNotice)(value)), source);
+                return Read(((Proto_JavaNet.S2CStallNotice)(value)), source);
             case 307:
-                return this.Read(((Proto_JavaNet.S2CStiffSyncNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CStiffSyncNotify)(value)), source);
             case 308:
-                return this.Read(((Proto_JavaNet.S2CStopRoulette)(value)), source);
+                return Read(((Proto_JavaNet.S2CStopRoulette)(value)), source);
             case 309:
-                return this.Read(((Proto_JavaNet.S2CTaskList)(value)), source);
+                return Read(((Proto_JavaNet.S2CTaskList)(value)), source);
             case 310:
-                return this.Read(((Proto_JavaNet.S2CTeamDisband)(value)), source);
+                return Read(((Proto_JavaNet.S2CTeamDisband)(value)), source);
             case 311:
-                return this.Read(((Proto_JavaNet.S2CTeamPlayerIn)(value)), source);
+                return Read(((Proto_JavaNet.S2CTeamPlayerIn)(value)), source);
             case 312:
-                return this.Read(((Proto_JavaNet.S2CTeamPlayerOut)(value)), source);
+                return Read(((Proto_JavaNet.S2CTeamPlayerOut)(value)), source);
             case 313:
-                return this.Read(((Proto_JavaNet.S2CTeamUpdateAll)(value)), source);
+                return Read(((Proto_JavaNet.S2CTeamUpdateAll)(value)), source);
             case 314:
-                return this.Read(((Proto_JavaNet.S2CTeamUpdateCaptain)(value)), source);
+                return Read(((Proto_JavaNet.S2CTeamUpdateCaptain)(value)), source);
             case 315:
-                return this.Read(((Proto_JavaNet.S2CTriaining)(value)), source);
+                return Read(((Proto_JavaNet.S2CTriaining)(value)), source);
             case 316:
-                return this.Read(((Proto_JavaNet.S2CTriainingReset)(value)), source);
+                return Read(((Proto_JavaNet.S2CTriainingReset)(value)), source);
             case 317:
-                return this.Read(((Proto_JavaNet.S2CTriainingSave)(value)), source);
+                return Read(((Proto_JavaNet.S2CTriainingSave)(value)), source);
             case 318:
-                return this.Read(((Proto_JavaNet.S2CTurnNotify)(value)), source);
+                return Read(((Proto_JavaNet.S2CTurnNotify)(value)), source);
             case 319:
-                return this.Read(((Proto_JavaNet.S2CUpdateDefine)(value)), source);
+                return Read(((Proto_JavaNet.S2CUpdateDefine)(value)), source);
             case 320:
-                return this.Read(((Proto_JavaNet.S2CUpdateMapData)(value)), source);
+                return Read(((Proto_JavaNet.S2CUpdateMapData)(value)), source);
             case 321:
-                return this.Read(((Proto_JavaNet.S2CUpdateXmlData)(value)), source);
+                return Read(((Proto_JavaNet.S2CUpdateXmlData)(value)), source);
             case 322:
-                return this.Read(((Proto_JavaNet.S2CWarMapPoints)(value)), source);
+                return Read(((Proto_JavaNet.S2CWarMapPoints)(value)), source);
             case 323:
                 // SceneData starts the run after the S2C names. In ordinal order the digit '2'
                 // sorts before the lowercase 'c', so every S2C name comes first.
-                return this.Read(((Proto_JavaNet.SceneData)(value)), source);
+                return Read(((Proto_JavaNet.SceneData)(value)), source);
             case 324:
-                return this.Read(((Proto_JavaNet.SceneLine)(value)), source);
+                return Read(((Proto_JavaNet.SceneLine)(value)), source);
             case 325:
-                return this.Read(((Proto_JavaNet.ScenePlayer)(value)), source);
+                return Read(((Proto_JavaNet.ScenePlayer)(value)), source);
             case 326:
-                return this.Read(((Proto_JavaNet.ShopGoodWill)(value)), source);
+                return Read(((Proto_JavaNet.ShopGoodWill)(value)), source);
             case 327:
-                return this.Read(((Proto_JavaNet.ShopItem)(value)), source);
+                return Read(((Proto_JavaNet.ShopItem)(value)), source);
             case 328:
-                return this.Read(((Proto_JavaNet.StallGoods)(value)), source);
+                return Read(((Proto_JavaNet.StallGoods)(value)), source);
             case 329:
-                return this.Read(((Proto_JavaNet.StallSellLog)(value)), source);
+                return Read(((Proto_JavaNet.StallSellLog)(value)), source);
             case 330:
-                return this.Read(((Proto_JavaNet.StallSubmit)(value)), source);
+                return Read(((Proto_JavaNet.StallSubmit)(value)), source);
             case 331:
-                return this.Read(((Proto_JavaNet.StatusInfo)(value)), source);
+                return _331(value, source);
             case 332:
-                return this.Read(((Proto_JavaNet.Target)(value)), source);
+                return Read(((Proto_JavaNet.Target)(value)), source);
             case 333:
-                return this.Read(((Proto_JavaNet.TargetBuff)(value)), source);
+                return _333(value, source);
             case 334:
-                return this.Read(((Proto_JavaNet.TaskObj)(value)), source);
+                return Read(((Proto_JavaNet.TaskObj)(value)), source);
             case 335:
-                return this.Read(((Proto_JavaNet.Team)(value)), source);
+                return Read(((Proto_JavaNet.Team)(value)), source);
             case 336:
                 // Key 336 is the highest, so 337 types are covered by keys 0 to 336. A type
                 // sorting after WorldMapInfo would take key 337 and needs its own case here;
                 // without one, its key falls into the default branch and yields null.
-                return this.Read(((Proto_JavaNet.WorldMapInfo)(value)), source);
+                return Read(((Proto_JavaNet.WorldMapInfo)(value)), source);
             default:
                 // Any key outside 0 to 336, including negative ones, lands here. The method
                 // returns null, ignores value and never calls into source, so the bytes of that

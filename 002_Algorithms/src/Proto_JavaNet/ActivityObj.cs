@@ -1,0 +1,15 @@
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class ActivityObj : IExtensible
+{
+	[ProtoMember(1, IsRequired = true)] public int id { get; set; }
+	[ProtoMember(2, IsRequired = true)] public int status { get; set; }
+	[ProtoMember(3, IsRequired = true)] public int amount { get; set; }
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

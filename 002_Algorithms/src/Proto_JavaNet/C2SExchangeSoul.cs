@@ -1,0 +1,13 @@
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class C2SExchangeSoul : IExtensible
+{
+	[ProtoMember(1, IsRequired = true)] public int recruitSoulId { get; set; }
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

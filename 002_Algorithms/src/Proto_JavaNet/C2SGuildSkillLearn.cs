@@ -1,0 +1,14 @@
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class C2SGuildSkillLearn : IExtensible
+{
+	[ProtoMember(1, IsRequired = true)] public int modelId { get; set; }
+	[ProtoMember(2, IsRequired = true)] public int position { get; set; }
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class C2SItemStrengthen : IExtensible
+{
+	[ProtoMember(1, IsRequired = true)] public bool isToMaxLevel { get; set; }
+	[ProtoMember(2)] public List<long> itemIds { get; } = new List<long>();
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

@@ -1,0 +1,17 @@
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class C2SJoinFinalBattle : IExtensible
+{
+
+	[ProtoContract]
+	public enum Sequence
+	{
+	}
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

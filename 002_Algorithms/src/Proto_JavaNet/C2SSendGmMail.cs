@@ -1,0 +1,15 @@
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class C2SSendGmMail : IExtensible
+{
+	[ProtoMember(1), DefaultValue("")] public string content { get; set; } = "";
+	[ProtoMember(2, IsRequired = true)] public int type { get; set; }
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

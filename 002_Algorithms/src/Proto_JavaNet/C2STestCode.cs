@@ -1,0 +1,14 @@
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class C2STestCode : IExtensible
+{
+	[ProtoMember(1), DefaultValue("")] public string code { get; set; } = "";
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

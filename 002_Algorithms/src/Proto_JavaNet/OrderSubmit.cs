@@ -1,0 +1,15 @@
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class OrderSubmit : IExtensible
+{
+	[ProtoMember(1, IsRequired = true)] public int count { get; set; }
+	[ProtoMember(2, IsRequired = true)] public int itemModelId { get; set; }
+	[ProtoMember(3, IsRequired = true)] public int money1 { get; set; }
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

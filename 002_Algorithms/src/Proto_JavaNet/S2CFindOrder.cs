@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class S2CFindOrder : IExtensible
+{
+	[ProtoMember(1, IsRequired = true)] public int allCount { get; set; }
+	[ProtoMember(2)] public List<PurchaseOrder> orders { get; } = new List<PurchaseOrder>();
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class S2CLogin : IExtensible
+{
+	[ProtoMember(1), DefaultValue("")] public string token { get; set; } = "";
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

@@ -1,0 +1,17 @@
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class S2CSkillNotify : IExtensible
+{
+	[ProtoMember(1, IsRequired = true)] public int angle { get; set; }
+	[ProtoMember(2)] public Point point { get; set; }
+	[ProtoMember(3, IsRequired = true)] public int skillId { get; set; }
+	[ProtoMember(4, IsRequired = true)] public int skillLv { get; set; }
+	[ProtoMember(5)] public Target target { get; set; }
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

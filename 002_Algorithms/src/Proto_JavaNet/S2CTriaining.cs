@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class S2CTriaining : IExtensible
+{
+	[ProtoMember(1, IsRequired = true)] public int heroMiniId { get; set; }
+	[ProtoMember(2)] public List<HeroTraining> trainingPowers { get; } = new List<HeroTraining>();
+	[ProtoMember(3, IsRequired = true)] public int type { get; set; }
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}

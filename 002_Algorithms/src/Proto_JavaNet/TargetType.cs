@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public enum TargetType
+{
+}
+}

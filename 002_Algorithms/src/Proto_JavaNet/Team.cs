@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Proto_JavaNet
+{
+[ProtoContract]
+public partial class Team : IExtensible
+{
+	[ProtoMember(1, IsRequired = true)] public long captainPlayerId { get; set; }
+	[ProtoMember(2)] public List<ScenePlayer> players { get; } = new List<ScenePlayer>();
+
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+}
