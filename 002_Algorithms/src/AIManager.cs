@@ -184,7 +184,7 @@ public class AIManager : Singleton<AIManager>
 			{
 				continue;
 			}
-			CreateAIStateData input_data = null;
+			CreateAIStateData input_data;
 			//检查状态条件是否满足
 			if (state.CheckTrigger(actor, out input_data))
 			{

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using proto.common;
 
 public class BattleManager {
     private const string COMBO_DIR_TURN_ASSERT_PATH = "Assets/ScriptableObject/Combo/ComboDirTurnTable";

@@ -151,7 +151,7 @@ public abstract class DataAIOrder
 
     public RoleController SelectTarget(RoleController self, RoleController target, AITargetType targetType)
     {
-        if (targetType == AITargetType.Enemy)
+        if (targetType == AITargetType.None)
         {
             return target;
         }

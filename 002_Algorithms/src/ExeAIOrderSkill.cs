@@ -76,7 +76,7 @@ public class ExeAIOrderSkill : ExeAIOrder
         if (exe_ai_state.SelfController.gameActor.RoleType == ACTOR_TYPE.TYPE_PLAYER)
         {
             GameHero hero = exe_ai_state.SelfController.gameActor as GameHero;
-            e_type_skill_usePos pos = (e_type_skill_usePos)UnityEngine.Random.Range((int)(e_type_skill_usePos.skill_att_1), (int)(e_type_skill_usePos.skill_att_3) + 1);
+            e_type_skill_usePos pos = (e_type_skill_usePos)UnityEngine.Random.Range((int)(e_type_skill_usePos.pos_skill1), (int)(e_type_skill_usePos.pos_skill3) + 1);
             skill = hero.GetSkillByPos(pos);
         }
         else if (exe_ai_state.SelfController.gameActor.RoleType == ACTOR_TYPE.TYPE_NPC)

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Sphere;
-using SphereSS;
 
 public class FXPlayer : MonoBehaviour
 {

@@ -29,6 +29,8 @@ public class GameHero : GameActor
     protected int godElite;//已经消耗的神格精华的数量
 
     protected int trainingCount;//突破次数
+    private bool isSendInfo;//已收到英雄详细信息(单机时总是完整的)
+    public bool IsSendInfo { get { return SettingManager.Local || isSendInfo; } set { isSendInfo = value; } }
     
 
     private int addHP;//英雄的附加属性
@@ -446,7 +448,7 @@ public class GameHero : GameActor
             {
                 continue;
             }
-            if (skill.SkillType == e_type_skill_groupType.SkillType_talent)
+            if (skill.SkillType == e_type_skill.Passive)
             {
                 value += skill.GetPowerValue(power);
             }

@@ -8,6 +8,7 @@
  */
 using System.Collections.Generic;
 using System.IO;
+using UnityEngine;
 
 
 public class GameMap

@@ -8,6 +8,7 @@
  */
 using System.Collections.Generic;
 using System.IO;
+using UnityEngine;
 
 
 // NPC(npc, monster, event...)、破坏物(可破坏的物体可移动挡路的物体)

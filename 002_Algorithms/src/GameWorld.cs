@@ -61,7 +61,7 @@ public class GameWorld : Singleton<GameWorld>
 	static Battle battle;
 	static BattleManager battleManager;
 
-	public static bool CreateBattle(BattleType type, int raidID)
+	public static bool CreateBattle(Battle.BattleType type, int raidID)
 	{
 		if(battle != null)
 		{
@@ -94,6 +94,7 @@ public class GameWorld : Singleton<GameWorld>
 		Raid.InitRaidList();
 		GuildBuildingData.InitAllGuildBuildingDataList();
 		Combo.InitAllComboList();
+		Singleton<AIManager>.Instance.Load();
 		HeroCreateData.InitAllCreateHeroDataList();
 		Singleton<SettingManager>.Instance.InitTableSetting();
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SphereSS;
 
 [RequireComponent(typeof(BoxCollider))]
 public class MapEvent : MonoBehaviour {

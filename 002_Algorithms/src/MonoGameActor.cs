@@ -1,4 +1,3 @@
-using HeuristicMMO.Network.Protocols;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using HeuristicMMO.Network.Protocols;
 using UnityEngine;
 
 
@@ -109,7 +108,7 @@ public class NPCController : RoleController
         mMoveCtrl.SetPosition( resultData.position.UnityPosition );
         transform.rotation = new ServerAngle( resultData.angle ).rotation;
         // 使用技能
-        UseSkill( resultData.UseSkill, e_type_skill_usePos.pos_skill1, Vector2.zero, isUseGNG: true );
+        UseSkill( resultData.UseSkill, e_type_skill_usePos.pos_skill1, Vector2.zero, iLockAction: true );
     }
 
     protected override void OnServerRoleMove ( List<ServerPoint> movePosList )
@@ -150,14 +149,14 @@ public class NPCController : RoleController
         {
             LocalAttackRangeChecker.CreateAttackChecker
             (
-                layer: gameObject.layer,
-                iParent: this,
-                iRange: _AttackRange,
-                iGameActor: gameActor,
-                iSkill: mSkillData,
+                iSelfLayer: gameObject.layer,
+                iAttackRole: this,
+                iModelCollider: _AttackRange,
+                iAttacker: gameActor,
+                iUseSkill: mSkillData,
                 iComboIndex: iComboIndex,
                 iComboEvent: obj.GetComboEvent(),
-                iTargetTags: mRoleTriggerController.targetTagss
+                iAttackTags: mRoleTriggerController.targetTagss
             );
         }
     }

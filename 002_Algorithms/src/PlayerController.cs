@@ -186,14 +186,14 @@ public class PlayerController : RoleController
         {
             LocalAttackRangeChecker.CreateAttackChecker
                 (
-                    layer: gameObject.layer,
-                    iParent: this,
-                    iRange: _AttackRange,
-                    iGameActor: gameActor,
-                    iSkill: mSkillData,
+                    iSelfLayer: gameObject.layer,
+                    iAttackRole: this,
+                    iModelCollider: _AttackRange,
+                    iAttacker: gameActor,
+                    iUseSkill: mSkillData,
                     iComboIndex: iComboIndex,
                     iComboEvent: obj.GetComboEvent(),
-                    iTargetTags: mRoleTriggerController.targetTagss
+                    iAttackTags: mRoleTriggerController.targetTagss
                 );
         }
     }

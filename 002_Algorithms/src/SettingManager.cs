@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using System.Text;
-using CSProtocol;
-using LuaInterface;
 
 public class SettingManager : Singleton<SettingManager>
 {

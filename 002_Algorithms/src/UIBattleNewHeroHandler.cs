@@ -16,7 +16,7 @@ public class UIBattleNewHeroHandler : UIHandler
             return true;
         }
 
-        SetText(labContinue, SettingManager.IsGamepadGuide ? eGameText.Msg_Result_Continue_KeyCode : eGameText.Msg_Result_Continue);
+        SetText(labContinue, SettingManager.IsGamepadGuide ? eGameText.PushAnyKey : eGameText.Continued);
         SetOnClick(btnBg, OnClose, eEventDelegateType.Delegate, false);
         btnBg.enabled = false;
         Load3DAsset();

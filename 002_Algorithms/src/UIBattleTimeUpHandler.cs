@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameDefine;
-using StateManager;
-using Starlight.IO;
 
 public class UIBattleTimeUpHandler : UIHandler
 {

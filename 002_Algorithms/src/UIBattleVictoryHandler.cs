@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameDefine;
-using StateManager;
-using Starlight.IO;
 
 public class UIBattleVictoryHandler : UIHandler
 {

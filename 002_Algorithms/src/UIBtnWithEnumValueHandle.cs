@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using EnumCollection;
 
 public abstract class UIBtnWithEnumValueHandle<T1, T2> : UIBtnWithValueHandle<T2> where T1 : struct   {
     public int enumIndex = 0;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using EnumCollection;
 
 public abstract class UIBtnWithValueHandle<T> : UIBtnHandle {
     public T cacheValue;

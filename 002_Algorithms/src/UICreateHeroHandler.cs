@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using EnumCollection;
 
 public class UICreateHeroHandler : UIHandler {
     public enum eKeyCode {

@@ -1,6 +1,3 @@
-using EnumCollection;
-using EnumCollection.Kingdom;
-using EnumCollection.Client;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System;
-using EnumCollection;
 
 public class UIFriendMainHandler : UIHandler {
 

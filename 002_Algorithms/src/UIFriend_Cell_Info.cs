@@ -1,5 +1,3 @@
-using EnumCollection;
-using EnumCollection.GuildWar;
 using UnityEngine;
 
 public class UIFriend_Cell_Info : UIDisplayHandler<GameGuild> {

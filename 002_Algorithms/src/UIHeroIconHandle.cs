@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using ExtensionMethod;
 
 [Serializable]
 public class UIHeroIconHandle : UIBtnWithEnumValueHandle<ePart, HeroIconAdapter>

@@ -1,4 +1,3 @@
-using Systems.GameWindow;
 using UnityEngine;
 
 /// <summary>

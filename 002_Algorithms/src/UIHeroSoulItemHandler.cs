@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityExtension.SpecialUI;
 
 public class UIHeroSoulItemHandler : UIHandler
 {

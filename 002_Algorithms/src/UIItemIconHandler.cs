@@ -1,5 +1,4 @@
 using System;
-using GameStructure;
 
 
 public class UIItemIconHandler : UIHandler

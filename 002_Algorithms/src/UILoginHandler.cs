@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
-using GameDefine;
-using StateManager;
+using static StateManager;
 
 [AddComponentMenu("UIHandler/主畫面/UILoginHandler (登入)")]
 public class UILoginHandler : UIHandler

@@ -8,13 +8,7 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 
-using e_type_ExchangeRank=NewProtocol.e_type_ExchangeRank;
 using UnityEngine;
-using e_type_job=NewProtocol.e_type_job;
-using e_type_Stall=NewProtocol.e_type_Stall;
-using e_type_itemGrade=NewProtocol.e_type_itemGrade;
-using e_type_item_sort=NewProtocol.e_type_item_sort;
-using e_type_ExchangeAttrPower=NewProtocol.e_type_ExchangeAttrPower;
 public class UITownDataController : UIHandler
 {
     #region 成员

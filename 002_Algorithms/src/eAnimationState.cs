@@ -105,4 +105,26 @@ public enum eAnimationState
 
 	// 主角
 	LvUp,	// 升级
+
+	// 怪物部位毁坏(00 站立时, 10 僵直时)
+	model_head_00_destroy,
+	model_head_10_destroy,
+	model_neck_00_destroy,
+	model_neck_10_destroy,
+	model_body_00_destroy,
+	model_body_10_destroy,
+	model_foreLeftPaw_00_destroy,
+	model_foreLeftPaw_10_destroy,
+	model_foreRightPaw_00_destroy,
+	model_foreRightPaw_10_destroy,
+	model_hindLeftPaw_00_destroy,
+	model_hindLeftPaw_10_destroy,
+	model_hindRightPaw_00_destroy,
+	model_hindRightPaw_10_destroy,
+	model_wing_00_destroy,
+	model_wing_10_destroy,
+	model_tail_0_00_destroy,
+	model_tail_1_00_destroy,
+	model_tail_1_10_destroy,
+	model_tail_2_10_destroy,
 }

@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine: AndroidJavaClass, inert off Android (every call returns the default).
+namespace UnityEngine
+{
+    public class AndroidJavaClass
+    {
+        public AndroidJavaClass(string className) { }
+        public T CallStatic<T>(string methodName, params object[] args) { return default; }
+    }
+}

@@ -1,0 +1,163 @@
+// Stand-in for the Unity engine: Resources (data files under EngineHost.ResourcesPath, blank placeholders for prefabs and art), TextAsset.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        internal TextAsset(string name, byte[] bytes)
+        {
+            this.name = name;
+            this.bytes = bytes;
+            using (var reader = new StreamReader(new MemoryStream(bytes), Encoding.UTF8, true)) text = reader.ReadToEnd();
+        }
+        public string text { get; }
+        public byte[] bytes { get; }
+    }
+
+    public class ResourceRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+    }
+
+    public static class Resources
+    {
+        // Placeholders are assets: the same path gives the same object (files are read at each load).
+        internal static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            var file = FindPath(path, false);
+            if (systemTypeInstance == typeof(TextAsset) || (file != null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset))))
+                return file != null ? new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file)) : null;
+            var key = EngineHost.ResourcesPath + "|" + path + "|" + systemTypeInstance.FullName;
+            if (!s_Cache.TryGetValue(key, out var cached) || cached == null) s_Cache[key] = cached = Placeholder.Make(path, systemTypeInstance);
+            return cached;
+        }
+
+        // Every file in that folder and below, as TextAssets.
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            var dir = FindPath(path, true);
+            if (dir == null || !systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return new Object[0];
+            return Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".meta")).OrderBy(f => f, StringComparer.Ordinal)
+                .Select(f => (Object)new TextAsset(Path.GetFileNameWithoutExtension(f), File.ReadAllBytes(f))).ToArray();
+        }
+
+        public static ResourceRequest LoadAsync(string path) { return new ResourceRequest { asset = Load(path) }; }
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+
+        // <ResourcesPath>/<path> with any extension; each part matched without regard to case.
+        static string FindPath(string path, bool directory)
+        {
+            var current = EngineHost.ResourcesPath;
+            var parts = path.Replace('\\', '/').Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            for (int i = 0; i < parts.Length; i++)
+            {
+                if (!Directory.Exists(current)) return null;
+                bool last = i == parts.Length - 1;
+                string next = Directory.GetDirectories(current).FirstOrDefault(d => string.Equals(Path.GetFileName(d), parts[i], StringComparison.OrdinalIgnoreCase));
+                if (last && !directory)
+                    next = Directory.GetFiles(current).Where(f => !f.EndsWith(".meta") && string.Equals(Path.GetFileNameWithoutExtension(f), parts[i], StringComparison.OrdinalIgnoreCase))
+                        .OrderBy(f => f, StringComparer.Ordinal).FirstOrDefault();
+                if (next == null) return null;
+                current = next;
+            }
+            return current;
+        }
+    }
+
+    // A prefab has no file: its path's last part names the MonoBehaviour it carries, and the placeholder is a GameObject
+    // (an asset: out of the scene, no life cycle) with that component. Each serialized field that holds a Component or
+    // GameObject and is null gets a blank child of that name and type, filled the same way; [Serializable] classes are
+    // created and filled, their children grouped under a child named like the field; arrays, lists and strings are made
+    // empty rather than null, as Unity's serializer leaves them.
+    internal static class Placeholder
+    {
+        const int MaxDepth = 6;
+
+        internal static Object Make(string path, Type asked)
+        {
+            var name = path.Replace('\\', '/').Split('/').Last();
+            var named = EngineHost.FindType(name, typeof(MonoBehaviour)) ?? EngineHost.FindType(name, typeof(ScriptableObject));
+            if (typeof(ScriptableObject).IsAssignableFrom(asked) || (asked == typeof(Object) && named != null && typeof(ScriptableObject).IsAssignableFrom(named)))
+            {
+                var soType = named != null && asked.IsAssignableFrom(named) ? named : asked;
+                if (soType.IsAbstract) return null;
+                var so = ScriptableObject.CreateInstance(soType);
+                so.name = name;
+                Fill(so, null, 0);
+                return so;
+            }
+            bool wantsComponent = typeof(Component).IsAssignableFrom(asked);
+            if (!wantsComponent && asked != typeof(GameObject) && asked != typeof(Object))
+            {
+                var blank = (Object)Cloner.Create(asked);
+                blank.name = name;
+                return blank;
+            }
+            if (named != null && !typeof(MonoBehaviour).IsAssignableFrom(named)) named = null;
+            if (wantsComponent && (named == null || !asked.IsAssignableFrom(named))) named = asked.IsAbstract ? null : asked;
+            EngineHost.s_AssetMode++;
+            try
+            {
+                var go = new GameObject(name);
+                var c = named != null ? go.AddComponent(named) : null;
+                if (c != null && !(c is Transform)) Fill(c, go, 0);
+                return wantsComponent ? (Object)c : go;
+            }
+            finally { EngineHost.s_AssetMode--; }
+        }
+
+        static IEnumerable<FieldInfo> SerializedFields(Type type)
+        {
+            for (var t = type; t != null && t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour)
+                 && t != typeof(Component) && t != typeof(ScriptableObject) && t != typeof(Object); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly)
+                        yield return f;
+        }
+
+        // holder: the GameObject that carries target (null for a ScriptableObject: no children are made).
+        static void Fill(object target, GameObject holder, int depth)
+        {
+            foreach (var f in SerializedFields(target.GetType()))
+            {
+                var ft = f.FieldType;
+                var v = f.GetValue(target);
+                if (ft == typeof(string)) { if (v == null) f.SetValue(target, ""); }
+                else if (ft.IsArray) { if (v == null && ft.GetArrayRank() == 1) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0)); }
+                else if (Cloner.IsList(ft)) { if (v == null) f.SetValue(target, Activator.CreateInstance(ft)); }
+                else if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft))
+                {
+                    if (v as Object != null || holder == null || depth >= MaxDepth || ft.IsAbstract
+                        || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)) continue;
+                    var child = new GameObject(f.Name);
+                    child.m_Transform.SetParent(holder.m_Transform, false);
+                    if (ft == typeof(GameObject)) { f.SetValue(target, child); continue; }
+                    var c = child.AddComponent(ft);
+                    if (c != null && !(c is Transform)) Fill(c, child, depth + 1);
+                    f.SetValue(target, c);
+                }
+                else if (Cloner.IsSerializableClass(ft) && depth < MaxDepth)
+                {
+                    if (v == null) { v = Cloner.Create(ft); f.SetValue(target, v); }
+                    GameObject group = null;
+                    if (holder != null)
+                    {
+                        group = new GameObject(f.Name);
+                        group.m_Transform.SetParent(holder.m_Transform, false);
+                    }
+                    Fill(v, group, depth + 1);
+                    if (group != null && group.m_Transform.childCount == 0) Object.DestroyNow(group);
+                }
+            }
+        }
+    }
+}
