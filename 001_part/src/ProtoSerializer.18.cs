@@ -956,12 +956,14 @@ public sealed partial class ProtoSerializer : TypeModel
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(obj.count, writer);
     ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-    ProtoWriter.WriteInt32(obj.itemModelId, writer);
+    ProtoWriter.WriteInt64(obj.itemId, writer);
     ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+    ProtoWriter.WriteInt32(obj.itemModelId, writer);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
     ProtoWriter.WriteInt32(obj.money1, writer);
     if (obj.playerName != null && obj.playerName != "")
     {
-      ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+      ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
       ProtoWriter.WriteString(obj.playerName, writer);
     }
     ProtoWriter.AppendExtensionData(obj, writer);
@@ -975,9 +977,10 @@ public sealed partial class ProtoSerializer : TypeModel
       switch (fieldNum)
       {
         case 1: obj.count = reader.ReadInt32(); break;
-        case 2: obj.itemModelId = reader.ReadInt32(); break;
-        case 3: obj.money1 = reader.ReadInt32(); break;
-        case 4: obj.playerName = reader.ReadString(); break;
+        case 2: obj.itemId = reader.ReadInt64(); break;
+        case 3: obj.itemModelId = reader.ReadInt32(); break;
+        case 4: obj.money1 = reader.ReadInt32(); break;
+        case 5: obj.playerName = reader.ReadString(); break;
         default: reader.AppendExtensionData(obj); break;
       }
     }

@@ -23,8 +23,8 @@ public static class ActorItemUIExtension
     public static void Sort(this List<ActorItem> ITEM_LIST, eItemSortFilter iESortFilter)
     {
         List<Func<ActorItem, int>> cSortFun = new List<Func<ActorItem, int>>();
-        if (Utility.IsBit((int)iESortFilter, (int)eItemSortFilter.Level)) { cSortFun.Add(_iItem => { return _iItem.GetItemSite() == e_type_item_pos.ITEM_POS_TYPE_ROLE ? 1 : 0; }); }
-        if (Utility.IsBit((int)iESortFilter, (int)eItemSortFilter.ID)) { cSortFun.Add(_iItem => { return _iItem.ItemID; }); }
+        if (Utility.IsBit((int)iESortFilter, (int)eItemSortFilter.Equip)) { cSortFun.Add(_iItem => { return _iItem.GetItemSite() == e_type_item_pos.ITEM_POS_TYPE_ROLE ? 1 : 0; }); }
+        if (Utility.IsBit((int)iESortFilter, (int)eItemSortFilter.ItemID)) { cSortFun.Add(_iItem => { return _iItem.ItemID; }); }
 
         ITEM_LIST.Sort(new ComparerCustom<ActorItem>(cSortFun, false));
     }
@@ -48,7 +48,7 @@ public static class ActorItemUIExtension
     {
         switch (iSortType)
         {
-            case e_type_item_sort.TYPE_ROLE: { return iItem.isNew; }
+            case e_type_item_sort.sort_new: { return iItem.isNew; }
         }
         return iItem.SortType == iSortType;
     }

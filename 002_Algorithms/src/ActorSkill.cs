@@ -150,6 +150,11 @@ public class ActorSkill
 
 
 
+	public float CoolDownTime
+	{
+		get { return tableSkill.cooldown/1000f; }
+	}
+
 	public float CoolDownTime_Public
 	{
 		get { return tableSkill.pub_cooldown/1000f; }

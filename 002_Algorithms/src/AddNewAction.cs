@@ -45,14 +45,14 @@ public class AddNewAction : Singleton<AddNewAction>
             if (jd != null)
             {
                 int errcode = -3;
-                if (jd.Contains("errcode"))
+                if (jd.ContainsKey("errcode"))
                 {
                     errcode = (int)jd["errcode"];
                 }
                 string notice = null;
                 if (errcode == 0)
                 {//如果公告获取成功
-                    if (jd.Contains("notice"))
+                    if (jd.ContainsKey("notice"))
                     {
                         JsonData notjd = jd["notice"];
                         if (notjd != null)
@@ -127,7 +127,7 @@ public class AddNewAction : Singleton<AddNewAction>
             if (jd != null)
             {
                 int errcode = 0;
-                if (jd.Contains("errcode"))
+                if (jd.ContainsKey("errcode"))
                 {
                     errcode = (int)jd["errcode"];
                 }
@@ -141,7 +141,7 @@ public class AddNewAction : Singleton<AddNewAction>
                     }
                     Debug.Log("这台设备没有兑换过兑换码");
                 }
-                else if (jd.Contains("cdk") && jd.Contains("endTime"))
+                else if (jd.ContainsKey("cdk") && jd.ContainsKey("endTime"))
                 {
                     JsonData cdkjd = jd["cdk"];
                     if (cdkjd != null)
@@ -217,7 +217,7 @@ public class AddNewAction : Singleton<AddNewAction>
                 if (jd != null)
                 {
                     int errcode = -2;
-                    if (jd.Contains("errcode"))
+                    if (jd.ContainsKey("errcode"))
                     {
                         JsonData errjd = jd["errcode"];
                         if (errjd != null)
@@ -234,7 +234,7 @@ public class AddNewAction : Singleton<AddNewAction>
                     switch (errcode)
                     {
                         case 0:
-                            if(jd.Contains("cdk")&&jd.Contains("endTime"))
+                            if(jd.ContainsKey("cdk")&&jd.ContainsKey("endTime"))
                             {
                                 isSuccess = true;
                                 cdk = jd["cdk"];

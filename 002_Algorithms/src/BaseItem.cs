@@ -87,8 +87,8 @@ public class BaseItem
     public bool isWeapon()
     {
         e_type_item type = GetItemType();
-        return type >= e_type_item.Hated &&
-             type <= e_type_item.Ring;
+        return type >= e_type_item.ARMOR_helmet &&
+             type <= e_type_item.WEAPON_backup5;
     }
 
     public bool isCanDecom()

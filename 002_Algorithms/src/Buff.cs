@@ -20,9 +20,9 @@ public class Buff
 		time -= delta_time;
 	}
 
-	public int GetValue(e_type_buff _type = e_type_buff.Unknow)
+	public int GetValue(e_type_buff _type = e_type_buff.buffType_none)
 	{
-		if (_type == e_type_buff.Unknow || _type == type)
+		if (_type == e_type_buff.buffType_none || _type == type)
 			return value;
 		return 0;
 	}

@@ -19,6 +19,7 @@ public enum eColor
 	Red,
 	Green,
 	Gray,
+	Gold,
 }
 
 public enum eChatAttachment

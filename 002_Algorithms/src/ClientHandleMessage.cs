@@ -1336,7 +1336,7 @@ public partial class CClientHandleMessage :ILogicHandleMessage
         int battleType = data.battleType;
         List<FightObj> fightList = data.fightObjs;
         //create battle with battle type
-        GameWorld.CreateBattle((BattleType)battleType, taskId);
+        GameWorld.CreateBattle((Battle.BattleType)battleType, taskId);
         //times ,datasend user id
         GameWorld.GlobalBattle.InitParam(data.publicDataSender,data.battleLeftTime);
         //set group id
@@ -1515,7 +1515,7 @@ public partial class CClientHandleMessage :ILogicHandleMessage
                 {
                     if (!actor.IsDie)
                     {
-                        actor.FightGameObj.stiff_type = buff.stiffType;
+                        actor.FightGameObj.stiff_type = (e_type_stiff)buff.stiffType;
                         actor.FightGameObj.time_stiff = Utility.CurrentTimeMillis + buff.duration;
                         if (actor.FightGameObj.IsStiff)
                         {

@@ -128,7 +128,7 @@ public class GameSprite : Singleton<GameSprite>
 public class GameColor : Singleton<GameColor>
 {
     public const string ERROR = "ff00ff";
-    private readonly string[] COLOR_KEY             = { "C41", "C11", "C12", "C13", "C14" };
+    private readonly string[] COLOR_KEY             = { "C41", "C11", "C12", "C13", "C14", "C42" };
     private readonly string[] COLOR_KEY_GRADE_TEXT  = { "C11", "C10", "C9", "C8", "C7" };
     private readonly string[] COLOR_KEY_DIFFI_TEXT  = { "C11", "C10", "C9", "C8", "C7", "C15", "C16", "C11" };
     private readonly string[] COLOR_KEY_GRADE_SPRITE = { "C6", "C5", "C4", "C3", "C2" };

@@ -313,7 +313,7 @@ public class TestScene : MonoBehaviour
     // 队伍解散
     void OnTeamDisbandResult(TeamDisbandType type)
     {
-        // Any disband type other than Normal is shown as being kicked.
-        info = "队伍解散-" + ((type == TeamDisbandType.Normal) ? "正常解散" : "被踢");
+        // Any disband type other than Disband is shown as being kicked.
+        info = "队伍解散-" + ((type == TeamDisbandType.Disband) ? "正常解散" : "被踢");
     }
 }

@@ -113,7 +113,7 @@ public class UIExchangeStandAloneHandler : UIHandler
     {
         switch (SettingManager.Language)
         {
-            case e_type_language.ZH_TW:
+            case e_type_language.ZH_Hant:
                 Application.OpenURL(Singleton<GameText>.Instance.GetText(eGameText.OfficialWeb));
                 break;
 

@@ -63,7 +63,7 @@ public class UIItemLibraryMainHandler : UIHandler
                 count = GameWorld.MyGuild.GetAvaliSellItemListBySortType(e_type_item_sort.sort_new).Count;
             }
 
-            return count == 0 ? e_type_item_sort.grade : e_type_item_sort.sort_new;
+            return count == 0 ? e_type_item_sort.sort_weapon : e_type_item_sort.sort_new;
         }
     }
 

@@ -114,7 +114,7 @@ public class UIRewardHandler : UIHandler {
                 
                 //如果是EverySDK，需畫出回顧鈕
                 if(!SettingManager.IsTvUiMode && SettingManager.IsEverySdk)
-                    Singleton<UIManager>.Instance.AddSubView<UIMovieReviewHandler>((int)eUIView.MovieReviewView, 1, null, this.gameObject, true);
+                    Singleton<UIManager>.Instance.AddSubView<UIMovieReviewHandler>((int)eUIView.Movie_Preview, 1, null, this.gameObject, true);
                 break;
         }
     }//void SwitchMode()

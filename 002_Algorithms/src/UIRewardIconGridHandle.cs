@@ -20,7 +20,7 @@ public class UIRewardIconGridHandle : UIGridHandle<UIRewardIconHandler> {
     /// <summary>
     /// 顯示圖像網格
     /// </summary>
-    public void Display(List<GameHero> iHeroList, List<ActorItem> iItemList, int iMoney1, int iMoney2, int iMoney3, int iElite, int iGuildExp, int iHeroExp, int iManual, int iContribution)
+    public void Display(List<GameHero> iHeroList, List<ActorItem> iItemList, int iMoney1 = 0, int iMoney2 = 0, int iMoney3 = 0, int iElite = 0, int iGuildExp = 0, int iHeroExp = 0, int iManual = 0, int iContribution = 0)
     {
         var list = Utility.GetItemStructList(iHeroList, iItemList, iMoney1, iMoney2, iMoney3, iElite, iGuildExp, iHeroExp, iManual, iContribution);
         this.Display(list);

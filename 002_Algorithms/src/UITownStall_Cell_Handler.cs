@@ -46,7 +46,7 @@ public class UITownStall_Cell_Handler : UIDisplayHandler<StallGoods>
 
         SetOnClick(Item_Treasure_Collider,() =>
             {
-                if (mTownDC.GetStalltype() == UITownDataController.eStallType.MyStall)
+                if (mTownDC.GetStalltype() == UITownStallHandler.eStallType.SELF)
                 {
                     if (GameWorld.MyGuild.IsShop)
                     {

@@ -91,7 +91,7 @@ public class UITownTeamHandler : UIHandler
     {
         switch (disbandType)
         {
-            case TeamDisbandType.DISBAND:
+            case TeamDisbandType.Disband:
                 TeamChangeHandler();
                 break;
             default:

@@ -19,4 +19,5 @@ public enum eGuildNPC
     Mail,
     AD,
     Chat,
+    TOWN,
 }

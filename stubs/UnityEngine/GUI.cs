@@ -22,8 +22,7 @@ namespace UnityEngine
 
         public static void Label(Rect position, string text) { s_Texts.Add(text); }
         public static bool Button(Rect position, string text) { return Pressed(text); }
-        public static string TextField(Rect position, string text) { s_Texts.Add(text); return text; }
-        public static string TextField(Rect position, string text, int maxLength) { return TextField(position, text); }
+        public static string TextField(Rect position, string text, int maxLength) { s_Texts.Add(text); return text; }
     }
 
 

@@ -28,7 +28,10 @@ namespace UnityEngine
         public float height { get; set; } = 2f;
         public int direction { get; set; } = 1;
     }
-    public class Rigidbody : Component { }
+    public class Rigidbody : Component
+    {
+        public bool isKinematic { get; set; }
+    }
     public struct RaycastHit
     {
         public Vector3 point { get; set; }
@@ -119,15 +122,20 @@ namespace UnityEngine
     {
         public bool isPlaying { get; private set; }
         public void Play(bool withChildren) { isPlaying = true; }
+        public void Stop(bool withChildren) { isPlaying = false; }
     }
 
     // ---- audio: stores what it is told, plays nothing ----
-    public class AudioClip : Object { }
+    public class AudioClip : Object
+    {
+        public float length { get { return 0f; } }
+    }
     public class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public bool loop { get; set; }
+        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = clip != null; }
@@ -136,10 +144,18 @@ namespace UnityEngine
     public class AudioListener : Behaviour { }
 
     // ---- animation: stores the state asked for and the parameters, plays nothing ----
-    public class RuntimeAnimatorController : Object { }
+    public class AnimationClip : Object
+    {
+        public float length { get { return 0f; } }
+    }
+    public class RuntimeAnimatorController : Object
+    {
+        public AnimationClip[] animationClips { get { return new AnimationClip[0]; } }
+    }
     public class Animator : Behaviour
     {
         readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
+        readonly HashSet<string> m_Triggers = new HashSet<string>();
         public float speed { get; set; } = 1f;
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         internal string m_State;
@@ -147,6 +163,8 @@ namespace UnityEngine
         public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { m_State = stateName; }
         public void SetFloat(string name, float value) { m_Floats[name] = value; }
         public float GetFloat(string name) { return m_Floats.TryGetValue(name, out var v) ? v : 0f; }
+        public void SetTrigger(string name) { m_Triggers.Add(name); }
+        public void ResetTrigger(string name) { m_Triggers.Remove(name); }
     }
 
     // ---- navigation: no mesh; a path is the straight line ----

@@ -39,6 +39,9 @@ namespace UnityEngine
         public static float GetAxis(string axisName) { return s_Axes.TryGetValue(axisName, out var v) ? v : 0f; }
         public static bool GetButtonDown(string buttonName) { return false; }
 
+        // The host gives no mouse: no button is ever down.
+        public static bool GetMouseButton(int button) { return false; }
+        public static bool GetMouseButtonDown(int button) { return false; }
         public static Vector3 mousePosition { get { return Vector3.zero; } }
     }
 }

@@ -58,10 +58,12 @@ namespace UnityEngine
     // In memory, keyed by name.
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, int> s_Values = new Dictionary<string, int>();
+        static readonly Dictionary<string, object> s_Values = new Dictionary<string, object>();
         public static void SetInt(string key, int value) { s_Values[key] = value; }
         public static int GetInt(string key) { return GetInt(key, 0); }
-        public static int GetInt(string key, int defaultValue) { return s_Values.TryGetValue(key, out var v) ? v : defaultValue; }
+        public static int GetInt(string key, int defaultValue) { return s_Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue; }
+        public static void SetString(string key, string value) { s_Values[key] = value; }
+        public static string GetString(string key, string defaultValue) { return s_Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
         public static void DeleteAll() { s_Values.Clear(); }
         public static void Save() { }
     }

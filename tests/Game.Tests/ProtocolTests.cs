@@ -67,7 +67,7 @@ public class ProtocolTests
         login.figthHeros.Add(hero);
         login.allNotFigthHeroBases.Add(new HeroBase { miniId = 2, tableId = 10002 });
         login.equipItems.Add(new Item { id = 70000000001L, modelId = 3001, count = 1, heroMiniId = 1 });
-        login.skills.Add(new GuildSkill { modelId = 11, level = 1, position = 4 });
+        login.skills.Add(new Proto_JavaNet.GuildSkill { modelId = 11, level = 1, position = 4 });
         S2CUpdateDefine tables = new S2CUpdateDefine();
         tables.datas.Add(new DefineMeg { fileName = "hero.xls", data = new byte[] { 0, 1, 255, 10 } });
         tables.datas.Add(new DefineMeg { fileName = "skill.xls", data = new byte[0] });

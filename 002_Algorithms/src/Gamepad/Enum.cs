@@ -219,6 +219,7 @@ public enum e_type_item_sort
 	sort_shoes,         // 鞋子      shoes
 	sort_ornament,      // 饰品      ornament  主要是戒指(指环) 护身符 勋章
 	sort_other,         // 其他      other
+	sort_max,
 };
 public enum e_type_item
 {

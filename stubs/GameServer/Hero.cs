@@ -1,0 +1,279 @@
+// Stand-in for the game's servers: heroes, their skills, training, recruiting and the guild's buildings.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Proto_JavaNet;
+
+namespace GameServer
+{
+    using GuildSkill = Proto_JavaNet.GuildSkill;
+
+    public partial class Server
+    {
+        void RegisterHero()
+        {
+            On<C2SSetFithtHero>(CmdCode.PRIME_SET_FIGTH_HERO, (a, m) =>
+            {
+                int position = m.position - 1;
+                if (position < 0 || position > 2 || a.Hero(m.miniId) == null)
+                {
+                    a.Fail(CmdCode.PRIME_SET_FIGTH_HERO, "系统错误");
+                    return;
+                }
+                int[] fight = a.FightHeroes;
+                int from = Array.IndexOf(fight, m.miniId);
+                int old = fight[position];
+                fight[position] = m.miniId;
+                if (from >= 0)
+                    fight[from] = old;
+                a.FightHeroes = fight.Where(id => id > 0).Concat(new[] { 0, 0, 0 }).Take(3).ToArray();
+                GuildChanged(a);
+                a.Ok(CmdCode.PRIME_SET_FIGTH_HERO);
+            });
+            OnHero<C2SHeroInfo>(CmdCode.HERO_INFO, m => m.miniId, (a, hero, m) =>
+            {
+                a.Send(CmdCode.HERO_INFO, new S2CHeroInfo { hero = hero });
+            });
+            On<C2SNewHeroList>(CmdCode.NEW_HERO_LIST, (a, m) =>
+            {
+                S2CNewHeroList reply = new S2CNewHeroList();
+                foreach (Row row in mTables.Rows("hero_employ"))
+                {
+                    if (!a.Heroes.Any(h => h.@base.tableId == row.Int("heroid")))
+                        reply.dataIds.Add(row.Int("heroid"));
+                }
+                a.Send(CmdCode.NEW_HERO_LIST, reply);
+            });
+            On<C2SNewHeroBuy>(CmdCode.NEW_HERO_BUY, (a, m) =>
+            {
+                Hero hero = mTables.Find("hero_employ", "heroid", m.dataId) == null ? null : NewHero(a, m.dataId);
+                if (hero == null)
+                {
+                    a.Fail(CmdCode.NEW_HERO_BUY, "没有这个英雄: " + m.dataId);
+                    return;
+                }
+                HeroAdded(a, hero);
+                a.Ok(CmdCode.NEW_HERO_BUY);
+            });
+            OnHero<C2SHeroAdvanced>(CmdCode.HERO_GREAE_UPDATE, m => m.heroMiniId, (a, hero, m) =>
+            {
+                hero.@base.grade = Math.Min(hero.@base.grade + 1, (int)e_type_heroGrade.Grade_S);
+                HeroChanged(a, hero);
+                a.Send(CmdCode.HERO_GREAE_UPDATE, new S2CHeroAdvanced());
+            });
+            OnHero<C2SGodhoodUp>(CmdCode.HERO_GODHOOD_UP, m => m.heroMiniId, (a, hero, m) =>
+            {
+                if (m.elite < 0 || a.Guild.elite < m.elite)
+                {
+                    a.Fail(CmdCode.HERO_GODHOOD_UP, "精英值不足");
+                    return;
+                }
+                a.Guild.elite -= m.elite;
+                hero.godElite += m.elite;
+                hero.godLevel++;
+                HeroChanged(a, hero);
+                GuildChanged(a);
+                a.Ok(CmdCode.HERO_GODHOOD_UP);
+            });
+            OnHero<C2SGodhoodReset>(CmdCode.HERO_GODHOOD_RESET, m => m.heroMiniId, (a, hero, m) =>
+            {
+                a.Guild.elite += hero.godElite;
+                hero.godElite = 0;
+                hero.godLevel = 0;
+                HeroChanged(a, hero);
+                GuildChanged(a);
+                a.Ok(CmdCode.HERO_GODHOOD_RESET);
+            });
+            OnHero<C2STriaining>(CmdCode.HERO_TRIAINING, m => m.heroMiniId, (a, hero, m) =>
+            {
+                List<int> powers = mTables.Rows("power").Select(r => r.Int("id")).Where(id => id > 0).ToList();
+                S2CTriaining reply = new S2CTriaining { heroMiniId = hero.@base.miniId, type = 0 };
+                for (int i = 0; i < 3 && powers.Count > 0; i++)
+                {
+                    int index = mRandom.Next(powers.Count);
+                    reply.trainingPowers.Add(new HeroTraining { power = powers[index], powerValue = mRandom.Next(1, 11) * hero.@base.level });
+                    powers.RemoveAt(index);
+                }
+                a.Training[hero.@base.miniId] = reply.trainingPowers;
+                a.Send(CmdCode.HERO_TRIAINING, reply);
+            });
+            OnHero<C2STriainingSave>(CmdCode.HERO_TRIAINING_SAVE, m => m.heroMiniId, (a, hero, m) =>
+            {
+                List<HeroTraining> powers;
+                if (!a.Training.TryGetValue(hero.@base.miniId, out powers))
+                {
+                    a.Fail(CmdCode.HERO_TRIAINING_SAVE, "没有锻炼结果");
+                    return;
+                }
+                a.Training.Remove(hero.@base.miniId);
+                hero.trainingPowers.Clear();
+                hero.trainingPowers.AddRange(powers);
+                hero.trainingCount++;
+                S2CTriainingSave reply = new S2CTriainingSave { heroMiniId = hero.@base.miniId };
+                reply.trainingPowers.AddRange(powers);
+                a.Send(CmdCode.HERO_TRIAINING_SAVE, reply);
+            });
+            OnHero<C2STriainingReset>(CmdCode.HERO_TRIAINING_RESET, m => m.heroMiniId, (a, hero, m) =>
+            {
+                hero.trainingPowers.Clear();
+                a.Training.Remove(hero.@base.miniId);
+                a.Send(CmdCode.HERO_TRIAINING_RESET, new S2CTriainingReset { heroMiniId = hero.@base.miniId });
+            });
+            On<C2SEnterExchangeSoul>(CmdCode.ENTER_EXCHANGE_SOUL, (a, m) =>
+            {
+                if (a.SoulOffer.Count == 0)
+                {
+                    FillOffer(a.RecruitOffer, "hero_recruit", 3);
+                    FillOffer(a.SoulOffer, "hero_recruit_soul", 6);
+                }
+                S2CEnterExchangeSoul reply = new S2CEnterExchangeSoul { money = 0, overTime = 0 };
+                reply.recruitIds.AddRange(a.RecruitOffer);
+                reply.recruitSoulIds.AddRange(a.SoulOffer);
+                a.Send(CmdCode.ENTER_EXCHANGE_SOUL, reply);
+            });
+            On<C2SRefreshSoul>(CmdCode.REFRESH_SOUL, (a, m) =>
+            {
+                FillOffer(a.RecruitOffer, "hero_recruit", 3);
+                S2CRefreshSoul reply = new S2CRefreshSoul();
+                reply.recruitIds.AddRange(a.RecruitOffer);
+                a.Send(CmdCode.REFRESH_SOUL, reply);
+            });
+            On<C2SExchangeSoul>(CmdCode.EXCHANGE_HERO, (a, m) =>
+            {
+                int index = a.SoulOffer.IndexOf(m.recruitSoulId);
+                List<Row> souls = mTables.Rows("hero_recruit_soul");
+                if (index < 0 || souls.Count == 0)
+                {
+                    a.Fail(CmdCode.EXCHANGE_HERO, "没有这个兑换");
+                    return;
+                }
+                a.SoulOffer[index] = souls[mRandom.Next(souls.Count)].Int("id");
+                a.Send(CmdCode.EXCHANGE_HERO, new S2CExchangeSoul { recruitSoulId = m.recruitSoulId, newRecruitSoulId = a.SoulOffer[index] });
+                a.Ok(CmdCode.EXCHANGE_HERO);
+            });
+            On<C2SEnterRandomRecruit>(CmdCode.ENTER_RANDOM_RECRUIT, (a, m) =>
+            {
+                a.Send(CmdCode.ENTER_RANDOM_RECRUIT, new S2CEnterRandomRecruit { freeCount = a.FreeRecruit, freeTime = 0 });
+            });
+            On<C2SRandomRecruit>(CmdCode.RANDOM_RECRUIT, (a, m) =>
+            {
+                List<Row> rows = mTables.Rows("hero_recruit");
+                Row row = rows.Count == 0 ? null : rows[mRandom.Next(rows.Count)];
+                Hero hero = row == null ? null : NewHero(a, row.Int("heroid"), row.Int("grade"));
+                if (hero == null)
+                {
+                    a.Fail(CmdCode.RANDOM_RECRUIT, "没有可招募的英雄");
+                    return;
+                }
+                a.FreeRecruit = Math.Max(0, a.FreeRecruit - 1);
+                HeroAdded(a, hero);
+                S2CRandomRecruit reply = new S2CRandomRecruit { freeCount = a.FreeRecruit, freeTime = 0 };
+                reply.goodsInfoList.Add(new GoodsInfo { heroId = hero.@base.tableId, heroGrade = hero.@base.grade });
+                a.Send(CmdCode.RANDOM_RECRUIT, reply);
+            });
+            OnHero<C2SHeroSkillLearn>(CmdCode.HERO_SKILL_LEARN, m => m.heroMiniId, (a, hero, m) =>
+            {
+                HeroSkill skill = hero.skills.Find(s => s.modelId == m.skillId);
+                if (skill == null)
+                {
+                    skill = new HeroSkill { heroMiniId = hero.@base.miniId, modelId = m.skillId, level = 0, level2 = 0 };
+                    hero.skills.Add(skill);
+                }
+                skill.level++;
+                hero.remainTalent--;
+                a.Send(CmdCode.HERO_SKILL_S2C_UPDATE, new S2CHeroSkillUpdate { skill = skill });
+                HeroChanged(a, hero);
+                a.Ok(CmdCode.HERO_SKILL_LEARN);
+            });
+            OnHero<C2SHeroSkillReset>(CmdCode.HERO_SKILL_RESET, m => m.heroMiniId, (a, hero, m) =>
+            {
+                SetBornSkills(hero);
+                S2CHeroSkillReset reply = new S2CHeroSkillReset();
+                reply.skills.AddRange(hero.skills);
+                a.Send(CmdCode.HERO_SKILL_RESET, reply);
+                HeroChanged(a, hero);
+            });
+            OnHero<C2SSetHeroSkillPos>(CmdCode.HERO_SKILL_SET_POS, m => m.heroMiniId, (a, hero, m) =>
+            {
+                int position = m.pos - (int)e_type_skill_usePos.pos_skill1;
+                int[] slots = { hero.skillid1, hero.skillid2, hero.skillid3 };
+                if (position < 0 || position >= slots.Length)
+                {
+                    a.Fail(CmdCode.HERO_SKILL_SET_POS, "系统错误");
+                    return;
+                }
+                int from = Array.IndexOf(slots, m.skillId);
+                int old = slots[position];
+                slots[position] = m.skillId;
+                if (from >= 0)
+                    slots[from] = old;
+                hero.skillid1 = slots[0];
+                hero.skillid2 = slots[1];
+                hero.skillid3 = slots[2];
+                HeroChanged(a, hero);
+                a.Ok(CmdCode.HERO_SKILL_SET_POS);
+            });
+            On<C2SGuildSkillLearn>(CmdCode.GUILD_SKILL_LEARN, (a, m) =>
+            {
+                GuildSkill skill = a.Skills.Find(s => s.position == m.position);
+                if (skill == null)
+                {
+                    skill = new GuildSkill { position = m.position, modelId = m.modelId, level = 0 };
+                    a.Skills.Add(skill);
+                }
+                skill.level++;
+                a.Guild.talent--;
+                a.Send(CmdCode.GUILD_SKILL_S2C_UPDATE, new S2CGuildSkillUpdate { skill = skill });
+                GuildChanged(a);
+                a.Ok(CmdCode.GUILD_SKILL_LEARN);
+            });
+            On<C2SGuildSkillDelete>(CmdCode.GUILD_SKILL_DELETE, (a, m) =>
+            {
+                if (a.Skills.RemoveAll(s => s.position == m.position) == 0)
+                {
+                    a.Fail(CmdCode.GUILD_SKILL_DELETE, "没有这个建筑");
+                    return;
+                }
+                a.Send(CmdCode.GUILD_SKILL_DELETE, new S2CGuildSkillDelete { position = m.position });
+            });
+        }
+
+        /// <summary>
+        /// A handler for a request about one of the player's heroes; an unknown hero is an error.
+        /// </summary>
+        void OnHero<T>(CmdCode iCmd, Func<T, int> iHeroId, Action<Account, Hero, T> iHandler)
+        {
+            On<T>(iCmd, (a, m) =>
+            {
+                Hero hero = a.Hero(iHeroId(m));
+                if (hero == null)
+                {
+                    a.Fail(iCmd, "找不到该英雄");
+                    return;
+                }
+                iHandler(a, hero, m);
+            });
+        }
+
+        /// <summary>
+        /// A new hero pushed with its born items (HERO_ADD), and the guild whose fight places it may take.
+        /// </summary>
+        void HeroAdded(Account iAccount, Hero iHero)
+        {
+            iAccount.Send(CmdCode.HERO_ADD, new S2CNewHeroGet { hero = iHero, info = string.Empty });
+            ItemsAdded(iAccount, iAccount.Items.Where(i => i.heroMiniId == iHero.@base.miniId).ToList());
+            GuildChanged(iAccount);
+        }
+
+        /// <summary>
+        /// Fills an offer with random ids of a table.
+        /// </summary>
+        void FillOffer(List<int> iOffer, string iTable, int iCount)
+        {
+            List<Row> rows = mTables.Rows(iTable);
+            iOffer.Clear();
+            for (int i = 0; i < iCount && rows.Count > 0; i++)
+                iOffer.Add(rows[mRandom.Next(rows.Count)].Int("id"));
+        }
+    }
+}

@@ -1,0 +1,245 @@
+// Stand-in for the game's servers: the guild's items, equipment and the item shop.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Proto_JavaNet;
+
+namespace GameServer
+{
+    public partial class Server
+    {
+        readonly Dictionary<int, int> mShopSold = new Dictionary<int, int>();                     // shop row -> sold
+        readonly Dictionary<long, Dictionary<int, int>> mShopBought = new Dictionary<long, Dictionary<int, int>>();   // guild -> row -> bought
+
+        int SortOf(Item iItem)
+        {
+            Row table = mTables.Find("item", "id", iItem.modelId);
+            return table == null ? (int)e_type_item_sort.NULL : table.Int("sort_type");
+        }
+
+        static bool IsEquipment(int iSort)
+        {
+            return iSort >= (int)e_type_item_sort.sort_weapon && iSort <= (int)e_type_item_sort.sort_ornament;
+        }
+
+        void RegisterItem()
+        {
+            On<C2SItemList>(CmdCode.ITEM_STROE_LIST, (a, m) =>
+            {
+                S2CItemList reply = new S2CItemList();
+                reply.items.AddRange(Page(a.Items.Where(i => i.heroMiniId <= 0).ToList(), m.pageIndex, m.pageSize));
+                a.Send(CmdCode.ITEM_STROE_LIST, reply);
+            });
+            OnItem<C2SItemIdentify>(CmdCode.ITEM_S2C_UPDATE, m => m.itemId, (a, item, m) =>
+            {
+                ItemsUpdated(a, new List<Item> { item });
+            });
+            OnItem<C2SItemEquip>(CmdCode.ITEM_EQUIP, m => m.itemId, (a, item, m) =>
+            {
+                if (a.Hero(m.heroMiniId) == null)
+                {
+                    a.Fail(CmdCode.ITEM_EQUIP, "找不到该英雄");
+                    return;
+                }
+                int sort = SortOf(item);
+                List<Item> changed = a.Items.Where(i => i.heroMiniId == m.heroMiniId && SortOf(i) == sort).ToList();
+                changed.ForEach(i => i.heroMiniId = 0);
+                item.heroMiniId = m.heroMiniId;
+                changed.Add(item);
+                ItemsUpdated(a, changed);
+                a.Ok(CmdCode.ITEM_EQUIP);
+            });
+            On<C2SItemEquipAuto>(CmdCode.ITEM_EQUIP_AUTO, (a, m) =>
+            {
+                if (a.Hero(m.heroMiniId) == null)
+                {
+                    a.Fail(CmdCode.ITEM_EQUIP_AUTO, "找不到该英雄");
+                    return;
+                }
+                List<Item> changed = new List<Item>();
+                foreach (Item item in a.Items.Where(i => i.heroMiniId <= 0).ToList())
+                {
+                    int sort = SortOf(item);
+                    if (IsEquipment(sort) && !a.Items.Any(i => i.heroMiniId == m.heroMiniId && SortOf(i) == sort))
+                    {
+                        item.heroMiniId = m.heroMiniId;
+                        changed.Add(item);
+                    }
+                }
+                ItemsUpdated(a, changed);
+                a.Ok(CmdCode.ITEM_EQUIP_AUTO);
+            });
+            OnItem<C2SItemUnload>(CmdCode.ITEM_UNLOAD, m => m.itemId, (a, item, m) =>
+            {
+                item.heroMiniId = 0;
+                ItemsUpdated(a, new List<Item> { item });
+                a.Ok(CmdCode.ITEM_UNLOAD);
+            });
+            On<C2SItemSell>(CmdCode.ITEM_SELL, (a, m) =>
+            {
+                foreach (Item item in m.deleteIds.Select(a.Item).Where(i => i != null).ToList())
+                {
+                    Row table = mTables.Find("item", "id", item.modelId);
+                    AddMoney(a, 3, (table == null ? 0 : table.Int("price")) * item.count);
+                    TakeItem(a, item, item.count);
+                }
+                GuildChanged(a);
+                a.Ok(CmdCode.ITEM_SELL);
+            });
+            On<C2SItemStrengthen>(CmdCode.ITEM_STRENGTHEN, (a, m) =>
+            {
+                List<Item> items = m.itemIds.Select(a.Item).Where(i => i != null).ToList();
+                foreach (Item item in items)
+                {
+                    Row table = mTables.Find("item", "id", item.modelId);
+                    int max = table == null ? 0 : table.Int("maxstar");
+                    item.intensCount = m.isToMaxLevel ? Math.Max(max, item.intensCount) : item.intensCount + 1;
+                }
+                ItemsUpdated(a, items);
+                S2CItemStrengthen reply = new S2CItemStrengthen { isToMaxLevel = m.isToMaxLevel };
+                reply.itemId.AddRange(items.Select(i => i.id));
+                a.Send(CmdCode.ITEM_STRENGTHEN, reply);
+            });
+            OnItem<C2SItemInlay>(CmdCode.ITEM_INLAY, m => m.itemId, (a, item, m) =>
+            {
+                Item gem = a.Item(m.gemId);
+                if (gem == null)
+                {
+                    a.Fail(CmdCode.ITEM_INLAY, "找不到该物品");
+                    return;
+                }
+                item.inlayCount++;
+                ItemsUpdated(a, new List<Item> { item });
+                TakeItem(a, gem, 1);
+                a.Send(CmdCode.ITEM_INLAY, new S2CItemInlay { itemId = item.id, isSuccess = true });
+            });
+            OnItem<C2SItemRepickGem>(CmdCode.ITEM_INLAY_REPICK_GEM, m => m.itemId, (a, item, m) =>
+            {
+                if (item.inlayCount <= 0)
+                {
+                    a.Fail(CmdCode.ITEM_INLAY_REPICK_GEM, "没有镶嵌宝石");
+                    return;
+                }
+                item.inlayCount--;
+                ItemsUpdated(a, new List<Item> { item });
+                AddItems(a, m.gemModelId, 1);
+                a.Ok(CmdCode.ITEM_INLAY_REPICK_GEM);
+            });
+            On<C2SItemResolve>(CmdCode.ITEM_RESOLVE, (a, m) =>
+            {
+                foreach (Item item in m.itemIds.Select(a.Item).Where(i => i != null).ToList())
+                    TakeItem(a, item, item.count);
+                a.Ok(CmdCode.ITEM_RESOLVE);
+            });
+            OnItem<C2SItemIdentify>(CmdCode.ITEM_IDENTIFY, m => m.itemId, (a, item, m) =>
+            {
+                List<Row> powers = mTables.Rows("power");
+                item.attrPower = powers.Count == 0 ? 0 : powers[mRandom.Next(powers.Count)].Int("id");
+                item.attrPowerValue = mRandom.Next(1, 101);
+                ItemsUpdated(a, new List<Item> { item });
+                a.Ok(CmdCode.ITEM_IDENTIFY);
+            });
+            OnItem<C2SItemUse>(CmdCode.ITEM_USE, m => m.itemId, (a, item, m) =>
+            {
+                TakeItem(a, item, 1);
+                a.Ok(CmdCode.ITEM_USE);
+            });
+            On<C2SCleanItemNewTag>(CmdCode.ITEM_CLEAN_NEW_TAG, (a, m) =>
+            {
+                List<Item> items = m.itemIds.Select(a.Item).Where(i => i != null).ToList();
+                items.ForEach(i => i.status &= ~ActorItem.ITEM_STATUS_NEW);
+                ItemsUpdated(a, items);
+                a.Ok(CmdCode.ITEM_CLEAN_NEW_TAG);
+            });
+            On<C2SItemCompositen>(CmdCode.ITEM_COMPOSITEN, (a, m) =>
+            {
+                List<Item> parts = m.equipIds.Select(a.Item).ToList();
+                if (parts.Contains(null) || mTables.Find("item", "id", m.defineItemId) == null)
+                {
+                    a.Fail(CmdCode.ITEM_COMPOSITEN, "合成素材不足");
+                    return;
+                }
+                parts.ForEach(i => TakeItem(a, i, i.count));
+                AddItems(a, m.defineItemId, 1);
+                a.Ok(CmdCode.ITEM_COMPOSITEN);
+            });
+            On<C2STestCode>(CmdCode.TEST_CODE, (a, m) =>
+            {
+                string[] words = m.code.Split(' ');
+                int id, count;
+                if (words.Length == 3 && words[0] == "additem" && int.TryParse(words[1], out id) && int.TryParse(words[2], out count))
+                    AddItems(a, id, count);
+            });
+            On<C2SShopList>(CmdCode.ITEM_SHOP_LIST, (a, m) =>
+            {
+                S2CShopList reply = new S2CShopList { shopId = 1, goodwill = 0, refurbishIimeSec = 0 };
+                foreach (Row row in mTables.Rows("shop"))
+                    reply.items.Add(ShopStock(a, row));
+                a.Send(CmdCode.ITEM_SHOP_LIST, reply);
+            });
+            On<C2SShopBuy>(CmdCode.ITEM_SHOP_BUY, (a, m) =>
+            {
+                Row row = mTables.Find("shop", "id", m.itemId);
+                Proto_JavaNet.ShopItem stock = row == null ? null : ShopStock(a, row);
+                if (row == null || m.num <= 0 || row.Int("total") > 0 && stock.totalNow < m.num
+                    || row.Int("personal") > 0 && stock.personalNow + m.num > row.Int("personal"))
+                {
+                    a.Fail(CmdCode.ITEM_SHOP_BUY, "商品不足");
+                    return;
+                }
+                if (!Pay(a, row.Int("money_type"), row.Int("money_value") * m.num))
+                {
+                    a.Fail(CmdCode.ITEM_SHOP_BUY, "金钱不足");
+                    return;
+                }
+                int sold;
+                mShopSold.TryGetValue(row.Int("id"), out sold);
+                mShopSold[row.Int("id")] = sold + m.num;
+                Bought(a)[row.Int("id")] = stock.personalNow + m.num;
+                AddItems(a, row.Int("itemid"), m.num);
+                GuildChanged(a);
+                stock = ShopStock(a, row);
+                a.Send(CmdCode.ITEM_SHOP_BUY, new S2CShopBuy { shopId = 1, itemId = row.Int("id"), totalNow = stock.totalNow, personalNow = stock.personalNow, goodwill = 0 });
+                S2CShopItemRefresh refresh = new S2CShopItemRefresh { shopId = 1, itemId = row.Int("id"), totalNow = stock.totalNow };
+                foreach (Account other in mAccounts.Values.Where(o => o != a))
+                    other.Send(CmdCode.ITEM_SHOP_REFRESH, refresh);
+            });
+        }
+
+        Dictionary<int, int> Bought(Account iAccount)
+        {
+            Dictionary<int, int> bought;
+            if (!mShopBought.TryGetValue(iAccount.Id, out bought))
+                mShopBought[iAccount.Id] = bought = new Dictionary<int, int>();
+            return bought;
+        }
+
+        /// <summary>
+        /// A shop row with its stock left and what this player bought of it.
+        /// </summary>
+        Proto_JavaNet.ShopItem ShopStock(Account iAccount, Row iRow)
+        {
+            int sold, bought;
+            mShopSold.TryGetValue(iRow.Int("id"), out sold);
+            Bought(iAccount).TryGetValue(iRow.Int("id"), out bought);
+            return new Proto_JavaNet.ShopItem { itemId = iRow.Int("id"), totalNow = iRow.Int("total") - sold, personalNow = bought };
+        }
+
+        /// <summary>
+        /// A handler for a request about one of the player's items; an unknown item is an error.
+        /// </summary>
+        void OnItem<T>(CmdCode iCmd, Func<T, long> iItemId, Action<Account, Item, T> iHandler)
+        {
+            On<T>(iCmd, (a, m) =>
+            {
+                Item item = a.Item(iItemId(m));
+                if (item == null)
+                {
+                    a.Fail(iCmd, "找不到该物品");
+                    return;
+                }
+                iHandler(a, item, m);
+            });
+        }
+    }
+}

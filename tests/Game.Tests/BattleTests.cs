@@ -1,0 +1,224 @@
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+// The battle's rules through the client's own classes: the damage a local monster attack deals,
+// a buff's effect and end, an attack range's hit test, path finding on the shipped map, an AI state's choice.
+public class BattleTests : IDisposable
+{
+    // A fighter with fixed attack and defence, standing in for a hero or a monster read from the tables.
+    class Fighter : GameActor
+    {
+        public int atk;
+        public int def;
+
+        public Fighter(ACTOR_TYPE iType, int iID)
+        {
+            type = iType;
+            RoleID = iID;
+            CreateGameFight();
+        }
+
+        public override int GetAttribute(Attribute_Type iType)
+        {
+            if (iType == Attribute_Type.Atk) return atk;
+            if (iType == Attribute_Type.Def) return def;
+            return base.GetAttribute(iType);
+        }
+
+        public void UseAI(List<DataAIState> iStates)
+        {
+            data_ai_state_list = iStates;
+        }
+    }
+
+    public BattleTests()
+    {
+        EngineHost.Reset();
+        EngineHost.ResourcesPath = ResourcesDir();
+    }
+
+    public void Dispose()
+    {
+        if (GameWorld.GlobalBattle != null)
+        {
+            GameWorld.DestroyBattle();
+        }
+        EngineHost.Reset();
+    }
+
+    static string ResourcesDir()
+    {
+        DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "002_Algorithms", "Resources")))
+            dir = dir.Parent;
+        return Path.Combine(dir.FullName, "002_Algorithms", "Resources");
+    }
+
+    static Fighter AddNpc(int iID)
+    {
+        Fighter npc = new Fighter(ACTOR_TYPE.TYPE_NPC, iID);
+        npc.CurHP = 500;
+        GameWorld.GlobalBattle.AddGameActorByType(ACTOR_TYPE.TYPE_NPC, npc);
+        return npc;
+    }
+
+    static Vector3 Cell(int iColumn, int iRow)
+    {
+        return new ServerPoint(iColumn * 128 + 64, iRow * 128 + 64).UnityPosition;
+    }
+
+    // Local mode: a monster's hit goes to ServerBattleManager, comes back as the server's damage notice
+    // on the next network update and takes attack * 150% - defence off the target's HP.
+    [Fact]
+    public void LocalMonsterAttackHurtsTargetOnNextUpdate()
+    {
+        GameWorld.CreateBattle(Battle.BattleType.General, 0);
+        CNetManager.RegisterHandler(new CClientHandleMessage());
+        Fighter monster = AddNpc(1);
+        monster.atk = 100;
+        Fighter target = AddNpc(2);
+        target.def = 30;
+        ComboEventAttack hit = new ComboEventAttack();
+        hit.atkPer = 150;
+
+        Singleton<ServerBattleManager>.Instance.DoMonsterAttack(monster, new List<GameActor> { target }, null, 0, hit);
+        Assert.Equal(500, target.CurHP);
+
+        CNetManager.Update();
+        Assert.Equal(380, target.CurHP);
+    }
+
+    // Damage rule: critical hits deal 150%, a hit always deals at least 1, and an attack buff adds
+    // to the attack only until its time runs out.
+    [Fact]
+    public void DamageCountsCriticalMinimumAndAttackBuffUntilItEnds()
+    {
+        Fighter attacker = new Fighter(ACTOR_TYPE.TYPE_NPC, 1);
+        attacker.atk = 100;
+        Fighter target = new Fighter(ACTOR_TYPE.TYPE_PLAYER, 2);
+        target.def = 30;
+
+        Assert.Equal(120, ServerBattleManager.GetDamage(attacker, target, 150, false));
+        Assert.Equal(180, ServerBattleManager.GetDamage(attacker, target, 150, true));
+        target.def = 1000;
+        Assert.Equal(ServerBattleManager.MIN_DAMAGE, ServerBattleManager.GetDamage(attacker, target, 150, false));
+
+        target.def = 30;
+        attacker.FightGameObj.AddBuff(new Buff(e_type_buff.buffType_add_atk, 20, 1000));
+        Assert.Equal(150, ServerBattleManager.GetDamage(attacker, target, 150, false));
+        attacker.FightGameObj.DoUpdateBattle(600);
+        Assert.Equal(150, ServerBattleManager.GetDamage(attacker, target, 150, false));
+        attacker.FightGameObj.DoUpdateBattle(400);
+        Assert.Equal(120, ServerBattleManager.GetDamage(attacker, target, 150, false));
+    }
+
+    // A freeze lasts until its end time; stiffness counts down and stops on StopStiff.
+    [Fact]
+    public void StatusLastsUntilItsEndTime()
+    {
+        GameFight fight = new GameFight();
+        fight.IsFrozen = true;
+        fight.time_forzen = Utility.CurrentTimeMillis + 60000;
+        fight.DoUpdateBattle(16);
+        Assert.True(fight.IsFrozen);
+        fight.time_forzen = Utility.CurrentTimeMillis - 1;
+        fight.DoUpdateBattle(16);
+        Assert.False(fight.IsFrozen);
+
+        fight.time_stiff = Utility.CurrentTimeMillis + 60000;
+        Assert.True(fight.IsStiff);
+        Assert.InRange(fight.RemainStiffTime(), 59000, 60000);
+        fight.StopStiff();
+        Assert.False(fight.IsStiff);
+        Assert.Equal(0, fight.RemainStiffTime());
+    }
+
+    // The attack ranges of a combo (skill_combo's "type,index,angle,x,y,w|radius,h|angle" in 1/100 m)
+    // become the role's attack colliders; a point hits when it lies inside the box or sector in the
+    // plane, and the ranges turn with the role.
+    [Fact]
+    public void AttackRangesHitTestInThePlaneAndTurnWithTheRole()
+    {
+        ComboEventAttack attack = new ComboEventAttack();
+        attack.ParseAttackData("0,0,0,100,0,200,100;1,1,0,0,0,300,90");
+        GameObject role = new GameObject("Role");
+        role.AddComponent<RoleTriggerController>().AddAttackFirstColliders(attack.attackRangeList);
+        AttackCollider[] ranges = role.GetComponentsInChildren<AttackCollider>();
+        AttackCollider box = ranges[0];
+        AttackCollider sector = ranges[1];
+
+        Assert.True(box.IsHit(new Vector3(1.8f, 0, 0.3f)));
+        Assert.False(box.IsHit(new Vector3(2.2f, 0, 0)));
+        Assert.False(box.IsHit(new Vector3(1, 0, 0.6f)));
+        Assert.True(sector.IsHit(new Vector3(1, 0, 1)));
+        Assert.False(sector.IsHit(new Vector3(-1, 0, 1)));
+        Assert.False(sector.IsHit(new Vector3(0, 0, 3.5f)));
+
+        role.transform.rotation = Quaternion.Euler(0, 180, 0);
+        Assert.True(box.IsHit(new Vector3(-1.8f, 0, -0.3f)));
+        Assert.False(box.IsHit(new Vector3(1.8f, 0, 0.3f)));
+        Assert.True(sector.IsHit(new Vector3(-1, 0, -1)));
+    }
+
+    // map1 has a wall across column 20 with gaps at the top and bottom, and a breakable obstacle on
+    // column 30: the path goes round the wall through passable cells, and the obstacle's cells are
+    // closed until its mark is switched off (as when it is destroyed).
+    [Fact]
+    public void PathGoesRoundTheWallAndThroughTheObstacleOnlyOnceBroken()
+    {
+        GameMap map = GameMap.LoadMap(1);
+        GameMapObjects objects = GameMapObjects.LoadMapObjects(1);
+        PathFinder finder = new PathFinder(map);
+        finder.SetBrokenObjBlockData(objects.BrokenList, true);
+
+        Queue<Vector3> path = new Queue<Vector3>();
+        Assert.True(finder.FindPath(Cell(5, 15), Cell(25, 15), ref path, false));
+        Assert.True(path.Count > 20);
+        Vector3 last = Vector3.zero;
+        foreach (Vector3 point in path)
+        {
+            Assert.True(finder.IsPass(point));
+            last = point;
+        }
+        Assert.Equal(Cell(25, 15), last);
+
+        Queue<Vector3> smooth = new Queue<Vector3>();
+        Assert.True(finder.FindPath(Cell(5, 15), Cell(25, 15), ref smooth, true));
+        Assert.True(smooth.Count < path.Count);
+
+        Assert.False(finder.IsPass(Cell(20, 15)));
+        Assert.False(finder.FindPath(Cell(5, 15), Cell(20, 15), ref path, false));
+
+        NpcEntity obstacle = objects.BrokenList[0];
+        Assert.False(finder.FindPath(Cell(25, 15), Cell(30, 11), ref path, false));
+        finder.SetMark(obstacle.MarkID, false);
+        Assert.True(finder.FindPath(Cell(25, 15), Cell(30, 11), ref path, false));
+    }
+
+    // The AI takes the first state by priority whose trigger holds: a hurt monster answers the hurt
+    // (and the hurt is used up); unhurt and with no enemy about, nothing triggers.
+    [Fact]
+    public void AiChoosesHurtStateFirstAndNothingWithoutEnemies()
+    {
+        GameWorld.CreateBattle(Battle.BattleType.General, 0);
+        string xml = "<root>"
+            + "<state type=\"4\" priority=\"2\" targetType=\"3\"><group random=\"100\"><ai type=\"3\"/></group></state>"
+            + "<state type=\"3\" priority=\"1\" precent=\"100\"><group random=\"100\"><ai type=\"3\"/></group></state>"
+            + "</root>";
+        Singleton<AIManager>.Instance.Destroy();
+        Assert.True(Singleton<AIManager>.Instance.Load(9001, Encoding.UTF8.GetBytes(xml)));
+        List<DataAIState> states = Singleton<AIManager>.Instance.GetAIStateList(9001);
+        Assert.Equal(AIStateType.Hurt, states[0].type);
+
+        Fighter monster = AddNpc(1);
+        Fighter other = AddNpc(2);
+        monster.UseAI(states);
+        Assert.False(Singleton<AIManager>.Instance.CheckAIExecute(monster));
+
+        monster.SetHurtValue(10, other);
+        Assert.True(Singleton<AIManager>.Instance.CheckAIExecute(monster));
+        Assert.Null(monster.HurtAttacker);
+    }
+}

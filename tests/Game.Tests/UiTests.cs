@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+// The UI framework as the screens use it: views opened by id from Assets/AssetTable under the UI root,
+// the message box, going back through the view history, and the texts file.
+public class UiTests : IDisposable
+{
+    public UiTests()
+    {
+        EngineHost.Reset();
+        EngineHost.ResourcesPath = ResourcesDir();
+        foreach (Type t in new[] { typeof(UIManager), typeof(AssetManager), typeof(UITextManager), typeof(GameText), typeof(UIAnimationManager) })
+            foreach (FieldInfo f in typeof(Singleton<>).MakeGenericType(t).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                f.SetValue(null, null);
+        GameWorld.uiRoot = new GameObject("UI Root");
+        Singleton<AssetManager>.Instance.Init();
+    }
+
+    public void Dispose()
+    {
+        EngineHost.Reset();
+    }
+
+    [Fact]
+    public void MessageBoxShowsTextAndClosesOnOk()
+    {
+        new MessageBox().Show("背包已满");
+        EngineHost.Frame();
+
+        UIMessageDialogHandler dialog = Object.FindObjectOfType<UIMessageDialogHandler>();
+        Assert.Equal(GameWorld.uiRoot.transform, dialog.transform.parent);
+        Assert.Equal("背包已满", dialog.labContent.text);
+        Assert.Equal("确定", dialog.labBtnOK.text);
+        Assert.True(dialog.goBtnOK.activeSelf);
+        Assert.False(dialog.goBtnConfirm.activeSelf);
+        Assert.True(Singleton<UIManager>.Instance.IsMinorOnMainView);
+
+        Click(dialog.btnOK);
+        Assert.Null(Object.FindObjectOfType<UIMessageDialogHandler>());
+        Assert.False(Singleton<UIManager>.Instance.IsMinorOnMainView);
+    }
+
+    [Fact]
+    public void BackToPreViewReturnsToPreviousViewThenStaysHome()
+    {
+        UIManager ui = Singleton<UIManager>.Instance;
+        ui.HOME_VIEW = eUIView.Logo;
+        UIHandler logo = null;
+        ui.SwitcView(eUIView.Logo, (iHandler, iIsSwitch) => logo = iHandler);
+        Assert.IsType<UILogoHandler>(logo);
+
+        UINoticeHandler notice = null;
+        ui.SwitcView(eUIView.Box_GameNotice, (iHandler, iIsSwitch) => notice = (UINoticeHandler)iHandler);
+        EngineHost.Frame();
+        Assert.True(logo == null);
+
+        Click(notice.btnClose);
+        UILogoHandler back = Object.FindObjectOfType<UILogoHandler>();
+        Assert.Equal(eUIView.Logo, back.view);
+        Assert.Null(Object.FindObjectOfType<UINoticeHandler>());
+
+        bool? switched = null;
+        back.BackToPreView();
+        ui.SwitcView(eUIView.Logo, (iHandler, iIsSwitch) => switched = iIsSwitch && iHandler == back);
+        EngineHost.Frame();
+        Assert.False(switched);
+        Assert.True(back != null);
+    }
+
+    [Fact]
+    public void GameTextReadsTextFileAndFormats()
+    {
+        GameText text = Singleton<GameText>.Instance;
+        Assert.Equal("/5", text.GetText(eGameText.DIVISION, 5));
+        Assert.Equal("{0}：{1}", text.GetText(eGameText.Title_Colon));
+        Assert.Equal("狂战士", text.GetText(text.Text_HeroJob, (int)e_type_job.Job_Berserker));
+        // called with fewer arguments than the text has places for
+        Assert.Equal("宝石：", text.GetText(eGameText.Let_Be_Perctnt, text.GetText(eGameText.Gem), string.Empty));
+    }
+
+    static void Click(Component iButton)
+    {
+        iButton.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        EngineHost.Frame();
+    }
+
+    static string ResourcesDir()
+    {
+        DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "002_Algorithms", "Resources")))
+            dir = dir.Parent;
+        return Path.Combine(dir.FullName, "002_Algorithms", "Resources");
+    }
+}
