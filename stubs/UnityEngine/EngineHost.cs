@@ -104,15 +104,16 @@ namespace UnityEngine
 
         static Dictionary<string, List<Type>> s_TypesByName;
         static int s_AssemblyCount;
-        // A non-abstract type of that simple name deriving from baseType, in the loaded assemblies or those they reference
+        // A non-abstract type of that simple name deriving from baseType, in the engine's load context or the assemblies they reference
         // (the game's assembly may not be loaded yet when the host first asks for one of its classes).
         internal static Type FindType(string name, Type baseType)
         {
-            if (s_TypesByName == null || AppDomain.CurrentDomain.GetAssemblies().Length != s_AssemblyCount)
+            var context = System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(EngineHost).Assembly);
+            if (s_TypesByName == null || context.Assemblies.Count() != s_AssemblyCount)
             {
                 s_TypesByName = new Dictionary<string, List<Type>>();
                 var seen = new HashSet<string>();
-                var queue = new Queue<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
+                var queue = new Queue<Assembly>(context.Assemblies);
                 while (queue.Count > 0)
                 {
                     var a = queue.Dequeue();
@@ -127,9 +128,9 @@ namespace UnityEngine
                     }
                     foreach (var reference in a.GetReferencedAssemblies())
                         if (!IsFramework(reference))
-                            try { queue.Enqueue(Assembly.Load(reference)); } catch (Exception) { }
+                            try { queue.Enqueue(context.LoadFromAssemblyName(reference)); } catch (Exception) { }
                 }
-                s_AssemblyCount = AppDomain.CurrentDomain.GetAssemblies().Length;
+                s_AssemblyCount = context.Assemblies.Count();
             }
             return s_TypesByName.TryGetValue(name, out var found)
                 ? found.FirstOrDefault(t => baseType.IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)

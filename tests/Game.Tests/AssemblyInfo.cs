@@ -1,2 +1,2 @@
-// The engine stand-in and the game keep static state, as in one Unity process: tests run one at a time.
+// Tests boot the game, its engine and servers: one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]

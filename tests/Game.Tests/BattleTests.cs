@@ -35,25 +35,15 @@ public class BattleTests : IDisposable
 
     public BattleTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesPath = ResourcesDir();
+        EngineHost.ResourcesPath = Sandbox.ResourcesDir();
     }
 
     public void Dispose()
     {
-        if (GameWorld.GlobalBattle != null)
+        if (Sandbox.Inside && GameWorld.GlobalBattle != null)
         {
             GameWorld.DestroyBattle();
         }
-        EngineHost.Reset();
-    }
-
-    static string ResourcesDir()
-    {
-        DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(dir.FullName, "002_Algorithms", "Resources")))
-            dir = dir.Parent;
-        return Path.Combine(dir.FullName, "002_Algorithms", "Resources");
     }
 
     static Fighter AddNpc(int iID)
@@ -74,6 +64,7 @@ public class BattleTests : IDisposable
     [Fact]
     public void LocalMonsterAttackHurtsTargetOnNextUpdate()
     {
+        if (Sandbox.Enter(this)) return;
         GameWorld.CreateBattle(Battle.BattleType.General, 0);
         CNetManager.RegisterHandler(new CClientHandleMessage());
         Fighter monster = AddNpc(1);
@@ -95,6 +86,7 @@ public class BattleTests : IDisposable
     [Fact]
     public void DamageCountsCriticalMinimumAndAttackBuffUntilItEnds()
     {
+        if (Sandbox.Enter(this)) return;
         Fighter attacker = new Fighter(ACTOR_TYPE.TYPE_NPC, 1);
         attacker.atk = 100;
         Fighter target = new Fighter(ACTOR_TYPE.TYPE_PLAYER, 2);
@@ -118,6 +110,7 @@ public class BattleTests : IDisposable
     [Fact]
     public void StatusLastsUntilItsEndTime()
     {
+        if (Sandbox.Enter(this)) return;
         GameFight fight = new GameFight();
         fight.IsFrozen = true;
         fight.time_forzen = Utility.CurrentTimeMillis + 60000;
@@ -141,6 +134,7 @@ public class BattleTests : IDisposable
     [Fact]
     public void AttackRangesHitTestInThePlaneAndTurnWithTheRole()
     {
+        if (Sandbox.Enter(this)) return;
         ComboEventAttack attack = new ComboEventAttack();
         attack.ParseAttackData("0,0,0,100,0,200,100;1,1,0,0,0,300,90");
         GameObject role = new GameObject("Role");
@@ -168,6 +162,7 @@ public class BattleTests : IDisposable
     [Fact]
     public void PathGoesRoundTheWallAndThroughTheObstacleOnlyOnceBroken()
     {
+        if (Sandbox.Enter(this)) return;
         GameMap map = GameMap.LoadMap(1);
         GameMapObjects objects = GameMapObjects.LoadMapObjects(1);
         PathFinder finder = new PathFinder(map);
@@ -202,6 +197,7 @@ public class BattleTests : IDisposable
     [Fact]
     public void AiChoosesHurtStateFirstAndNothingWithoutEnemies()
     {
+        if (Sandbox.Enter(this)) return;
         GameWorld.CreateBattle(Battle.BattleType.General, 0);
         string xml = "<root>"
             + "<state type=\"4\" priority=\"2\" targetType=\"3\"><group random=\"100\"><ai type=\"3\"/></group></state>"

@@ -1,7 +1,5 @@
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
-using System.Text.RegularExpressions;
 using Proto_JavaNet;
 using UnityEngine;
 using Xunit;
@@ -17,51 +15,34 @@ public class GameServerTests : IDisposable
 
     public GameServerTests()
     {
-        mPort = FreePort();
+        if (!Sandbox.Inside)
+            return;
+        mPort = Sandbox.FreePort();
         mServer = new GameServer.Server(mPort);
         mServer.Start();
-
-        EngineHost.Reset();
-        foreach (Type t in typeof(MainController).Assembly.GetTypes())
-        {
-            if (!t.IsClass || t.IsAbstract || t.ContainsGenericParameters || t.GetConstructor(Type.EmptyTypes) == null)
-                continue;
-            foreach (FieldInfo f in typeof(Singleton<>).MakeGenericType(t).GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
-                f.SetValue(null, null);
-        }
-        string source = Path.Combine(RepoRoot(), "002_Algorithms", "Resources");
-        string resources = Path.Combine(mDir, "Resources");
-        foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
-        {
-            string target = Path.Combine(resources, Path.GetRelativePath(source, file));
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(file, target, true);
-        }
-        string setup = Path.Combine(resources, "setup.xml");
-        string xml = Regex.Replace(File.ReadAllText(setup), "local=\"\\w+\"", "local=\"false\"");
-        File.WriteAllText(setup, Regex.Replace(xml, "port=\"\\d+\"", "port=\"" + mPort + "\""));
-        EngineHost.ResourcesPath = resources;
+        EngineHost.ResourcesPath = Sandbox.CopyResources(mDir, false, mPort);
         EngineHost.PersistentDataPath = Directory.CreateDirectory(Path.Combine(mDir, "data")).FullName;
 
         // What MainController.Start does before the first state.
         Singleton<SettingManager>.Instance.Init();
         Singleton<AssetManager>.Instance.Init();
         Singleton<GameWorld>.Instance.Init();
-        CNetManager.Close();
         CNetManager.RegisterHandler(new CClientHandleMessage());
     }
 
     public void Dispose()
     {
+        if (!Sandbox.Inside)
+            return;
         CNetManager.Close();
         mServer.Dispose();
-        EngineHost.Reset();
         try { Directory.Delete(mDir, true); } catch (IOException) { }
     }
 
     [Fact]
     public void LoginCreatesGuildAndHeroThenLogsBackIntoThem()
     {
+        if (Sandbox.Enter(this)) return;
         Login("tester");
         long guildId = GameWorld.MyGuild.GlobalID;
         Assert.True(guildId > 0);
@@ -86,6 +67,7 @@ public class GameServerTests : IDisposable
     [Fact]
     public void HeroDetailAndShopPurchase()
     {
+        if (Sandbox.Enter(this)) return;
         Login("buyer");
         CSVShop.LoadCSVShop("Table/shop");    // as the login state reads it
         bool detail = false;
@@ -111,6 +93,7 @@ public class GameServerTests : IDisposable
     [Fact]
     public void RaidBattleStartsAndHitsAreDamage()
     {
+        if (Sandbox.Enter(this)) return;
         Login("fighter");
         List<Raid> raids = null;
         int entered = 0;
@@ -137,6 +120,7 @@ public class GameServerTests : IDisposable
     [Fact]
     public void CityTeamInviteAnsweredByTheOtherPlayer()
     {
+        if (Sandbox.Enter(this)) return;
         Login("captain");
         using Player other = new Player(mPort, "mate");
         bool entered = false, team = false;
@@ -158,6 +142,7 @@ public class GameServerTests : IDisposable
     [Fact]
     public void FriendsAndMailBetweenPlayers()
     {
+        if (Sandbox.Enter(this)) return;
         Login("reader");
         using Player other = new Player(mPort, "writer");
         List<GameGuild> found = null, friends = null;
@@ -189,6 +174,7 @@ public class GameServerTests : IDisposable
     [Fact]
     public void MarketSaleAndStallSaleAreBoughtByTheOtherPlayer()
     {
+        if (Sandbox.Enter(this)) return;
         Login("seller");
         using Player other = new Player(mPort, "customer");
         int itemId = CSVItem.CSVDataBase_Items.Values.First().id;
@@ -257,23 +243,6 @@ public class GameServerTests : IDisposable
             EngineHost.Frame();
             Thread.Sleep(2);
         }
-    }
-
-    static int FreePort()
-    {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
-    }
-
-    static string RepoRoot()
-    {
-        string dir = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "002_Algorithms")))
-            dir = Path.GetDirectoryName(dir);
-        return dir;
     }
 
     // Another player with a guild and a hero, logged into the game over its own connection.

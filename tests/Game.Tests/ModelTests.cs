@@ -12,26 +12,18 @@ public class ModelTests : IDisposable
 
     public ModelTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesPath = ResourcesDir();
+        if (!Sandbox.Inside)
+            return;
+        EngineHost.ResourcesPath = Sandbox.ResourcesDir();
         EngineHost.PersistentDataPath = mDir;
-        // Every table, as the login state reads them (once a process).
+        // Every table, as the login state reads them.
         new StateLogin().LoadTable();
     }
 
     public void Dispose()
     {
-        EngineHost.Reset();
         if (Directory.Exists(mDir))
             Directory.Delete(mDir, true);
-    }
-
-    static string ResourcesDir()
-    {
-        DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(dir.FullName, "002_Algorithms", "Resources")))
-            dir = dir.Parent;
-        return Path.Combine(dir.FullName, "002_Algorithms", "Resources");
     }
 
     static GameHero CreateHero(int iHeroId)
@@ -47,6 +39,7 @@ public class ModelTests : IDisposable
     [Fact]
     public void CreateHeroBuildsGuildFromBornTables()
     {
+        if (Sandbox.Enter(this)) return;
         GameHero hero = CreateHero(1001);
         GameGuild guild = GameWorld.MyGuild;
 
@@ -70,6 +63,7 @@ public class ModelTests : IDisposable
     [Fact]
     public void HeroExpRaisesLevelTalentAndHP()
     {
+        if (Sandbox.Enter(this)) return;
         GameHero hero = CreateHero(1001);
 
         Singleton<ServerHeroManager>.Instance.GainExp(hero.RoleID, 150);
@@ -85,6 +79,7 @@ public class ModelTests : IDisposable
     [Fact]
     public void GuildExpRaisesLevelManualAndBuildingPoint()
     {
+        if (Sandbox.Enter(this)) return;
         CreateHero(1002);
         GameGuild guild = GameWorld.MyGuild;
 
@@ -101,6 +96,7 @@ public class ModelTests : IDisposable
     [Fact]
     public void ItemSellPaysStackPriceAndAddingFillsStacks()
     {
+        if (Sandbox.Enter(this)) return;
         CreateHero(1001);
         GameGuild guild = GameWorld.MyGuild;
         C2SItemSell sell = new C2SItemSell();
@@ -120,6 +116,7 @@ public class ModelTests : IDisposable
     [Fact]
     public void TalentStateFollowsLevelPointsAndPreviousSkill()
     {
+        if (Sandbox.Enter(this)) return;
         GameHero hero = CreateHero(1001);
         hero.InitTalentSkill();
         TalentSkill whirl = hero.GetTalentSkill(10013);
@@ -145,6 +142,7 @@ public class ModelTests : IDisposable
     [Fact]
     public void RaidOpensAfterPreviousRaidAndRatesByTime()
     {
+        if (Sandbox.Enter(this)) return;
         Raid first = Raid.GetRaidByID(101);
         Raid second = Raid.GetRaidByID(102);
         CSVMission table = second.RaidTable;
@@ -167,6 +165,7 @@ public class ModelTests : IDisposable
     [Fact]
     public void BagSortPutsEquippedFirstAndItemTextNamesPowers()
     {
+        if (Sandbox.Enter(this)) return;
         ActorItem sword = ActorItem.CreateRewardItem(2001, 1);
         sword.RoleID = 1;
         ActorItem potion = ActorItem.CreateRewardItem(4001, 1);

@@ -6,31 +6,12 @@ using Xunit;
 
 public class NetworkTests
 {
-    static string RepoDir()
-    {
-        DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(dir.FullName, "002_Algorithms")))
-            dir = dir.Parent;
-        return dir.FullName;
-    }
-
     // Starts the client as the player does, with a copy of Resources whose setup.xml says local="true"
     // and an empty persistentDataPath.
     static void BootLocal()
     {
         string work = Path.Combine(Path.GetTempPath(), "net-tests-" + Guid.NewGuid().ToString("N"));
-        string resources = Path.Combine(work, "Resources");
-        string source = Path.Combine(RepoDir(), "002_Algorithms", "Resources");
-        foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
-        {
-            string target = Path.Combine(resources, Path.GetRelativePath(source, file));
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(file, target);
-        }
-        string setup = Path.Combine(resources, "setup.xml");
-        File.WriteAllText(setup, File.ReadAllText(setup).Replace("local=\"false\"", "local=\"true\""));
-        EngineHost.Reset();
-        EngineHost.ResourcesPath = resources;
+        EngineHost.ResourcesPath = Sandbox.CopyResources(work, true);
         EngineHost.PersistentDataPath = Path.Combine(work, "save");
         UnityEngine.Object.Instantiate(Resources.Load("Main"));
         Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType<UILoginHandler>() != null && !StateTransform.IsTransform));
@@ -46,6 +27,7 @@ public class NetworkTests
     [Fact]
     public void LocalLoginCreatesSavedGameAndLogsBackIntoIt()
     {
+        if (Sandbox.Enter(this)) return;
         BootLocal();
         Assert.False(Singleton<SaveLoad>.Instance.IsHasRecord());
         // No record: pushing any key leads to hero creation, which logs in when the hero is made.
@@ -81,6 +63,7 @@ public class NetworkTests
     [Fact]
     public void CommonResultWithErrorIsShownAndRaisesNoResult()
     {
+        if (Sandbox.Enter(this)) return;
         BootLocal();
         Singleton<GameWorld>.Instance.CreateMyGuild();
         int equipped = 0;
@@ -105,6 +88,7 @@ public class NetworkTests
     [Fact]
     public void FrameSplitAcrossTwoReadsArrivesWhole()
     {
+        if (Sandbox.Enter(this)) return;
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;

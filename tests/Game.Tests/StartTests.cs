@@ -1,10 +1,3 @@
-using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Text.RegularExpressions;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -12,12 +5,12 @@ using Object = UnityEngine.Object;
 // The start as the player runs it: Main booted on the engine stand-in, clicks and typing on the screens.
 public class StartTests : IDisposable
 {
-    static bool sTablesLoaded;
     readonly string mDir = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
 
     [Fact]
     public void StartShowsLogoThenLoginScreen()
     {
+        if (Sandbox.Enter(this)) return;
         Boot(false);
         RunUntil(() => Object.FindObjectOfType<UILogoHandler>() != null);
         Assert.Equal(StateManager.StateDefine.STATE_LOGO, State);
@@ -30,6 +23,7 @@ public class StartTests : IDisposable
     [Fact]
     public void LocalLoginCreatesHeroAndReachesTown()
     {
+        if (Sandbox.Enter(this)) return;
         Boot(true);
         UILoginHandler login = WaitFor<UILoginHandler>();
         Assert.False(Singleton<SaveLoad>.Instance.IsHasRecord());
@@ -42,7 +36,8 @@ public class StartTests : IDisposable
     [Fact]
     public void OnlineLoginCreatesGuildAndHeroAndReachesTown()
     {
-        int port = FreePort();
+        if (Sandbox.Enter(this)) return;
+        int port = Sandbox.FreePort();
         using (GameServer.Server server = new GameServer.Server(port))
         {
             server.Start();
@@ -84,41 +79,17 @@ public class StartTests : IDisposable
 
     void Boot(bool local, int port = 0)
     {
-        EngineHost.Reset();
-        ResetSingletons();
-        GameWorld.IsInitTableData = sTablesLoaded;
-
-        string resources = Path.Combine(mDir, "Resources");
-        CopyDir(Path.Combine(RepoRoot(), "002_Algorithms", "Resources"), resources);
-        string setup = Path.Combine(resources, "setup.xml");
-        string xml = Regex.Replace(File.ReadAllText(setup), "local=\"\\w+\"", "local=\"" + (local ? "true" : "false") + "\"");
-        if (port > 0)
-            xml = Regex.Replace(xml, "port=\"\\d+\"", "port=\"" + port + "\"");
-        File.WriteAllText(setup, xml);
-        EngineHost.ResourcesPath = resources;
+        EngineHost.ResourcesPath = Sandbox.CopyResources(mDir, local, port);
         EngineHost.PersistentDataPath = Directory.CreateDirectory(Path.Combine(mDir, "data")).FullName;
-
         Object.Instantiate(Resources.Load("Main"));
     }
 
     public void Dispose()
     {
+        if (!Sandbox.Inside)
+            return;
         EngineHost.Quit();
-        sTablesLoaded |= GameWorld.IsInitTableData;
         try { Directory.Delete(mDir, true); } catch (IOException) { }
-    }
-
-    // Every Singleton<T> of the game starts anew, as in a new process.
-    static void ResetSingletons()
-    {
-        foreach (Type t in typeof(MainController).Assembly.GetTypes())
-        {
-            if (!t.IsClass || t.IsAbstract || t.ContainsGenericParameters || t.GetConstructor(Type.EmptyTypes) == null)
-                continue;
-            Type singleton = typeof(Singleton<>).MakeGenericType(t);
-            foreach (FieldInfo f in singleton.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
-                f.SetValue(null, null);
-        }
     }
 
     static void Click(Component iButton)
@@ -142,33 +113,6 @@ public class StartTests : IDisposable
             Assert.True(DateTime.Now < end, "timed out");
             EngineHost.Frame();
             Thread.Sleep(2);
-        }
-    }
-
-    static int FreePort()
-    {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
-    }
-
-    static string RepoRoot()
-    {
-        string dir = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "002_Algorithms")))
-            dir = Path.GetDirectoryName(dir);
-        return dir;
-    }
-
-    static void CopyDir(string iFrom, string iTo)
-    {
-        foreach (string file in Directory.GetFiles(iFrom, "*", SearchOption.AllDirectories))
-        {
-            string target = Path.Combine(iTo, Path.GetRelativePath(iFrom, file));
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(file, target, true);
         }
     }
 }

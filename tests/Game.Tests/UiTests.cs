@@ -7,27 +7,21 @@ using Object = UnityEngine.Object;
 
 // The UI framework as the screens use it: views opened by id from Assets/AssetTable under the UI root,
 // the message box, going back through the view history, and the texts file.
-public class UiTests : IDisposable
+public class UiTests
 {
     public UiTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesPath = ResourcesDir();
-        foreach (Type t in new[] { typeof(UIManager), typeof(AssetManager), typeof(UITextManager), typeof(GameText), typeof(UIAnimationManager) })
-            foreach (FieldInfo f in typeof(Singleton<>).MakeGenericType(t).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                f.SetValue(null, null);
+        if (!Sandbox.Inside)
+            return;
+        EngineHost.ResourcesPath = Sandbox.ResourcesDir();
         GameWorld.uiRoot = new GameObject("UI Root");
         Singleton<AssetManager>.Instance.Init();
-    }
-
-    public void Dispose()
-    {
-        EngineHost.Reset();
     }
 
     [Fact]
     public void MessageBoxShowsTextAndClosesOnOk()
     {
+        if (Sandbox.Enter(this)) return;
         new MessageBox().Show("背包已满");
         EngineHost.Frame();
 
@@ -47,6 +41,7 @@ public class UiTests : IDisposable
     [Fact]
     public void BackToPreViewReturnsToPreviousViewThenStaysHome()
     {
+        if (Sandbox.Enter(this)) return;
         UIManager ui = Singleton<UIManager>.Instance;
         ui.HOME_VIEW = eUIView.Logo;
         UIHandler logo = null;
@@ -74,6 +69,7 @@ public class UiTests : IDisposable
     [Fact]
     public void GameTextReadsTextFileAndFormats()
     {
+        if (Sandbox.Enter(this)) return;
         GameText text = Singleton<GameText>.Instance;
         Assert.Equal("/5", text.GetText(eGameText.DIVISION, 5));
         Assert.Equal("{0}：{1}", text.GetText(eGameText.Title_Colon));
