@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 /// </summary>
 public class AddNewAction : Singleton<AddNewAction>
 { 
-    private string Url = "http://logrecord.example:8088/w2log/";
+    private string Url = SettingManager.LogRecordUrl;
 
     /// <summary>
     /// 向公告服务器请求公告

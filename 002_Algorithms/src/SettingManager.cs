@@ -88,6 +88,11 @@ public class SettingManager : Singleton<SettingManager>
         get { return Singleton<SettingManager>.Instance.deviceInfoCatchUrl; }
     }
 
+    public static string LogRecordUrl
+    {
+        get { return Singleton<SettingManager>.Instance.logRecordUrl; }
+    }
+
     public static bool IsDebug
     {
         get { return Singleton<SettingManager>.Instance.isDebug; }
@@ -276,6 +281,7 @@ public class SettingManager : Singleton<SettingManager>
         this.serverPlatormIp = node.Attribute("ip");
         this.serverPlatormPort = int.Parse(node.Attribute("port"));
         this.deviceInfoCatchUrl = node.Attribute("deviceInfoCatchUrl");
+        this.logRecordUrl = node.Attribute("logRecordUrl");
 
         if (isPublic == false)
         {
@@ -299,6 +305,7 @@ public class SettingManager : Singleton<SettingManager>
     private string serverPlatormIp;
     private int serverPlatormPort;
     private string deviceInfoCatchUrl;
+    private string logRecordUrl;
 
     private int TRAININT_MONEY1 = 0;
     private int TRAININT_MONEY3 = 0;
