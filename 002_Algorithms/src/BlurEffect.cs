@@ -5,6 +5,4 @@ using UnityEngine;
 /// </summary>
 public class BlurEffect : MonoBehaviour
 {
-    public int iterations = 3;
-    public float blurSpread = 0.6f;
 }

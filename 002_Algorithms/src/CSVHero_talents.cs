@@ -15,20 +15,6 @@ public class CSVHero_talents
 
 	public static Dictionary<long, CSVHero_talents> CSVDataBase_Hero_talentss = new Dictionary<long, CSVHero_talents>();
 
-	public static CSVHero_talents GetHero_talents(int id)
-	{
-		CSVHero_talents data;
-		if(CSVDataBase_Hero_talentss.TryGetValue(id, out data))
-		{
-			return data;
-		}
-		else
-		{
-			return null;
-		}
-		
-	}
-	
 	public static bool LoadCSVHero_talents(string strFile)
 	{
 		TextAsset bin = Resources.Load(strFile) as TextAsset;

@@ -333,7 +333,7 @@ public class ServerItemManager : Singleton<ServerItemManager>
             }
         }
         //添加物品
-        myGuild.AddItem(m_curComposeRequestData.ComposeItem);
+        myGuild.AddItem(this.CreateItem(m_curComposeRequestData.ComposeItem.ItemID, m_curComposeRequestData.ComposeItem.Count));
         LocalServer.SendCommontSuccess(cmdCode);
     }
 

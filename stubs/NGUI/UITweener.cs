@@ -22,7 +22,6 @@ public class UITweener : MonoBehaviour
     float mSign = 1f;
     float mDelayLeft = -1f;
 
-    public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); Sample(mFactor, false); } }
     public Direction direction { get { return mSign < 0f ? Direction.Reverse : Direction.Forward; } }
     public float amountPerDelta { get { return duration > 0f ? mSign / duration : mSign * 1000f; } }
 
@@ -141,7 +140,6 @@ public class UIPlayTween : MonoBehaviour
 // Plays a clip of an animation; animations play nothing here, so it keeps what was asked.
 public class UIPlayAnimation : MonoBehaviour
 {
-    public string clipName;
     public Direction playDirection = Direction.Forward;
 
     public void Play(bool forward) { playDirection = forward ? Direction.Forward : Direction.Reverse; }

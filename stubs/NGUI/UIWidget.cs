@@ -26,20 +26,16 @@ public abstract class UIRect : MonoBehaviour
 
 public class UIWidget : UIRect
 {
-    public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
-
     [SerializeField] Color mColor = Color.white;
     [SerializeField] int mWidth = 100;
     [SerializeField] int mHeight = 100;
     [SerializeField] int mDepth;
-    [SerializeField] Pivot mPivot = Pivot.Center;
 
     public Color color { get { return mColor; } set { mColor = value; } }
     public float alpha { get { return mColor.a; } set { Color c = mColor; c.a = value; mColor = c; } }
     public int width { get { return mWidth; } set { mWidth = Mathf.Max(value, 2); } }
     public int height { get { return mHeight; } set { mHeight = Mathf.Max(value, 2); } }
     public int depth { get { return mDepth; } set { mDepth = value; } }
-    public Pivot pivot { get { return mPivot; } set { mPivot = value; } }
 
     // Snaps the widget to whole pixels, as NGUI does before drawing.
     public virtual void MakePixelPerfect()

@@ -203,6 +203,97 @@ public class GameServerTests : IDisposable
         Pump(() => sold);
     }
 
+    [Fact]
+    public void ItemEquipIntensifyAndSell()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("smith");
+        GameHero hero = GameWorld.MyGuild.GetAllHeroList()[0];
+        ActorItem worn = GameWorld.MyGuild.GetItemListByRoleId(hero.RoleID)[0];
+        int modelId = CSVItem.CSVDataBase_Items.Values.First(t => t.sort_type == (int)worn.SortType && t.id != worn.ItemID).id;
+        CClientSendMessage.SendCheatCode_AddItem(modelId, 1);
+        Pump(() => GameWorld.MyGuild.ItemList.Values.Any(i => i.ItemID == modelId));
+        ActorItem item = GameWorld.MyGuild.ItemList.Values.First(i => i.ItemID == modelId);
+
+        int equipped = 0, intensified = 0, sold = 0;
+        Singleton<MsgHandler>.Instance.ItemEquipResult += () => equipped++;
+        Singleton<MsgHandler>.Instance.ItemIntensifyResult += () => intensified++;
+        Singleton<MsgHandler>.Instance.ItemSellResult += () => sold++;
+        CClientSendMessage.SendItemEquip(item, hero);
+        Pump(() => equipped == 1);
+        Assert.Equal(hero.RoleID, item.RoleID);
+        Assert.Equal(0, worn.RoleID);    // the one of the same sort comes off
+
+        CClientSendMessage.SendItemIntensify(item);
+        Pump(() => intensified == 1);
+        Assert.Equal(1, item.GetIntensifyCount());
+
+        int money = GameWorld.MyGuild.Money3;
+        CClientSendMessage.SendItemSell(worn);
+        Pump(() => sold == 1);
+        Assert.Null(GameWorld.MyGuild.GetItem(worn.IndexID));
+        Assert.Equal(money + worn.GetPrice(), GameWorld.MyGuild.Money3);
+    }
+
+    [Fact]
+    public void HeroSkillTrainingAndRecruit()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("trainer");
+        GameHero hero = GameWorld.MyGuild.GetAllHeroList()[0];
+        int skillId = hero.Skill1ID;
+        int level = hero.GetSkillById(skillId).BaseLevel, talent = hero.RemainTalentPoint;
+        bool learnt = false, reset = false, saved = false;
+        List<Power> trained = null;
+        Singleton<MsgHandler>.Instance.SkillLearnResult += () => learnt = true;
+        Singleton<MsgHandler>.Instance.SkillResetResult += () => reset = true;
+        Singleton<MsgHandler>.Instance.HeroTrainingStartResult += list => trained = list;
+        Singleton<MsgHandler>.Instance.HeroTrainingSaveResult += () => saved = true;
+        CClientSendMessage.SendSkillLearn(hero, skillId);
+        Pump(() => learnt);
+        Assert.Equal(level + 1, hero.GetSkillById(skillId).BaseLevel);
+        Assert.Equal(talent - 1, hero.RemainTalentPoint);
+        CClientSendMessage.SendSkillReset(hero);
+        Pump(() => reset);
+        Assert.Equal(level, hero.GetSkillById(skillId).BaseLevel);
+
+        CClientSendMessage.SendHeroTrainingStart(hero);
+        Pump(() => trained != null);
+        Assert.NotEmpty(trained);
+        CClientSendMessage.SendHeroTrainingSave(hero);
+        Pump(() => saved);
+        Assert.Equal(trained.Select(p => p.power_id), hero.TrainingPowerList.Select(p => p.power_id));
+
+        HeroSearchData search = null;
+        HeroSearchReward reward = null;
+        Singleton<MsgHandler>.Instance.EnterHeroSearchResult += data => search = data;
+        Singleton<MsgHandler>.Instance.HeroSearchResult += data => reward = data;
+        CClientSendMessage.SendEnterHeroSearch();
+        Pump(() => search != null);
+        CClientSendMessage.SendHeroSearch(1, HeroSearchData.heroSearch_type.Search_once);
+        Pump(() => reward != null);
+        GameHero recruit = Assert.Single(reward.heroList);
+        Assert.Equal(2, GameWorld.MyGuild.GetAllHeroList().Count);
+        Assert.Contains(GameWorld.MyGuild.GetAllHeroList(), h => h.TableID == recruit.TableID && h != hero);
+    }
+
+    [Fact]
+    public void HuntEnterAndProbe()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("hunter");
+        MissionHuntData entered = null, probed = null;
+        Singleton<MsgHandler>.Instance.EnterHuntMissionResult += data => entered = data;
+        Singleton<MsgHandler>.Instance.HuntMissionUpdateResult += data => probed = data;
+        CClientSendMessage.SendEnterHuntMission();
+        Pump(() => entered != null);
+        Assert.Equal(MissionHuntData.Hunt_Type.none, entered.CurHuntType);
+        CClientSendMessage.SendHuntMissionSearch();
+        Pump(() => probed != null);
+        Assert.NotEqual(MissionHuntData.Hunt_Type.none, probed.CurHuntType);
+        Assert.True(probed.CurHuntPoint > 0);
+    }
+
     // Platform login, guild and hero creation and game login, each step on its MsgHandler result.
     void Login(string iUser)
     {

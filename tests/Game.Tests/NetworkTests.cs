@@ -8,7 +8,7 @@ public class NetworkTests
 {
     // Starts the client as the player does, with a copy of Resources whose setup.xml says local="true"
     // and an empty persistentDataPath.
-    static void BootLocal()
+    internal static void BootLocal()
     {
         string work = Path.Combine(Path.GetTempPath(), "net-tests-" + Guid.NewGuid().ToString("N"));
         EngineHost.ResourcesPath = Sandbox.CopyResources(work, true);
@@ -17,7 +17,7 @@ public class NetworkTests
         Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType<UILoginHandler>() != null && !StateTransform.IsTransform));
     }
 
-    static bool RunUntil(Func<bool> done, int maxFrames = 1800)
+    internal static bool RunUntil(Func<bool> done, int maxFrames = 1800)
     {
         for (int i = 0; i < maxFrames && !done(); i++)
             EngineHost.Frame();
