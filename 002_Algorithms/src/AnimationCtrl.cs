@@ -94,10 +94,11 @@ public class AnimationCtrl : MonoBehaviour
         mMotionTimer = 0;
         mNextCallback = 0;
         AnimationEventSender _Sender = GetComponent<AnimationEventSender>();
-        mMotionLength = _Sender != null ? _Sender.GetAnimationClipLenght(mMotionName) : 0;
+        mMotionLength = 0;
         if (_Sender != null)
         {
-            _Sender.StartMotion(mMotionName);
+            mMotionLength = _Sender.GetAnimationClipLenght(mMotionName);
+            _Sender.StartMotion(mMotionName, mMotionLength);
         }
     }
 

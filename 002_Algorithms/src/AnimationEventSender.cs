@@ -45,9 +45,9 @@ public class AnimationEventSender : MonoBehaviour
     }
 
     /// <summary>
-    /// 动作开始播放: 停掉上个动作未发出的事件, 按时间发出这个动作的事件
+    /// 动作开始播放: 停掉上个动作未发出的事件, 按时间(iLength为动作片段长度)发出这个动作的事件
     /// </summary>
-    public void StartMotion(string iMotionName)
+    public void StartMotion(string iMotionName, float iLength)
     {
         foreach (IEnumerator _Work in mMotionWorks)
         {
@@ -61,7 +61,6 @@ public class AnimationEventSender : MonoBehaviour
         {
             return;
         }
-        float _Length = GetAnimationClipLenght(iMotionName);
         List<AnimationEventData> _List = new List<AnimationEventData>();
         if (_Events.effectEventDatas != null)
         {
@@ -77,7 +76,7 @@ public class AnimationEventSender : MonoBehaviour
         }
         foreach (AnimationEventData _Event in _List)
         {
-            IEnumerator _Work = SendLater(_Event, _Event.eventTime * _Length);
+            IEnumerator _Work = SendLater(_Event, _Event.eventTime * iLength);
             mMotionWorks.Add(_Work);
             StartCoroutine(_Work);
         }

@@ -13,11 +13,7 @@ public class AudioPlayer : MonoBehaviour
         {
             if (mSource == null)
             {
-                mSource = GetComponent<AudioSource>();
-                if (mSource == null)
-                {
-                    mSource = gameObject.AddComponent<AudioSource>();
-                }
+                mSource = Utility.AddComponent<AudioSource>(gameObject);
             }
             return mSource;
         }

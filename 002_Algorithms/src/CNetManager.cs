@@ -153,12 +153,9 @@ public static class CNetManager
             while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
             {
                 CNetFrame.Cut(pending, buffer, count, frames);
-                lock (m_Lock)
+                for (int i = 0; i < frames.Count; i++)
                 {
-                    for (int i = 0; i < frames.Count; i++)
-                    {
-                        m_RecvQueue.Enqueue(frames[i]);
-                    }
+                    Post(frames[i]);
                 }
                 frames.Clear();
             }

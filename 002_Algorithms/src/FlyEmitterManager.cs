@@ -239,11 +239,7 @@ public class FlyEmitterManager : Singleton<FlyEmitterManager>
         }
         _Object.transform.position = iPosition;
         _Object.transform.rotation = iRotation;
-        FlyBullet _Bullet = _Object.GetComponent<FlyBullet>();
-        if (_Bullet == null)
-        {
-            _Bullet = _Object.AddComponent<FlyBullet>();
-        }
+        FlyBullet _Bullet = Utility.AddComponent<FlyBullet>(_Object);
         _Bullet.Launch(_Key, iEmitter.speed / 100f, iEmitter.distance / 100f, iDelay, iFollow);
         mBullets[_Key] = _Bullet;
     }

@@ -225,63 +225,44 @@ public class GameGuild
 
     public List<ActorItem> GetItemListByItemID(int itemID)
     {
-        List<ActorItem> list = new List<ActorItem>();
-        foreach (ActorItem item in itemList.Values)
-        {
-            if (item.ItemID == itemID)
-            {
-                list.Add(item);
-            }
-        }
-        return list;
+        return GetItemList(item => item.ItemID == itemID);
     }
 
     //英雄身上的装备
     public List<ActorItem> GetItemListByRoleId(int roleID)
     {
-        List<ActorItem> list = new List<ActorItem>();
-        foreach (ActorItem item in itemList.Values)
-        {
-            if (item.RoleID == roleID)
-            {
-                list.Add(item);
-            }
-        }
-        return list;
+        return GetItemList(item => item.RoleID == roleID);
     }
 
     //sort_new为新获得的物品
     public List<ActorItem> GetItemListBySortType(e_type_item_sort sortType)
     {
-        List<ActorItem> list = new List<ActorItem>();
-        foreach (ActorItem item in itemList.Values)
-        {
-            if (IsSortType(item, sortType))
-            {
-                list.Add(item);
-            }
-        }
-        return list;
+        return GetItemList(item => IsSortType(item, sortType));
     }
 
     //可寄售的物品：在背包中，未绑定，未锁定
     public List<ActorItem> GetAvaliSellItemListBySortType(e_type_item_sort sortType)
     {
-        List<ActorItem> list = new List<ActorItem>();
-        foreach (ActorItem item in itemList.Values)
-        {
-            if (IsSortType(item, sortType) && IsCanTrade(item))
-            {
-                list.Add(item);
-            }
-        }
-        return list;
+        return GetItemList(item => IsSortType(item, sortType) && IsCanTrade(item));
     }
 
     //可提供给求购单的物品
     public List<ActorItem> GetAvaliOrderItemListBySortType(e_type_item_sort sortType)
     {
         return GetAvaliSellItemListBySortType(sortType);
+    }
+
+    private List<ActorItem> GetItemList(System.Predicate<ActorItem> match)
+    {
+        List<ActorItem> list = new List<ActorItem>();
+        foreach (ActorItem item in itemList.Values)
+        {
+            if (match(item))
+            {
+                list.Add(item);
+            }
+        }
+        return list;
     }
 
     private bool IsSortType(ActorItem item, e_type_item_sort sortType)

@@ -10,7 +10,6 @@ using UnityEngine;
 public class PathFinder
 {
     public const int Mark_Pass = 0;
-    public const int Mark_Block = 1;
     public const int Mark_BrokenStart = 2;
     public const int Mark_BrokenEnd = 255;
 

@@ -20,17 +20,11 @@ public class Power
     /// </summary>
     public struct PowerStruct
     {
-        public GameActor.Attribute_Type type;
-        public int value;
-        public float grow;
         public string name;
         public string strGrow;
 
         public PowerStruct(GameActor.Attribute_Type _type, int _value, float _grow)
         {
-            type = _type;
-            value = _value;
-            grow = _grow;
             name = GetPowerName(ConvertType(_type));
             strGrow = "+" + _grow;
         }

@@ -114,11 +114,6 @@ public class UIHandler : MonoBehaviour
         return transform.parent == null ? null : transform.parent.GetComponentInParent<T>();
     }
 
-    public Dictionary<T1, T2> GetHandlers<T1, T2>(GameObject iParent, Func<T2, T1> iGetKey) where T2 : Component
-    {
-        return Utility.GetHandlers<T1, T2>(iParent, iGetKey);
-    }
-
     public Dictionary<T1, T2> GetHandlers<T1, T2>(GameObject iParent, Func<T2, UIEnumMode<T1>> iGetKey, eEnumMode iMode) where T2 : Component
     {
         return Utility.GetHandlers<T1, T2>(iParent, iGetKey, iMode);
@@ -132,11 +127,6 @@ public class UIHandler : MonoBehaviour
     public T[] UpdateChildCount<T>(Component iParent, int iCount, T iCell) where T : Component
     {
         return Utility.UpdateChildCount<T>(iParent, iCount, iCell);
-    }
-
-    public GameObject[] UpdateChildCount(GameObject iParent, int iCount, GameObject iCell)
-    {
-        return Utility.UpdateChildCount(iParent, iCount, iCell);
     }
     #endregion
 
@@ -158,12 +148,12 @@ public class UIHandler : MonoBehaviour
 
     public void SetText(UILabel iLab, UITextFormat iFormat, params object[] iArgs)
     {
-        Utility.setUILabelText(iLab, iFormat == null ? string.Join(" ", iArgs) : Utility.GetText(0, iFormat, iArgs));
+        Utility.setUILabelText(iLab, Utility.GetText(0, iFormat, iArgs));
     }
 
     public void SetText(UILabel iLab, eColor iColor, object iValue)
     {
-        Utility.setUILabelText(iLab, Utility.makeColorString(iValue == null ? string.Empty : iValue.ToString(), Singleton<GameColor>.Instance.GetColorHex(iColor)));
+        SetText(iLab, Singleton<GameColor>.Instance.GetColorHex(iColor), iValue);
     }
 
     public void SetText(UILabel iLab, string iColorHex, object iValue)

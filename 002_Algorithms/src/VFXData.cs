@@ -12,11 +12,7 @@ public class VFXData : MonoBehaviour
     /// </summary>
     public void AutoDestroy()
     {
-        global::AutoDestroy _AutoDestroy = gameObject.GetComponent<global::AutoDestroy>();
-        if (_AutoDestroy == null)
-        {
-            _AutoDestroy = gameObject.AddComponent<global::AutoDestroy>();
-        }
+        global::AutoDestroy _AutoDestroy = Utility.AddComponent<global::AutoDestroy>(gameObject);
         _AutoDestroy.delayTime = lifeTime;
     }
 }

@@ -20,11 +20,6 @@ namespace Algorithms
             get { return mItems.Count; }
         }
 
-        public void Clear()
-        {
-            mItems.Clear();
-        }
-
         public T Peek()
         {
             return mItems[0];
