@@ -127,7 +127,15 @@ public static class CNetManager
         }
         for (int i = 0; i < msgList.Count; i++)
         {
-            m_Handler.ClientHandleMessage(msgList[i]);
+            // 每个讯息都要送到它的处理者，不论前一个出了什么错
+            try
+            {
+                m_Handler.ClientHandleMessage(msgList[i]);
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
         }
         if (lostError != null)
         {

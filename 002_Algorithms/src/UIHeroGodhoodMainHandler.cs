@@ -155,7 +155,7 @@ public class UIHeroGodhoodMainHandler : UIHandler
 
     private void OnUpdateGodhoodFinish(GameObject iGO)
     {
-        if (OnUpdateGameObjectFinish(ref Target_Godhead, iGO))
+        if (!OnUpdateGameObjectFinish(ref Target_Godhead, iGO))
         {
             return;
         }

@@ -237,16 +237,13 @@ public static class Utility
     {
         if (iParent == null)
             return null;
-        for (int i = 0; i < iParent.childCount; i++)
+        foreach (Transform _child in iParent.GetComponentsInChildren<Transform>(true))
         {
-            Transform _child = iParent.GetChild(i);
-            if (_child.name == iName)
+            if (_child != iParent && _child.name == iName)
                 return _child;
-            Transform _found = FindByName(_child, iName);
-            if (_found != null)
-                return _found;
         }
-        return null;
+        // 名字也可以是路径 "a/b"
+        return iParent.Find(iName);
     }
 
     public static GameObject FindChildObject(GameObject iParent, string iName)

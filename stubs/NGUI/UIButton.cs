@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
+[AddComponentMenu("NGUI/Interaction/Button Color")]
 public class UIButtonColor : MonoBehaviour
 {
     public enum State { Normal, Hover, Pressed, Disabled }
@@ -16,7 +17,7 @@ public class UIButtonColor : MonoBehaviour
 
     protected UIWidget targetWidget
     {
-        get { GameObject go = tweenTarget != null ? tweenTarget : gameObject; return go.GetComponent<UIWidget>(); }
+        get { GameObject go = tweenTarget != null ? tweenTarget : gameObject; UIWidget[] w = go.GetComponents<UIWidget>(); return w.Length > 0 ? w[0] : null; }
     }
 
     // The color of the normal state, read from the widget the first time.
@@ -62,13 +63,13 @@ public class UIButton : UIButtonColor
         get
         {
             if (!enabled) return false;
-            Collider col = GetComponent<Collider>();
-            return col == null || col.enabled;
+            Collider[] col = GetComponents<Collider>();
+            return col.Length == 0 || col[0].enabled;
         }
         set
         {
-            Collider col = GetComponent<Collider>();
-            if (col != null) col.enabled = value;
+            Collider[] col = GetComponents<Collider>();
+            if (col.Length > 0) col[0].enabled = value;
             else enabled = value;
             SetState(value ? State.Normal : State.Disabled, false);
         }
@@ -83,6 +84,7 @@ public class UIButton : UIButtonColor
     }
 }
 
+[AddComponentMenu("NGUI/Interaction/Toggle")]
 public class UIToggle : MonoBehaviour
 {
     static readonly List<UIToggle> sList = new List<UIToggle>();
@@ -95,7 +97,7 @@ public class UIToggle : MonoBehaviour
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     bool mIsActive;
-    bool mInit;
+    bool mStarted;
 
     public static UIToggle GetActiveToggle(int group)
     {
@@ -104,34 +106,42 @@ public class UIToggle : MonoBehaviour
         return null;
     }
 
-    // Setting it on fires onChange and turns the other toggles of its group off;
-    // a grouped toggle can't be turned off by hand unless optionCanBeNone.
+    // Until Start, setting it only records the starting state; Start then applies it and fires onChange. After that,
+    // setting it on fires onChange and turns the other toggles of its group off; a grouped toggle can't be turned off by
+    // hand unless optionCanBeNone.
     public bool value
     {
-        get { Init(); return mIsActive; }
+        get { return mStarted ? mIsActive : startsActive; }
         set
         {
-            Init();
+            if (!mStarted)
+            {
+                startsActive = value;
+                if (activeSprite != null) activeSprite.alpha = value ? 1f : 0f;
+                return;
+            }
             if (!value && group != 0 && !optionCanBeNone) return;
             Set(value);
         }
     }
 
-    void Init()
+    void Start()
     {
-        if (mInit) return;
-        mInit = true;
-        mIsActive = startsActive;
-        if (activeSprite != null) activeSprite.alpha = mIsActive ? 1f : 0f;
+        mIsActive = !startsActive;
+        mStarted = true;
+        Set(startsActive);
     }
 
     void Set(bool state)
     {
-        Init();
         if (mIsActive == state) return;
         if (state && group != 0)
             foreach (UIToggle t in sList.ToArray())
-                if (t != this && t != null && t.group == group) t.Set(false);
+                if (t != this && t != null && t.group == group)
+                {
+                    if (t.mStarted) t.Set(false);
+                    else t.startsActive = false;
+                }
         mIsActive = state;
         if (activeSprite != null) activeSprite.alpha = state ? 1f : 0f;
         UIToggle prev = current;
@@ -145,10 +155,13 @@ public class UIToggle : MonoBehaviour
     void OnClick() { if (enabled) value = !value; }
 }
 
+[AddComponentMenu("NGUI/UI/Input Field")]
 public class UIInput : MonoBehaviour
 {
     public static UIInput current;
 
+    // The label that shows what is typed.
+    public UILabel label;
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
@@ -162,6 +175,7 @@ public class UIInput : MonoBehaviour
             string v = value ?? "";
             if (mValue == v) return;
             mValue = v;
+            if (label != null) label.text = v;
             Notify(onChange);
         }
     }
@@ -180,6 +194,7 @@ public class UIInput : MonoBehaviour
     }
 }
 
+[AddComponentMenu("NGUI/Interaction/Progress Bar")]
 public class UIProgressBar : MonoBehaviour
 {
     public static UIProgressBar current;

@@ -6,6 +6,7 @@ using UnityEngine;
 // A tween runs while enabled: its factor goes from 0 to 1 (forward) or 1 to 0 (reverse) in duration
 // seconds after delay, and onFinished fires when a Once tween reaches its end. The base class
 // animates no property; each tween applies the factor to its own in OnUpdate.
+[AddComponentMenu("NGUI/Tween/Tweener")]
 public class UITweener : MonoBehaviour
 {
     public enum Style { Once, Loop, PingPong }

@@ -24,6 +24,7 @@ public abstract class UIRect : MonoBehaviour
     }
 }
 
+[AddComponentMenu("NGUI/UI/Widget")]
 public class UIWidget : UIRect
 {
     [SerializeField] Color mColor = Color.white;

@@ -18,7 +18,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class AddComponentMenu : Attribute
     {
-        public AddComponentMenu(string menuName) { }
+        internal readonly string m_MenuName;
+        public AddComponentMenu(string menuName) { m_MenuName = menuName ?? ""; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]

@@ -44,7 +44,7 @@ namespace UnityEngine
 
         static GameObject Shell(GameObject src, Dictionary<object, object> map)
         {
-            var go = new GameObject(src.name) { tag = src.tag, layer = src.layer };
+            var go = new GameObject(src.name) { tag = src.tag, layer = src.layer, m_Placeholder = src.m_Placeholder, m_Blank = src.m_Blank };
             if (!src.activeSelf) go.SetActive(false);
             map[src] = go;
             map[src.m_Transform] = go.m_Transform;

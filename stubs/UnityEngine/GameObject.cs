@@ -12,6 +12,7 @@ namespace UnityEngine
         internal readonly List<Component> m_Components = new List<Component>();
         internal readonly Transform m_Transform;
         internal bool m_IsAsset;
+        internal bool m_Placeholder, m_Blank; // part of a placeholder prefab or a copy of one; below its root (see Placeholder)
         bool m_ActiveSelf = true;
 
         public GameObject() : this("New Game Object") { }
@@ -76,7 +77,7 @@ namespace UnityEngine
         {
             if (componentType == typeof(Transform)) return m_Transform;
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-                if (GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
+                if (FindComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
             if (componentType.IsAbstract || !typeof(Component).IsAssignableFrom(componentType))
             {
                 Debug.LogError("AddComponent: cannot add " + componentType.Name);
@@ -90,11 +91,22 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component GetComponent(Type type) { return m_Components.FirstOrDefault(c => !c.m_Destroyed && type.IsInstanceOfType(c)); }
+        public Component GetComponent(Type type) { return FindComponent(type) ?? Blank(type, m_Blank); }
+        internal Component FindComponent(Type type) { return m_Components.FirstOrDefault(c => !c.m_Destroyed && type.IsInstanceOfType(c)); }
+        // A placeholder's object asked for a component it doesn't carry: that one, blank, where the rules give it (see Placeholder).
+        Component Blank(Type type, bool scripts)
+        {
+            var blank = m_Placeholder && !m_Destroyed ? Placeholder.BlankComponent(type, scripts) : null;
+            return blank == null ? null : AddComponent(blank);
+        }
         public T[] GetComponents<T>() { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
         internal Component[] GetComponents(Type type) { return m_Components.Where(c => !c.m_Destroyed && type.IsInstanceOfType(c)).ToArray(); }
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            var found = GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+            return found != null ? found : (T)(object)Blank(typeof(T), false);
+        }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
@@ -112,7 +124,7 @@ namespace UnityEngine
         {
             for (var t = m_Transform; t != null; t = t.m_Parent)
             {
-                var c = t.gameObject.GetComponent(typeof(T));
+                var c = t.gameObject.FindComponent(typeof(T));
                 if (c != null) return (T)(object)c;
             }
             return default;
@@ -149,7 +161,7 @@ namespace UnityEngine
             foreach (var go in rooted ? EngineHost.s_Roots.ToList() : EngineHost.AllSceneObjects())
             {
                 if (go.name != parts[0] || !go.activeInHierarchy) continue;
-                var t = parts.Length == 1 ? go.transform : go.transform.Find(string.Join("/", parts.Skip(1)));
+                var t = parts.Length == 1 ? go.transform : go.transform.Find(string.Join("/", parts.Skip(1)), false);
                 if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
             }
             return null;

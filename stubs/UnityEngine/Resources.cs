@@ -77,7 +77,11 @@ namespace UnityEngine
     // (an asset: out of the scene, no life cycle) with that component. Each serialized field that holds a Component or
     // GameObject and is null gets a blank child of that name and type, filled the same way; [Serializable] classes are
     // created and filled, their children grouped under a child named like the field; arrays, lists and strings are made
-    // empty rather than null, as Unity's serializer leaves them.
+    // empty rather than null, as Unity's serializer leaves them. A field typed as a script that an ancestor carries points
+    // at that ancestor (a cell's field for the screen it sits in). The whole tree stays a placeholder, clones included:
+    // a child looked up by name that isn't there is a blank child of that name (Transform.Find); a widget or collider asked
+    // of one of its objects (GetComponent), or of a part of the tree that holds none (GetComponentInChildren), is there on
+    // the object asked, blank, and so is one of the game's scripts asked of a blank child.
     internal static class Placeholder
     {
         const int MaxDepth = 6;
@@ -110,6 +114,7 @@ namespace UnityEngine
                 var go = new GameObject(name);
                 var c = named != null ? go.AddComponent(named) : null;
                 if (c != null && !(c is Transform)) Fill(c, go, 0);
+                foreach (var g in go.Subtree()) { g.m_Placeholder = true; g.m_Blank = g != go; }
                 return wantsComponent ? (Object)c : go;
             }
             finally { EngineHost.s_AssetMode--; }
@@ -138,6 +143,8 @@ namespace UnityEngine
                 {
                     if (v as Object != null || holder == null || depth >= MaxDepth || ft.IsAbstract
                         || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)) continue;
+                    var above = IsScript(ft) ? Ancestor(holder, ft) : null;
+                    if (above != null) { f.SetValue(target, above); continue; }
                     var child = new GameObject(f.Name);
                     child.m_Transform.SetParent(holder.m_Transform, false);
                     if (ft == typeof(GameObject)) { f.SetValue(target, child); continue; }
@@ -158,6 +165,40 @@ namespace UnityEngine
                     if (group != null && group.m_Transform.childCount == 0) Object.DestroyNow(group);
                 }
             }
+        }
+
+        // The game's own scripts, not the engine's components or the widget kit's.
+        static bool IsScript(Type t) { return typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly != typeof(Object).Assembly && !IsWidget(t); }
+        // The widget kit's components carry a menu path under "NGUI/".
+        static bool IsWidget(Type t)
+        {
+            var menu = (AddComponentMenu)Attribute.GetCustomAttribute(t, typeof(AddComponentMenu), true);
+            return menu != null && menu.m_MenuName.StartsWith("NGUI/");
+        }
+
+        static Component Ancestor(GameObject holder, Type type)
+        {
+            for (var t = holder.m_Transform.m_Parent; t != null; t = t.m_Parent)
+            {
+                var c = t.gameObject.FindComponent(type);
+                if (c != null) return c;
+            }
+            return null;
+        }
+
+        // What a placeholder object gives when asked for a component it doesn't carry: a widget or collider of that type
+        // (a box collider for any collider), or, when scripts are given too, that script; else nothing.
+        internal static Type BlankComponent(Type asked, bool scripts)
+        {
+            if (typeof(Collider).IsAssignableFrom(asked)) return asked.IsAbstract || asked == typeof(Collider) ? typeof(BoxCollider) : asked;
+            return typeof(Component).IsAssignableFrom(asked) && !asked.IsAbstract && (IsWidget(asked) || scripts && IsScript(asked)) ? asked : null;
+        }
+
+        internal static Transform BlankChild(Transform parent, string name)
+        {
+            var child = new GameObject(name) { m_Placeholder = true, m_Blank = true };
+            child.m_Transform.SetParent(parent, false);
+            return child.m_Transform;
         }
     }
 }

@@ -47,14 +47,16 @@ namespace UnityEngine
         public Transform root { get { var t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
         public int childCount { get { return m_Children.Count; } }
         public Transform GetChild(int index) { return m_Children[index]; }
-        // "a/b/c": each part names a direct child, active or not.
-        public Transform Find(string name)
+        // "a/b/c": each part names a direct child, active or not; under a placeholder, one that isn't there is a blank child.
+        public Transform Find(string name) { return Find(name, true); }
+        internal Transform Find(string name, bool blank)
         {
             var t = this;
             foreach (var part in name.Split('/'))
             {
                 Transform next = null;
                 foreach (var c in t.m_Children) if (c.name == part) { next = c; break; }
+                if (next == null && blank && t.gameObject.m_Placeholder) next = Placeholder.BlankChild(t, part);
                 if (next == null) return null;
                 t = next;
             }

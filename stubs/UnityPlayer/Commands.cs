@@ -1,4 +1,4 @@
-// Stand-in for the Unity player: the typed commands that stand for the user's touch and eyes (screen, click, type, key, gui, wait, quit).
+// Stand-in for the Unity player: the typed commands that stand for the user's touch and eyes (screen, click, type, key, axis, gui, npc, wait, quit).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,7 +10,8 @@ namespace UnityPlayer
     /// <summary>
     /// One command a line, applied on the main loop between frames. Objects are named by their path from the scene's
     /// root, names joined by '/', as `screen` prints them; the end of a path (whole names, e.g. "handleInputAccount/btnOK"
-    /// or just "btnOK") will do when one active object alone ends so.
+    /// or just "btnOK") will do when one active object alone ends so; "PATH#N" picks the Nth (from 1) of the active objects
+    /// that PATH names, in `screen` order (cloned cells share a path).
     /// </summary>
     public class Commands
     {
@@ -34,10 +35,12 @@ namespace UnityPlayer
                     case "click": Click(_rest); break;
                     case "type": TypeText(_rest); break;
                     case "key": Key(_rest); break;
+                    case "axis": Axis(_rest); break;
                     case "gui": EngineHost.PressGuiButton(_rest); break;
+                    case "npc": Npc(_rest); break;
                     case "wait": Wait(_rest); break;
                     case "quit": return false;
-                    default: Console.WriteLine("unknown command: " + _name + " (screen, click, type, key, gui, wait, quit)"); break;
+                    default: Console.WriteLine("unknown command: " + _name + " (screen, click, type, key, axis, gui, npc, wait, quit)"); break;
                 }
             }
             catch (Exception e)
@@ -85,7 +88,7 @@ namespace UnityPlayer
                 return Quote(((UIInput)iWidget).value);
             if (iWidget is UIProgressBar)
                 return ((UIProgressBar)iWidget).value.ToString("0.##", CultureInfo.InvariantCulture);
-            if (iWidget is UIEventListener && ((UIEventListener)iWidget).onClick != null && iWidget.GetComponent<UIButton>() == null)
+            if (iWidget is UIEventListener && ((UIEventListener)iWidget).onClick != null && iWidget.GetComponents<UIButton>().Length == 0)
                 return "onClick";
             return null;
         }
@@ -117,13 +120,14 @@ namespace UnityPlayer
             for (int n = _words.Length; n > 0; n--)
             {
                 string _path = string.Join(" ", _words, 0, n);
-                List<GameObject> _found = Matches(_path).Where(g => g.GetComponent<UIInput>() != null).ToList();
+                List<GameObject> _found = Matches(_path).Where(g => g.GetComponents<UIInput>().Length > 0).ToList();
                 if (_found.Count == 0)
                     continue;
-                if (_found.Count > 1)
+                if (_found.Count > 1 || IndexOf(_path) > 0)
                 {
-                    Ambiguous(_path, _found);
-                    return;
+                    _found = new List<GameObject> { Pick(_path, _found) };
+                    if (_found[0] == null)
+                        return;
                 }
                 UIInput _input = _found[0].GetComponent<UIInput>();
                 _input.value = string.Join(" ", _words, n, _words.Length - n);
@@ -142,6 +146,34 @@ namespace UnityPlayer
                 Console.WriteLine("unknown key: " + iName);
         }
 
+        // `axis NAME VALUE`: what Input.GetAxis(NAME) reads until set again (a stick, trigger or D-pad held).
+        static void Axis(string iRest)
+        {
+            int _space = iRest.LastIndexOf(' ');
+            float _value;
+            if (_space > 0 && float.TryParse(iRest.Substring(_space + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out _value))
+                EngineHost.SetAxis(iRest.Substring(0, _space).Trim(), _value);
+            else
+                Console.WriteLine("axis NAME VALUE: " + iRest);
+        }
+
+        // `npc VIEW`: the touch on the guild's NPC or menu button for that eUIView, which only the guild's scene holds:
+        // the guild controller's own SwitchViewByGuildNpcOrMenu, reached by name as Unity reaches a MonoBehaviour's method.
+        static void Npc(string iView)
+        {
+            eUIView _view;
+            if (!Enum.TryParse(iView, true, out _view) || !Enum.IsDefined(typeof(eUIView), _view))
+            {
+                Console.WriteLine("unknown view: " + iView);
+                return;
+            }
+            UIGuildController _guild = UnityEngine.Object.FindObjectOfType<UIGuildController>();
+            if (_guild == null)
+                Console.WriteLine("npc: no guild scene is active; the guild's NPCs are in the guild home");
+            else
+                _guild.SendMessage("SwitchViewByGuildNpcOrMenu", _view);
+        }
+
         void Wait(string iSeconds)
         {
             double _seconds;
@@ -155,18 +187,42 @@ namespace UnityPlayer
         static GameObject Find(string iPath)
         {
             List<GameObject> _found = Matches(iPath);
-            if (_found.Count == 1)
-                return _found[0];
             if (_found.Count == 0)
                 Console.WriteLine("no active object at " + iPath);
+            else if (_found.Count == 1 && IndexOf(iPath) <= 1)
+                return _found[0];
             else
-                Ambiguous(iPath, _found);
+                return Pick(iPath, _found);
             return null;
+        }
+
+        // PATH#N: the Nth of what PATH names; none given where more than one is found.
+        static GameObject Pick(string iPath, List<GameObject> iFound)
+        {
+            int _index = IndexOf(iPath);
+            if (_index == 0)
+                Ambiguous(iPath, iFound);
+            else if (_index > iFound.Count)
+                Console.WriteLine(iPath + ": only " + iFound.Count + " objects there");
+            else
+                return iFound[_index - 1];
+            return null;
+        }
+
+        // N of "PATH#N", 0 without it.
+        static int IndexOf(string iPath)
+        {
+            int _hash = iPath.LastIndexOf('#');
+            int _index;
+            return _hash > 0 && int.TryParse(iPath.Substring(_hash + 1), NumberStyles.None, CultureInfo.InvariantCulture, out _index) ? _index : 0;
         }
 
         static List<GameObject> Matches(string iPath)
         {
-            string _path = iPath.Trim().Trim('/');
+            string _path = iPath.Trim();
+            if (IndexOf(_path) > 0)
+                _path = _path.Substring(0, _path.LastIndexOf('#'));
+            _path = _path.Trim().Trim('/');
             if (_path.Length == 0)
                 return new List<GameObject>();
             List<GameObject> _all = ActiveObjects().ToList();
