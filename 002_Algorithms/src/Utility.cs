@@ -120,11 +120,11 @@ public static class Utility
     }
 
     /// <summary>
-    /// 用UITextFormat的第iIndex个格式组字串
+    /// 用UITextFormat的第iIndex个格式组字串；没有该格式时照列参数
     /// </summary>
     public static string GetText(int iIndex, UITextFormat iFormat, params object[] iArgs)
     {
-        if (iFormat == null)
+        if (iFormat == null || iFormat.formats.IsArrayOut(iIndex))
             return string.Join(" ", iArgs);
         return string.Format(iFormat.GetFormat(iIndex), iArgs);
     }

@@ -97,7 +97,7 @@ namespace UnityEngine
         Component Blank(Type type, bool scripts)
         {
             var blank = m_Placeholder && !m_Destroyed ? Placeholder.BlankComponent(type, scripts) : null;
-            return blank == null ? null : AddComponent(blank);
+            return blank == null ? null : Placeholder.Filled(AddComponent(blank));
         }
         public T[] GetComponents<T>() { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
         internal Component[] GetComponents(Type type) { return m_Components.Where(c => !c.m_Destroyed && type.IsInstanceOfType(c)).ToArray(); }

@@ -194,6 +194,14 @@ namespace UnityEngine
             return typeof(Component).IsAssignableFrom(asked) && !asked.IsAbstract && (IsWidget(asked) || scripts && IsScript(asked)) ? asked : null;
         }
 
+        // A component added to a placeholder's object, filled as the prefab's would be.
+        internal static Component Filled(Component c)
+        {
+            if (c != null && !(c is Transform)) Fill(c, c.gameObject, 1);
+            foreach (var g in c.gameObject.Subtree()) { g.m_Placeholder = true; g.m_Blank |= g != c.gameObject; }
+            return c;
+        }
+
         internal static Transform BlankChild(Transform parent, string name)
         {
             var child = new GameObject(name) { m_Placeholder = true, m_Blank = true };

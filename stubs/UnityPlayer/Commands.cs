@@ -11,7 +11,7 @@ namespace UnityPlayer
     /// One command a line, applied on the main loop between frames. Objects are named by their path from the scene's
     /// root, names joined by '/', as `screen` prints them; the end of a path (whole names, e.g. "handleInputAccount/btnOK"
     /// or just "btnOK") will do when one active object alone ends so; "PATH#N" picks the Nth (from 1) of the active objects
-    /// that PATH names, in `screen` order (cloned cells share a path).
+    /// that PATH names, in `screen` order, among those that `screen` shows (cloned cells share a path).
     /// </summary>
     public class Commands
     {
@@ -196,10 +196,14 @@ namespace UnityPlayer
             return null;
         }
 
-        // PATH#N: the Nth of what PATH names; none given where more than one is found.
+        // PATH#N: the Nth of what PATH names that `screen` shows (all of them where it shows none); none given where more
+        // than one is found.
         static GameObject Pick(string iPath, List<GameObject> iFound)
         {
             int _index = IndexOf(iPath);
+            List<GameObject> _shown = iFound.Where(g => g.GetComponents<MonoBehaviour>().Any(c => Shows(c) != null)).ToList();
+            if (_shown.Count > 0)
+                iFound = _shown;
             if (_index == 0)
                 Ambiguous(iPath, iFound);
             else if (_index > iFound.Count)

@@ -41,22 +41,57 @@ public class StartTests : IDisposable
         using (GameServer.Server server = new GameServer.Server(port))
         {
             server.Start();
-            Boot(false, port);
-            UILoginHandler login = WaitFor<UILoginHandler>();
-            bool platformLogin = false;
-            Singleton<MsgHandler>.Instance.PlatformLoginResult += () => platformLogin = true;
+            NewAccountOnline(port, "tester");
+        }
+    }
 
-            Click(login.btnPushAnyKey);
-            Click(login.handleMainMenu.btnLoginMenu);
-            login.handleInputAccount.inputAccount.value = "tester";
-            login.handleInputAccount.inputPassword.value = "secret";
-            Click(login.handleInputAccount.btnOK);
-            RunUntil(() => platformLogin);
-            Assert.False(Singleton<UserInfo>.Instance.isHasGuild);
+    // Boots online, makes the account, its guild and its hero and enters the world.
+    void NewAccountOnline(int iPort, string iAccount)
+    {
+        Boot(false, iPort);
+        UILoginHandler login = WaitFor<UILoginHandler>();
+        bool platformLogin = false;
+        Singleton<MsgHandler>.Instance.PlatformLoginResult += () => platformLogin = true;
 
-            login.handleCreatGuild.intputGuildName.value = "Testers";
-            Click(login.handleCreatGuild.btnOK);
-            CreateHeroAndReachWorld();
+        Click(login.btnPushAnyKey);
+        Click(login.handleMainMenu.btnLoginMenu);
+        login.handleInputAccount.inputAccount.value = iAccount;
+        login.handleInputAccount.inputPassword.value = "secret";
+        Click(login.handleInputAccount.btnOK);
+        RunUntil(() => platformLogin);
+        Assert.False(Singleton<UserInfo>.Instance.isHasGuild);
+
+        login.handleCreatGuild.intputGuildName.value = iAccount + "s";
+        Click(login.handleCreatGuild.btnOK);
+        CreateHeroAndReachWorld();
+    }
+
+    // The guild's NPCs, touched as the player's `npc VIEW` does: recruit at the fixed recruit, then the second hero's details.
+    [Fact]
+    public void GuildNpcsRecruitThenShowSecondHero()
+    {
+        if (Sandbox.Enter(this)) return;
+        int port = Sandbox.FreePort();
+        using (GameServer.Server server = new GameServer.Server(port))
+        {
+            server.Start();
+            NewAccountOnline(port, "npcs");
+            UIGuildController guild = Object.FindObjectOfType<UIGuildController>();
+
+            guild.SendMessage("SwitchViewByGuildNpcOrMenu", eUIView.HeroFixRecruit);
+            UIHeroFixRecruitHandler recruit = WaitFor<UIHeroFixRecruitHandler>();
+            EngineHost.Frame();
+            Click(recruit.btnRecruit);
+            RunUntil(() => GameWorld.MyGuild.GetAllHeroList().Count == 2);
+
+            guild.SendMessage("SwitchViewByGuildNpcOrMenu", eUIView.HeroList);
+            UIHeroListInfoHandler list = WaitFor<UIHeroListInfoHandler>();
+            Transform cells = list.panelScrollView.grid.transform;
+            RunUntil(() => cells.childCount == 2);
+            GameHero second = GameWorld.MyGuild.GetAllHeroList()[1];
+            Click(cells.GetChild(1).GetComponent<UIHeroListCell>().btnCell);
+            RunUntil(() => list.labSelectName.text == second.GetName());
+            Assert.NotEqual(GameWorld.MyGuild.GetAllHeroList()[0].GetName(), second.GetName());
         }
     }
 
