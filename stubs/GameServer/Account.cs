@@ -76,6 +76,16 @@ namespace GameServer
                 Session.Fail(iCmd, iInfo);
         }
 
+        /// <summary>
+        /// A refused request: the error (when there is one) sent as the common result; true when refused.
+        /// </summary>
+        public bool Refused(CmdCode iCmd, string iError)
+        {
+            if (iError != null)
+                Fail(iCmd, iError);
+            return iError != null;
+        }
+
         public Hero Hero(int iMiniId)
         {
             return Heroes.Find(h => h.@base.miniId == iMiniId);
@@ -107,7 +117,7 @@ namespace GameServer
 
         public ScenePlayer ScenePlayer()
         {
-            return new ScenePlayer { playerId = Id, name = Name, level = Guild.level, gx = X, gy = Y, status = Stall == null ? 0 : 1,
+            return new ScenePlayer { playerId = Id, name = Name, level = Guild.level, gx = X, gy = Y, status = Stall == null ? 0 : GameGuild.STATE_SHOP,
                 shopName = Stall == null ? string.Empty : Stall.Name, fightHero = Captain == null ? null : Captain.@base };
         }
 

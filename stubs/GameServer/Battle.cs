@@ -16,9 +16,14 @@ namespace GameServer
         {
             On<C2STaskList>(CmdCode.TASK_LIST, (a, m) =>
             {
+                // As ServerTaskManager: a mission is listed when its show condition holds, can be accepted when its two others do.
                 S2CTaskList reply = new S2CTaskList();
-                foreach (Row row in mTables.Rows("mission"))
-                    reply.tasks.Add(TaskOf(a, row.Int("pointsid")));
+                foreach (Row row in mTables.Rows("mission").Where(r => MissionCondition(a, r, "show_type1", 1)))
+                {
+                    TaskObj task = TaskOf(a, row.Int("pointsid"));
+                    task.isCanAccepted = MissionCondition(a, row, "req_type2", 2) && MissionCondition(a, row, "req_type3", 3);
+                    reply.tasks.Add(task);
+                }
                 a.Send(CmdCode.TASK_LIST, reply);
             });
             On<C2SEnterRoom>(CmdCode.BATTLE_ENTER_ROOM, (a, m) =>
@@ -346,6 +351,7 @@ namespace GameServer
                     {
                         guild.curtExp -= guild.maxExp;
                         guild.level++;
+                        guild.talent++;    // a building point a level, as ServerGuildManager.GainExp
                     }
                     GuildChanged(member);
                     foreach (FightObj fighter in iRoom.Fighters.Where(f => f.target.type == ACTOR_TYPE.TYPE_PLAYER && f.target.guildId == member.Id))
@@ -412,6 +418,32 @@ namespace GameServer
             {
                 room.Host = room.Members[0];
                 room.Send(CmdCode.BATTLE_DATASENDER_CHANGE, new S2CDataSender { playerId = room.Host.Id });
+            }
+        }
+
+        /// <summary>
+        /// A condition of a mission row (type, req_dataN, req_countN) of the player's state, as Raid.CheckCondition reads it.
+        /// </summary>
+        bool MissionCondition(Account iAccount, Row iMission, string iType, int iN)
+        {
+            int data = iMission.Int("req_data" + iN), count = iMission.Int("req_count" + iN);
+            TaskObj task;
+            switch ((e_type_Condition_Raid)iMission.Int(iType))
+            {
+                case e_type_Condition_Raid.None:
+                    return true;
+                case e_type_Condition_Raid.Raid_Complete:
+                    return iAccount.Tasks.TryGetValue(data, out task) && task.allFinishedTimes >= count;
+                case e_type_Condition_Raid.Guild_Level:
+                    return iAccount.Guild.level >= count;
+                case e_type_Condition_Raid.Hero_Count:
+                    return iAccount.Heroes.Count >= count;
+                case e_type_Condition_Raid.VIP_Level:
+                    return iAccount.Guild.vipLevel >= count;
+                case e_type_Condition_Raid.Reqitem_Amount:
+                    return Count(iAccount, data) >= count;
+                default:
+                    return false;
             }
         }
     }

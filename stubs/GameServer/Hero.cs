@@ -46,18 +46,24 @@ namespace GameServer
             });
             On<C2SNewHeroBuy>(CmdCode.NEW_HERO_BUY, (a, m) =>
             {
-                Hero hero = mTables.Find("hero_employ", "heroid", m.dataId) == null ? null : NewHero(a, m.dataId);
-                if (hero == null)
-                {
-                    a.Fail(CmdCode.NEW_HERO_BUY, "没有这个英雄: " + m.dataId);
+                Row employ = mTables.Find("hero_employ", "heroid", m.dataId);
+                string error = employ == null || mTables.Find("hero", "heroid", m.dataId) == null ? "没有这个英雄: " + m.dataId
+                    : !PayGold(a, employ.Int("money")) ? "金钱不足" : null;
+                if (a.Refused(CmdCode.NEW_HERO_BUY, error))
                     return;
-                }
-                HeroAdded(a, hero);
+                HeroAdded(a, NewHero(a, m.dataId));
                 a.Ok(CmdCode.NEW_HERO_BUY);
             });
+            // A breakthrough takes the souls the hero's grade row asks, up to the last grade hero.txt holds.
             OnHero<C2SHeroAdvanced>(CmdCode.HERO_GREAE_UPDATE, m => m.heroMiniId, (a, hero, m) =>
             {
-                hero.@base.grade = Math.Min(hero.@base.grade + 1, (int)e_type_heroGrade.Grade_S);
+                List<Row> grades = mTables.FindAll("hero", "heroid", hero.@base.tableId);
+                Row now = grades.Find(r => r.Int("grade") == hero.@base.grade);
+                string error = now == null || !grades.Any(r => r.Int("grade") == hero.@base.grade + 1) ? "已达到最高品阶"
+                    : !TakeItems(a, now.Int("soul"), now.Int("soul_amount")) ? "英灵不足" : null;
+                if (a.Refused(CmdCode.HERO_GREAE_UPDATE, error))
+                    return;
+                hero.@base.grade++;
                 HeroChanged(a, hero);
                 a.Send(CmdCode.HERO_GREAE_UPDATE, new S2CHeroAdvanced());
             });
@@ -86,6 +92,10 @@ namespace GameServer
             });
             OnHero<C2STriaining>(CmdCode.HERO_TRIAINING, m => m.heroMiniId, (a, hero, m) =>
             {
+                string error = hero.trainingCount >= Setting("TRAININT_TIME_MAX") ? "已達到鍛鍊的最大次數" : !PayTraining(a, "TRAININT") ? "金钱不足" : null;
+                if (a.Refused(CmdCode.HERO_TRIAINING, error))
+                    return;
+                GuildChanged(a);
                 List<int> powers = mTables.Rows("power").Select(r => r.Int("id")).Where(id => id > 0).ToList();
                 S2CTriaining reply = new S2CTriaining { heroMiniId = hero.@base.miniId, type = 0 };
                 for (int i = 0; i < 3 && powers.Count > 0; i++)
@@ -109,14 +119,22 @@ namespace GameServer
                 hero.trainingPowers.Clear();
                 hero.trainingPowers.AddRange(powers);
                 hero.trainingCount++;
+                HeroChanged(a, hero);
                 S2CTriainingSave reply = new S2CTriainingSave { heroMiniId = hero.@base.miniId };
                 reply.trainingPowers.AddRange(powers);
                 a.Send(CmdCode.HERO_TRIAINING_SAVE, reply);
             });
+            // A reset clears the training and its count, for the reset cost.
             OnHero<C2STriainingReset>(CmdCode.HERO_TRIAINING_RESET, m => m.heroMiniId, (a, hero, m) =>
             {
+                string error = hero.trainingCount == 0 ? "角色尚未鍛鍊，無法重置" : !PayTraining(a, "TRAININT_RESET") ? "金钱不足" : null;
+                if (a.Refused(CmdCode.HERO_TRIAINING_RESET, error))
+                    return;
                 hero.trainingPowers.Clear();
+                hero.trainingCount = 0;
                 a.Training.Remove(hero.@base.miniId);
+                HeroChanged(a, hero);
+                GuildChanged(a);
                 a.Send(CmdCode.HERO_TRIAINING_RESET, new S2CTriainingReset { heroMiniId = hero.@base.miniId });
             });
             On<C2SEnterExchangeSoul>(CmdCode.ENTER_EXCHANGE_SOUL, (a, m) =>
@@ -142,11 +160,12 @@ namespace GameServer
             {
                 int index = a.SoulOffer.IndexOf(m.recruitSoulId);
                 List<Row> souls = mTables.Rows("hero_recruit_soul");
-                if (index < 0 || souls.Count == 0)
-                {
-                    a.Fail(CmdCode.EXCHANGE_HERO, "没有这个兑换");
+                Row row = mTables.Find("hero_recruit_soul", "id", m.recruitSoulId);
+                string error = index < 0 || row == null ? "没有这个兑换" : !Pay(a, row.Int("money1"), row.Int("money2"), row.Int("money3")) ? "金钱不足" : null;
+                if (a.Refused(CmdCode.EXCHANGE_HERO, error))
                     return;
-                }
+                AddItems(a, row.Int("itemid"), row.Int("amount"));
+                GuildChanged(a);
                 a.SoulOffer[index] = souls[mRandom.Next(souls.Count)].Int("id");
                 a.Send(CmdCode.EXCHANGE_HERO, new S2CExchangeSoul { recruitSoulId = m.recruitSoulId, newRecruitSoulId = a.SoulOffer[index] });
                 a.Ok(CmdCode.EXCHANGE_HERO);
@@ -213,15 +232,24 @@ namespace GameServer
                 HeroChanged(a, hero);
                 a.Ok(CmdCode.HERO_SKILL_SET_POS);
             });
+            // Building (a free place) or upgrading (a built one) takes a building point; a building needs an open place, the
+            // guild level and unlock item of its guild_skill row, and each level a row of skill.txt.
             On<C2SGuildSkillLearn>(CmdCode.GUILD_SKILL_LEARN, (a, m) =>
             {
                 GuildSkill skill = a.Skills.Find(s => s.position == m.position);
+                Row building = mTables.Rows("guild_skill").Find(r => r.Int("skillid") == m.modelId);
+                Row slots = mTables.Find("guild_exp", "guillevel", a.Guild.level);
+                int modelId = skill == null ? m.modelId : skill.modelId, level = skill == null ? (building == null ? 0 : building.Int("skilllevel")) : skill.level + 1;
+                string error = skill == null && (building == null || building.Int("guildlv") > a.Guild.level) ? "门派等级不足"
+                    : skill == null && (m.position < 1 || slots == null || m.position > slots.Int("skillmount")) ? "建造位置未开放"
+                    : skill == null && building.Int("type") == 1 && Count(a, building.Int("unlock_item")) < 1 ? "缺少解锁物品"
+                    : !mTables.Rows("skill").Any(r => r.Int("skillid") == modelId && r.Int("level") == level) ? "已达到最高等级"
+                    : a.Guild.talent < 1 ? "建筑点数不足" : null;
+                if (a.Refused(CmdCode.GUILD_SKILL_LEARN, error))
+                    return;
                 if (skill == null)
-                {
-                    skill = new GuildSkill { position = m.position, modelId = m.modelId, level = 0 };
-                    a.Skills.Add(skill);
-                }
-                skill.level++;
+                    a.Skills.Add(skill = new GuildSkill { position = m.position, modelId = modelId });
+                skill.level = level;
                 a.Guild.talent--;
                 a.Send(CmdCode.GUILD_SKILL_S2C_UPDATE, new S2CGuildSkillUpdate { skill = skill });
                 GuildChanged(a);
@@ -263,6 +291,15 @@ namespace GameServer
             iAccount.Send(CmdCode.HERO_ADD, new S2CNewHeroGet { hero = iHero, info = string.Empty });
             ItemsAdded(iAccount, iAccount.Items.Where(i => i.heroMiniId == iHero.@base.miniId).ToList());
             GuildChanged(iAccount);
+        }
+
+        /// <summary>
+        /// Pays a training cost of the Setting table (KEY_MONEY1, or KEY_MONEY3 when that is 0), as SettingManager reads it.
+        /// </summary>
+        bool PayTraining(Account iAccount, string iKey)
+        {
+            int money1 = Setting(iKey + "_MONEY1");
+            return money1 > 0 ? Pay(iAccount, 1, money1) : Pay(iAccount, 3, Setting(iKey + "_MONEY3"));
         }
 
         /// <summary>

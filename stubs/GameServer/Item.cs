@@ -86,16 +86,24 @@ namespace GameServer
                 GuildChanged(a);
                 a.Ok(CmdCode.ITEM_SELL);
             });
+            // Each item a level (to the last it can reach when isToMaxLevel) for item_upgrade's money3.
             On<C2SItemStrengthen>(CmdCode.ITEM_STRENGTHEN, (a, m) =>
             {
-                List<Item> items = m.itemIds.Select(a.Item).Where(i => i != null).ToList();
-                foreach (Item item in items)
+                List<Item> items = new List<Item>();
+                string error = "找不到该物品";
+                foreach (Item item in m.itemIds.Select(a.Item).Where(i => i != null))
                 {
-                    Row table = mTables.Find("item", "id", item.modelId);
-                    int max = table == null ? 0 : table.Int("maxstar");
-                    item.intensCount = m.isToMaxLevel ? Math.Max(max, item.intensCount) : item.intensCount + 1;
+                    int count = item.intensCount;
+                    while ((error = Intensify(a, item)) == null && m.isToMaxLevel)
+                    {
+                    }
+                    if (item.intensCount > count)
+                        items.Add(item);
                 }
+                if (a.Refused(CmdCode.ITEM_STRENGTHEN, items.Count == 0 ? error : null))
+                    return;
                 ItemsUpdated(a, items);
+                GuildChanged(a);
                 S2CItemStrengthen reply = new S2CItemStrengthen { isToMaxLevel = m.isToMaxLevel };
                 reply.itemId.AddRange(items.Select(i => i.id));
                 a.Send(CmdCode.ITEM_STRENGTHEN, reply);
@@ -151,16 +159,29 @@ namespace GameServer
                 ItemsUpdated(a, items);
                 a.Ok(CmdCode.ITEM_CLEAN_NEW_TAG);
             });
+            // As ServerItemManager.ProcessItemCompose: composite_need's materials (the chosen equipment, else by model) and moneys.
             On<C2SItemCompositen>(CmdCode.ITEM_COMPOSITEN, (a, m) =>
             {
-                List<Item> parts = m.equipIds.Select(a.Item).ToList();
-                if (parts.Contains(null) || mTables.Find("item", "id", m.defineItemId) == null)
-                {
-                    a.Fail(CmdCode.ITEM_COMPOSITEN, "合成素材不足");
+                List<Row> needs = mTables.Rows("composite_need").Where(r => r.Int("itemid") == m.defineItemId && r.Int("type") == m.defineType).ToList();
+                List<Row> materials = needs.Where(r => r.Int("com_type") == (int)e_type_compositen_needType.compositen_need_item).ToList();
+                int[] money = new int[(int)e_type_compositen_needType.compositen_need_backup];
+                needs.Except(materials).ToList().ForEach(r => money[r.Int("com_type")] += r.Int("count"));
+                string error = !mTables.Rows("composite_shop").Any(r => r.Int("shopid") == m.shopId && r.Int("itemid") == m.defineItemId && r.Int("type") == m.defineType)
+                    ? "系统错误" : materials.Any(r => Count(a, r.Int("material")) < r.Int("count")) ? "合成素材不足"
+                    : a.Guild.elite < money[4] || !Pay(a, money[1], money[2], money[3]) ? "金钱不足" : null;
+                if (a.Refused(CmdCode.ITEM_COMPOSITEN, error))
                     return;
+                a.Guild.elite -= money[4];
+                foreach (Row material in materials)
+                {
+                    Item chosen = m.equipIds.Select(a.Item).FirstOrDefault(i => i != null && i.modelId == material.Int("material"));
+                    if (chosen != null)
+                        TakeItem(a, chosen, chosen.count);
+                    else
+                        TakeItems(a, material.Int("material"), material.Int("count"));
                 }
-                parts.ForEach(i => TakeItem(a, i, i.count));
                 AddItems(a, m.defineItemId, 1);
+                GuildChanged(a);
                 a.Ok(CmdCode.ITEM_COMPOSITEN);
             });
             On<C2STestCode>(CmdCode.TEST_CODE, (a, m) =>
@@ -204,6 +225,24 @@ namespace GameServer
                 foreach (Account other in mAccounts.Values.Where(o => o != a))
                     other.Send(CmdCode.ITEM_SHOP_REFRESH, refresh);
             });
+        }
+
+        /// <summary>
+        /// One intensify level of an equipment, up to its maxstar (the guild's level when it has none) and item_upgrade's
+        /// rows, for their money3 (ActorItem.isCanIntensify, GetIntensifyPrice); the error, or null when done.
+        /// </summary>
+        string Intensify(Account iAccount, Item iItem)
+        {
+            Row table = mTables.Find("item", "id", iItem.modelId);
+            int max = table == null ? 0 : table.Int("maxstar") > 0 ? table.Int("maxstar") : iAccount.Guild.level;
+            Row cost = table == null || table.Int("type") > (int)e_type_item.WEAPON_backup5 ? null : mTables.Rows("item_upgrade").Find(r =>
+                r.Int("level") == iItem.intensCount + 1 && r.Int("grade") == table.Int("grade") && r.Int("sort_type") == table.Int("sort_type"));
+            if (cost == null || iItem.intensCount >= max)
+                return "已强化到最高等级";
+            if (!Pay(iAccount, 3, cost.Int("money3")))
+                return "金钱不足";
+            iItem.intensCount++;
+            return null;
         }
 
         Dictionary<int, int> Bought(Account iAccount)

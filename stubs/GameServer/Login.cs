@@ -115,7 +115,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The tables the client reloads at login, from the same CSV files.
+        /// The tables the client reloads at login, from the same CSV files, then the map data and the emitters' xml.
         /// </summary>
         void PushTables(Account iAccount)
         {
@@ -127,6 +127,13 @@ namespace GameServer
                     define.datas.Add(new DefineMeg { fileName = name + ".xls", data = File.ReadAllBytes(file) });
             }
             iAccount.Send(CmdCode.GAME_PUSH_EXCEL_DEFINE, define);
+            S2CUpdateMapData maps = new S2CUpdateMapData();
+            foreach (string file in Directory.GetFiles(Path.Combine(mTables.ResourcesDir, "mapData")))
+                maps.datas.Add(new DefineMeg { fileName = Path.GetFileName(file), data = File.ReadAllBytes(file) });
+            iAccount.Send(CmdCode.GAME_PUSH_MAP_DATA, maps);
+            S2CUpdateXmlData xml = new S2CUpdateXmlData();
+            xml.datas.Add(new DefineMeg { fileName = "fly_emitter.xml", data = File.ReadAllBytes(Path.Combine(mTables.ResourcesDir, "fly_emitter.xml")) });
+            iAccount.Send(CmdCode.GAME_PUSH_XML_DATA, xml);
         }
 
         /// <summary>
@@ -137,7 +144,7 @@ namespace GameServer
             Row born = mTables.Find("born_guild", "id", 1) ?? new Row(new Dictionary<string, string>());
             Guild guild = new Guild { id = mNextGuildId++, name = iName, level = 1, curtExp = 0, money1 = born.Int("money1"),
                 money2 = born.Int("money2"), money3 = born.Int("money3"), talent = born.Int("skillpoint"), elite = 0, fightHero1MiniId = 0,
-                fightHero2MiniId = 0, fightHero3MiniId = 0, prestige = 0, honorScores = 0, lucky = 0, vipLevel = 0 };
+                fightHero2MiniId = 0, fightHero3MiniId = 0, prestige = 0, honorScores = 0, lucky = 0, vipLevel = born.Int("vip") };
             SetGuildLevel(guild);
             guild.curManual = guild.maxManual;
             iAccount.Guild = guild;
@@ -223,10 +230,11 @@ namespace GameServer
                 if (iCount == 0)
                     break;
             }
+            int degree = table == null ? 0 : table.Int("degree");
             while (iCount > 0)
             {
-                Item item = new Item { id = mNextId++, modelId = iModelId, count = Math.Min(iCount, stack), quality = table == null ? 0 : table.Int("degree"),
-                    heroMiniId = 0, status = ActorItem.ITEM_STATUS_NEW, intensCount = 0, inlayCount = 0, qualityRandomValue = 0, qualityRandomValue2 = 0, times = 0 };
+                Item item = new Item { id = mNextId++, modelId = iModelId, count = Math.Min(iCount, stack), quality = degree, heroMiniId = 0,
+                    status = ActorItem.ITEM_STATUS_NEW, intensCount = 0, inlayCount = 0, qualityRandomValue = DegreeRandom(degree), qualityRandomValue2 = DegreeRandom(degree), times = 0 };
                 iCount -= item.count;
                 iAccount.Items.Add(item);
                 added.Add(item);
@@ -237,6 +245,37 @@ namespace GameServer
                 ItemsAdded(iAccount, added);
             }
             return added;
+        }
+
+        /// <summary>
+        /// An intensify value by the item's degree, as ServerItemManager gives it: 60-68 for the first degree, ten more a degree, 100 for the fifth.
+        /// </summary>
+        int DegreeRandom(int iDegree)
+        {
+            int low = 60 + 10 * iDegree;
+            return iDegree >= (int)e_type_itemDegree.Degree_5 ? 100 : mRandom.Next(low, low + 9);
+        }
+
+        int Count(Account iAccount, int iModelId)
+        {
+            return iAccount.Items.Where(i => i.modelId == iModelId).Sum(i => i.count);
+        }
+
+        /// <summary>
+        /// Takes a number of a model from the guild's items; false, and nothing taken, when it has fewer.
+        /// </summary>
+        bool TakeItems(Account iAccount, int iModelId, int iCount)
+        {
+            if (Count(iAccount, iModelId) < iCount)
+                return false;
+            foreach (Item item in iAccount.Items.Where(i => i.modelId == iModelId).ToList())
+            {
+                int take = Math.Min(iCount, item.count);
+                if (take > 0)
+                    TakeItem(iAccount, item, take);
+                iCount -= take;
+            }
+            return true;
         }
 
         /// <summary>
@@ -293,6 +332,39 @@ namespace GameServer
                 return false;
             AddMoney(iAccount, iType, -iValue);
             return true;
+        }
+
+        /// <summary>
+        /// Pays moneys 1, 2 and 3 together; false, and nothing paid, when one is short.
+        /// </summary>
+        bool Pay(Account iAccount, int iMoney1, int iMoney2, int iMoney3)
+        {
+            Guild guild = iAccount.Guild;
+            if (guild.money1 < iMoney1 || guild.money2 < iMoney2 || guild.money3 < iMoney3)
+                return false;
+            AddMoney(iAccount, 1, -iMoney1);
+            AddMoney(iAccount, 2, -iMoney2);
+            AddMoney(iAccount, 3, -iMoney3);
+            return true;
+        }
+
+        /// <summary>
+        /// Pays what the client shows as gold (GameGuild.Money1_2): the second money first, then the first.
+        /// </summary>
+        bool PayGold(Account iAccount, int iValue)
+        {
+            Guild guild = iAccount.Guild;
+            int second = Math.Min(guild.money2, iValue);
+            return Pay(iAccount, iValue - second, second, 0);
+        }
+
+        /// <summary>
+        /// The value of a row of the Setting table by its key, 0 when there is none.
+        /// </summary>
+        int Setting(string iKey)
+        {
+            Row row = mTables.Rows("Setting").Find(r => r.Text("strkey") == iKey);
+            return row == null ? 0 : row.Int("intValue");
         }
 
         void AddMoney(Account iAccount, int iType, int iValue)

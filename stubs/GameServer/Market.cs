@@ -279,7 +279,7 @@ namespace GameServer
 
         void StallChanged(Account iAccount)
         {
-            PlayerChanged(iAccount, new ScenePlayer { playerId = iAccount.Id, status = iAccount.Stall == null ? 0 : 1,
+            PlayerChanged(iAccount, new ScenePlayer { playerId = iAccount.Id, status = iAccount.Stall == null ? 0 : GameGuild.STATE_SHOP,
                 shopName = iAccount.Stall == null ? string.Empty : iAccount.Stall.Name });
         }
     }
