@@ -129,7 +129,7 @@ public partial class GameServerTests
         Assert.False(SceneCity.scene_city.FindGuildByNear(other.Id).IsPK);
     }
 
-    // A request the server refuses: its message is shown and nothing else changes.
+    // A request the server refuses: the common result's message is shown.
     static void Refused(Action iSend, string iMessage)
     {
         if (GameWorld.uiRoot == null)
