@@ -144,7 +144,7 @@ namespace GameServer
             Row born = mTables.Find("born_guild", "id", 1) ?? new Row(new Dictionary<string, string>());
             Guild guild = new Guild { id = mNextGuildId++, name = iName, level = 1, curtExp = 0, money1 = born.Int("money1"),
                 money2 = born.Int("money2"), money3 = born.Int("money3"), talent = born.Int("skillpoint"), elite = 0, fightHero1MiniId = 0,
-                fightHero2MiniId = 0, fightHero3MiniId = 0, prestige = 0, honorScores = 0, lucky = 0, vipLevel = born.Int("vip") };
+                fightHero2MiniId = 0, fightHero3MiniId = 0, prestige = 0, honorScores = 0, lucky = 0, vipLevel = 0 };
             SetGuildLevel(guild);
             guild.curManual = guild.maxManual;
             iAccount.Guild = guild;

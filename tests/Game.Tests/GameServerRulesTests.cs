@@ -92,13 +92,12 @@ public partial class GameServerTests
     }
 
     [Fact]
-    public void RaidsBuildingsVipStallAndMapDataFollowTheTables()
+    public void RaidsBuildingsStallAndMapDataFollowTheTables()
     {
         if (Sandbox.Enter(this)) return;
         Login("founder");
         Assert.NotNull(GameMap.GetData("map1.bytes"));    // pushed at login
         GameGuild guild = GameWorld.MyGuild;
-        Assert.True(guild.VIPLevel >= ExchangeGoods.EnableSellVipLevel() && guild.VIPLevel >= Stall.EnableStartStallVipLevel());
 
         List<Raid> raids = null;
         Singleton<MsgHandler>.Instance.RaidListResult += list => raids = list;

@@ -82,6 +82,7 @@ public class StartTests : IDisposable
             UIHeroFixRecruitHandler recruit = WaitFor<UIHeroFixRecruitHandler>();
             EngineHost.Frame();
             Click(recruit.btnRecruit);
+            WaitFor<UIHeroQuestHandler>();    // the recruited hero is shown
             RunUntil(() => GameWorld.MyGuild.GetAllHeroList().Count == 2);
 
             guild.SendMessage("SwitchViewByGuildNpcOrMenu", eUIView.HeroList);
