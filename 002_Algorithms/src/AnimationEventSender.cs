@@ -21,7 +21,7 @@ public class AnimationEventSender : MonoBehaviour
     private List<IEnumerator> mMotionWorks = new List<IEnumerator>();
 
     /// <summary>
-    /// 动作片段的长度(秒), 找不到片段时为0
+    /// 动作片段的长度(秒)
     /// </summary>
     public float GetAnimationClipLenght(string iMotionName)
     {
@@ -30,15 +30,36 @@ public class AnimationEventSender : MonoBehaviour
             return 0;
         }
         Animator _Animator = GetComponentInChildren<Animator>();
-        if (_Animator == null || _Animator.runtimeAnimatorController == null)
+        if (_Animator != null && _Animator.runtimeAnimatorController != null)
+        {
+            foreach (AnimationClip _Clip in _Animator.runtimeAnimatorController.animationClips)
+            {
+                if (_Clip.name == iMotionName)
+                {
+                    return _Clip.length;
+                }
+            }
+        }
+        return GetComboAnimeTime(iMotionName);
+    }
+
+    /// <summary>
+    /// 没有动作片段时: 角色的招式(skill_combosetting)给这个动作(与动作状态同名)的时间
+    /// </summary>
+    private float GetComboAnimeTime(string iMotionName)
+    {
+        MonoGameActor _Actor = GetComponent<MonoGameActor>();
+        eAnimationState _State;
+        if (_Actor == null || _Actor.gameActor == null || !Enum.TryParse(iMotionName, out _State))
         {
             return 0;
         }
-        foreach (AnimationClip _Clip in _Animator.runtimeAnimatorController.animationClips)
+        foreach (Combo _Combo in _Actor.gameActor.GetUseComboList())
         {
-            if (_Clip.name == iMotionName)
+            int _Time = _Combo.GetAnimeTime((int)_State);
+            if (_Time > 0)
             {
-                return _Clip.length;
+                return _Time / 1000f;
             }
         }
         return 0;

@@ -288,6 +288,19 @@ public class Combo
 		}
 	}
 
+	/// <summary>
+	/// 这招里动作的时间(毫秒), 没有这个动作时为0
+	/// </summary>
+	public int GetAnimeTime(int animeID)
+	{
+		foreach (ComboAnimate animate in comboAnimeList)
+		{
+			if (animate.animeID == animeID)
+				return animate.aniTime;
+		}
+		return 0;
+	}
+
 	public List<ModelCollider> GetFirstAttackColliderList()
 	{
 		for (int i = 0; i < comboEventList.Count; i++)

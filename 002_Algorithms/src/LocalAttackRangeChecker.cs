@@ -51,6 +51,8 @@ public class LocalAttackRangeChecker : MonoBehaviour
             offset = new Vector3(collider.x, 0, collider.y);
             sphereCollider.radius = collider.radius;
         }
+        // 攻击范围每帧检查进入的部位(物理触发)
+        rangeObject.AddComponent<AttackCollider>().SetColliderData(iModelCollider);
 
         Vector3 position = iAttackRole.transform.position;
 

@@ -47,6 +47,20 @@ public class ScriptableObjectCollect : MonoBehaviour
 
     public bool isInitFinish { get; private set; }
 
+    void Awake()
+    {
+        // 模型没有配置动作名称时, 每个动作状态播放与它同名的动作
+        if (modelMotionNameData.pairs.Count == 0)
+        {
+            foreach (eAnimationState _State in Enum.GetValues(typeof(eAnimationState)))
+            {
+                StateNamePair _Pair = new StateNamePair();
+                _Pair.stateName = _Pair.motionName = _State.ToString();
+                modelMotionNameData.pairs.Add(_Pair);
+            }
+        }
+    }
+
     void Start()
     {
         foreach (MotionEventCollection _Motion in eventDataCollection.motionEvents)

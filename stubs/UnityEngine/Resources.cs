@@ -73,14 +73,15 @@ namespace UnityEngine
         }
     }
 
-    // A prefab has no file: its path's last part names the MonoBehaviour it carries, and the placeholder is a GameObject
-    // (an asset: out of the scene, no life cycle) with that component. Each serialized field that holds a Component or
+    // A prefab has no file: its path's last part names the MonoBehaviour it carries (or several, joined by '+', as a model
+    // carries its data and its body part), and the placeholder is a GameObject (an asset: out of the scene, no life cycle)
+    // with that component. Each serialized field that holds a Component or
     // GameObject and is null gets a blank child of that name and type, filled the same way; [Serializable] classes are
     // created and filled, their children grouped under a child named like the field; arrays, lists and strings are made
     // empty rather than null, as Unity's serializer leaves them. A field typed as a script that an ancestor carries points
     // at that ancestor (a cell's field for the screen it sits in). The whole tree stays a placeholder, clones included:
-    // a child looked up by name that isn't there is a blank child of that name (Transform.Find); a widget or collider asked
-    // of one of its objects (GetComponent), or of a part of the tree that holds none (GetComponentInChildren), is there on
+    // a child looked up by name that isn't there is a blank child of that name (Transform.Find); a widget, collider or renderer
+    // asked of one of its objects (GetComponent), or of a part of the tree that holds none (GetComponentInChildren), is there on
     // the object asked, blank, and so is one of the game's scripts asked of a blank child.
     internal static class Placeholder
     {
@@ -88,7 +89,8 @@ namespace UnityEngine
 
         internal static Object Make(string path, Type asked)
         {
-            var name = path.Replace('\\', '/').Split('/').Last();
+            var names = path.Replace('\\', '/').Split('/').Last().Split('+');
+            var name = names[0];
             var named = EngineHost.FindType(name, typeof(MonoBehaviour)) ?? EngineHost.FindType(name, typeof(ScriptableObject));
             if (typeof(ScriptableObject).IsAssignableFrom(asked) || (asked == typeof(Object) && named != null && typeof(ScriptableObject).IsAssignableFrom(named)))
             {
@@ -114,6 +116,8 @@ namespace UnityEngine
                 var go = new GameObject(name);
                 var c = named != null ? go.AddComponent(named) : null;
                 if (c != null && !(c is Transform)) Fill(c, go, 0);
+                foreach (var more in names.Skip(1).Select(n => EngineHost.FindType(n, typeof(MonoBehaviour))).Where(t => t != null))
+                    Fill(go.AddComponent(more), go, 0);
                 foreach (var g in go.Subtree()) { g.m_Placeholder = true; g.m_Blank = g != go; }
                 return wantsComponent ? (Object)c : go;
             }
@@ -186,11 +190,12 @@ namespace UnityEngine
             return null;
         }
 
-        // What a placeholder object gives when asked for a component it doesn't carry: a widget or collider of that type
-        // (a box collider for any collider), or, when scripts are given too, that script; else nothing.
+        // What a placeholder object gives when asked for a component it doesn't carry: a widget, collider or renderer of that
+        // type (a box collider for any collider, a mesh renderer for any renderer), or, when scripts are given too, that script.
         internal static Type BlankComponent(Type asked, bool scripts)
         {
             if (typeof(Collider).IsAssignableFrom(asked)) return asked.IsAbstract || asked == typeof(Collider) ? typeof(BoxCollider) : asked;
+            if (typeof(Renderer).IsAssignableFrom(asked)) return asked == typeof(Renderer) ? typeof(MeshRenderer) : asked;
             return typeof(Component).IsAssignableFrom(asked) && !asked.IsAbstract && (IsWidget(asked) || scripts && IsScript(asked)) ? asked : null;
         }
 

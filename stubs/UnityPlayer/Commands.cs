@@ -50,7 +50,8 @@ namespace UnityPlayer
             return true;
         }
 
-        // Every active widget with its path and what it shows, then the texts of the last OnGUI pass.
+        // Every active widget with its path and what it shows, each role of the 3D scene with where it stands and its HP,
+        // then the texts of the last OnGUI pass.
         void ShowScreen()
         {
             foreach (GameObject _go in ActiveObjects())
@@ -90,6 +91,8 @@ namespace UnityPlayer
                 return ((UIProgressBar)iWidget).value.ToString("0.##", CultureInfo.InvariantCulture);
             if (iWidget is UIEventListener && ((UIEventListener)iWidget).onClick != null && iWidget.GetComponents<UIButton>().Length == 0)
                 return "onClick";
+            if (iWidget is MonoGameActor && ((MonoGameActor)iWidget).gameActor != null)
+                return At(iWidget.transform.position) + " hp " + ((MonoGameActor)iWidget).gameActor.CurHP;
             return null;
         }
 
@@ -260,6 +263,12 @@ namespace UnityPlayer
             for (Transform _t = iGo.transform.parent; _t != null; _t = _t.parent)
                 _path = _t.name + "/" + _path;
             return _path;
+        }
+
+        // Where a role of the 3D scene stands on the ground (x, z).
+        static string At(Vector3 iPosition)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "at ({0:0.#}, {1:0.#})", iPosition.x, iPosition.z);
         }
 
         static string Quote(string iText)

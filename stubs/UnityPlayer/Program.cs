@@ -9,8 +9,8 @@ using UnityEngine;
 namespace UnityPlayer
 {
     /// <summary>
-    /// Points the engine at 002_Algorithms/Resources, puts the scene's start object (a GameObject carrying Main) in the
-    /// scene and runs about 60 frames a second of real time. Commands typed on standard input, one a line, are applied
+    /// Points the engine at 002_Algorithms/Resources, puts the scene's start object (a GameObject carrying Main) and its
+    /// main camera in the scene and runs about 60 frames a second of real time. Commands typed on standard input, one a line, are applied
     /// on this loop between frames (see Commands); at the end of input the player quits like a closed window.
     /// </summary>
     public static class Program
@@ -45,9 +45,10 @@ namespace UnityPlayer
             EngineHost.PersistentDataPath = Directory.CreateDirectory(_data ?? DefaultDataPath()).FullName;
             Console.WriteLine("UnityPlayer: resources " + EngineHost.ResourcesPath + ", data " + EngineHost.PersistentDataPath);
 
-            // The scene holds one start object: a GameObject carrying Main, filled as a placeholder prefab.
+            // The scene holds its start object, a GameObject carrying Main filled as a placeholder prefab, and its main camera.
             GameObject _main = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Main"));
             _main.name = "Main";
+            new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
 
             Run(StartReader());
             return 0;
