@@ -1637,6 +1637,7 @@ public partial class CClientHandleMessage :ILogicHandleMessage
     {
         S2CFightEndNotify endPack = msg.DeSerializeProtocol<S2CFightEndNotify>();
         Singleton<BattleResult>.Instance.WriteData(endPack);
+        GameWorld.GlobalBattle.IsBattleEnd = true;
         if (SettingManager.IsEverySdk)
         {
             Dictionary<string, object> detail = new Dictionary<string, object>();

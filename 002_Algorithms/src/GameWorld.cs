@@ -71,6 +71,7 @@ public class GameWorld : Singleton<GameWorld>
 		battle = new Battle(type, raidID);
 
 		battleManager = new BattleManager(battle);
+		Singleton<BattleResult>.Instance.InitData();
 		
 		return true;
 	}

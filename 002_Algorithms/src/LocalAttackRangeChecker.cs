@@ -106,7 +106,16 @@ public class LocalAttackRangeChecker : MonoBehaviour
             checkTargets.Add(iPair.Value.gameActor);
         }
 
-        Singleton<ServerBattleManager>.Instance.DoMonsterAttack(attacker, checkTargets, useSkill, comboIndex, comboEvent);
+        if (SettingManager.Local) {
+            Singleton<ServerBattleManager>.Instance.DoMonsterAttack(attacker, checkTargets, useSkill, comboIndex, comboEvent);
+            return;
+        }
+        // 联网时发给伺服器
+        AttackSendData attackData = AttackSendData.CreateAttackSendData(ComboEventType.attackEvent, useSkill, comboIndex, attacker, attackRole.transform.position);
+        foreach (GameActor target in checkTargets) {
+            attackData.AddEventAttackData(target, null);
+        }
+        CClientSendMessage.SendBattleEvent(attackData);
     }
     private void SendAttack()
     {

@@ -138,7 +138,8 @@ public class NPCController : RoleController
     {
         base.OnAnimationEventAttack( obj, iComboIndex );
 
-        if ( !SettingManager.Local )
+        // 联网时由主机(publicDataSender)判定怪物的攻击
+        if ( !SettingManager.Local && !GameWorld.GlobalBattle.IsHost() )
             return;
 
         var comboEventAttack = obj.GetComboEvent() as ComboEventAttack;

@@ -1,13 +1,21 @@
 /// <summary>
-/// 战斗：显示载入画面并载入战斗素材，伺服器开始战斗后（NotifyLoadOver）开战，离开时清掉战斗
+/// 战斗：显示载入画面并载入战斗素材，伺服器开始战斗后（NotifyLoadOver）开战，结算后回到首页时离开，离开时清掉战斗
 /// </summary>
 public class StateBattle : BaseState
 {
     public override bool DoStart(StateManager.StateDefine preType)
     {
         Singleton<UIManager>.Instance.SwitcView(eUIView.Loading);
+        Singleton<UIManager>.Instance.onSwitchViewFinishEvent += OnSwitchView;
         GameWorld.GlobalBattleManager.LoadBattleAsset(null);
         return true;
+    }
+
+    // 结算画面回到首页时离开战斗
+    private void OnSwitchView(UIHandler iHandler, bool iIsSwitch)
+    {
+        if (iHandler.view == Singleton<UIManager>.Instance.HOME_VIEW)
+            GameWorld.GlobalBattleManager.CloseBattle();
     }
 
     public override void DoLoad()
@@ -32,6 +40,7 @@ public class StateBattle : BaseState
 
     public override bool DoExit(StateManager.StateDefine nextType)
     {
+        Singleton<UIManager>.Instance.onSwitchViewFinishEvent -= OnSwitchView;
         GameWorld.DestroyBattle();
         return base.DoExit(nextType);
     }

@@ -11,6 +11,12 @@ namespace GameServer
     {
         const int MONSTER_ID_START = 10001;
         const int LOAD_TIME_MS = 1000;   // the players' time to load the map before the battle starts
+        static readonly Dictionary<int, e_type_buff> sPowerBuffs = new Dictionary<int, e_type_buff>
+        {
+            { 120, e_type_buff.buffType_add_atk }, { 122, e_type_buff.buffType_add_def },
+            { 124, e_type_buff.buffType_add_critical_per }, { 126, e_type_buff.buffType_add_toughness },
+        };
+        readonly Dictionary<FightObj, (e_type_buff type, int value, DateTime until)> mBuffs = new Dictionary<FightObj, (e_type_buff, int, DateTime)>();
 
         void RegisterBattle()
         {
@@ -44,13 +50,15 @@ namespace GameServer
                 FightObj attacker = Fighter(room, a, m.roleId);
                 if (room.Ended || attacker == null || attacker.curHp <= 0 || m.eventType != (int)ComboEventType.attackEvent)
                     return;
+                Seen(attacker, m.point);
                 S2CAnimationDamageNotify notify = new S2CAnimationDamageNotify();
                 foreach (Target hit in m.hitTargets)
                 {
                     FightObj target = room.Find(hit);
                     if (target == null || target.curHp <= 0)
                         continue;
-                    int damage = Math.Min(target.curHp, Math.Max(1, Stat(attacker, "atk") - Stat(target, "def")));
+                    int damage = Math.Min(target.curHp, Math.Max(1, Stat(attacker, "atk") + Buff(attacker, e_type_buff.buffType_add_atk)
+                        - Stat(target, "def") - Buff(target, e_type_buff.buffType_add_def)));
                     target.curHp -= damage;
                     PartObj part = target.parts.Find(p => p.partId == hit.partid);
                     if (part != null)
@@ -77,6 +85,15 @@ namespace GameServer
                 HeroSkill skill = caster.skills.Find(s => s.modelId == m.skillId);
                 room.Send(CmdCode.BATTLE_SKILL, new S2CSkillNotify { target = caster.target, skillId = m.skillId, skillLv = skill == null ? 1 : skill.level,
                     point = m.point, angle = m.angle }, a);
+                Seen(caster, m.point);
+                Row row = mTables.FindAll("skill", "skillid", m.skillId).Find(r => r.Int("level") == (skill == null ? 1 : skill.level));
+                e_type_buff buff;
+                if (row != null && sPowerBuffs.TryGetValue(row.Int("power1"), out buff))
+                {
+                    mBuffs[caster] = (buff, row.Int("power_value1"), DateTime.Now.AddMilliseconds(row.Int("cooldown")));
+                    room.Send(CmdCode.BATTLE_BUFF, new S2CBuff { target = caster.target, attacker = caster.target, buffType = (int)buff,
+                        duration = row.Int("cooldown"), speed = row.Int("power_value1") });
+                }
             });
             OnRoom<C2SStiffSync>(CmdCode.BATTLE_STIFF_SYNC, (a, room, m) =>
             {
@@ -229,6 +246,7 @@ namespace GameServer
                     room.Send(CmdCode.BATTLE_LOAD, load);
                     room.Send(CmdCode.BATTLE_START, new S2CBattleStartNotify());
                     room.Start = DateTime.Now;
+                    RunMonsters(room);
                 }
             });
         }
@@ -287,6 +305,26 @@ namespace GameServer
         Row HeroRow(FightObj iFighter)
         {
             return mTables.FindAll("hero", "heroid", iFighter.tableId).Find(r => r.Int("grade") == iFighter.heroGrade);
+        }
+
+        /// <summary>
+        /// Where a player's client last said a fighter stands (the clients send no walk, only the place of a skill or hit).
+        /// </summary>
+        static void Seen(FightObj iFighter, Point iPoint)
+        {
+            if (iPoint == null)
+                return;
+            iFighter.px = iPoint.x;
+            iFighter.py = iPoint.y;
+        }
+
+        /// <summary>
+        /// What a skill's buff (its power1, a power of the attribute the buff raises) adds to the fighter while it lasts.
+        /// </summary>
+        int Buff(FightObj iFighter, e_type_buff iType)
+        {
+            (e_type_buff type, int value, DateTime until) buff;
+            return mBuffs.TryGetValue(iFighter, out buff) && buff.type == iType && DateTime.Now < buff.until ? buff.value : 0;
         }
 
         /// <summary>
@@ -353,9 +391,10 @@ namespace GameServer
                         Hero hero = member.Hero(fighter.target.id);
                         if (hero == null)
                             continue;
+                        // the client reads the hero list as the values before the battle (BattleResult's HeroPreExpData)
+                        end.HeroList.Add(new HeroInfo { roleID = hero.@base.miniId, level = hero.@base.level, exp = hero.@base.curExp });
                         GainHeroExp(hero, exp);
                         HeroChanged(member, hero);
-                        end.HeroList.Add(new HeroInfo { roleID = hero.@base.miniId, level = hero.@base.level, exp = hero.@base.curExp });
                     }
                     List<MailItem> items = new List<MailItem>();
                     for (int i = 1; i <= 3; i++)

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: Resources (data files under EngineHost.ResourcesPath, blank placeholders for prefabs and art), TextAsset.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -74,8 +75,8 @@ namespace UnityEngine
     }
 
     // A prefab has no file: its path's last part names the MonoBehaviour it carries (or several, joined by '+', as a model
-    // carries its data and its body part), and the placeholder is a GameObject (an asset: out of the scene, no life cycle)
-    // with that component. Each serialized field that holds a Component or
+    // carries its data and its body part), then, after spaces, the values its prefab sets on their fields ("mode=Battle"),
+    // and the placeholder is a GameObject (an asset: out of the scene, no life cycle) with that component. Each serialized field that holds a Component or
     // GameObject and is null gets a blank child of that name and type, filled the same way; [Serializable] classes are
     // created and filled, their children grouped under a child named like the field; arrays, lists and strings are made
     // empty rather than null, as Unity's serializer leaves them. A field typed as a script that an ancestor carries points
@@ -89,7 +90,8 @@ namespace UnityEngine
 
         internal static Object Make(string path, Type asked)
         {
-            var names = path.Replace('\\', '/').Split('/').Last().Split('+');
+            var values = path.Replace('\\', '/').Split('/').Last().Split(' ');
+            var names = values[0].Split('+');
             var name = names[0];
             var named = EngineHost.FindType(name, typeof(MonoBehaviour)) ?? EngineHost.FindType(name, typeof(ScriptableObject));
             if (typeof(ScriptableObject).IsAssignableFrom(asked) || (asked == typeof(Object) && named != null && typeof(ScriptableObject).IsAssignableFrom(named)))
@@ -118,6 +120,12 @@ namespace UnityEngine
                 if (c != null && !(c is Transform)) Fill(c, go, 0);
                 foreach (var more in names.Skip(1).Select(n => EngineHost.FindType(n, typeof(MonoBehaviour))).Where(t => t != null))
                     Fill(go.AddComponent(more), go, 0);
+                foreach (var value in values.Skip(1).Select(v => v.Split('=')))
+                    foreach (var mb in go.GetComponents<MonoBehaviour>())
+                    {
+                        var f = mb.GetType().GetField(value[0]);
+                        if (f != null) f.SetValue(mb, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value[1]) : Convert.ChangeType(value[1], f.FieldType, CultureInfo.InvariantCulture));
+                    }
                 foreach (var g in go.Subtree()) { g.m_Placeholder = true; g.m_Blank = g != go; }
                 return wantsComponent ? (Object)c : go;
             }
