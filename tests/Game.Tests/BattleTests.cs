@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 // The battle's rules through the client's own classes: the damage a local monster attack deals,
 // a buff's effect and end, an attack range's hit test, path finding on the shipped map, an AI state's choice.
@@ -79,6 +80,60 @@ public class BattleTests : IDisposable
 
         CNetManager.Update();
         Assert.Equal(380, target.CurHP);
+    }
+
+    // Online, raid 101 from BATTLE_ENTER_ROOM to the victory: the server sends the monster to the hero, the hero walks to it
+    // with the stick and attacks with the gamepad's X until it dies; BATTLE_END brings the victory screen and the mission's
+    // rewards, and the reward screen's close leads to the hero's gain and back to the guild.
+    [Fact]
+    public void OnlineRaidIsWonByWalkingToTheMonsterAndAttacking()
+    {
+        if (Sandbox.Enter(this)) return;
+        int port = Sandbox.FreePort();
+        using (GameServer.Server server = new GameServer.Server(port))
+        using (StartTests start = new StartTests())
+        {
+            server.Start();
+            start.LoginOnline(port);
+            CClientSendMessage.SendEnterRoom(101);
+            StartTests.WaitFor<UIBattleMainHandler>();
+            MainPlayerController hero = Object.FindObjectOfType<MainPlayerController>();
+            NPCController monster = Object.FindObjectOfType<NPCController>();
+            GameActor slime = monster.gameActor;
+            Assert.Equal(500, slime.CurHP);
+
+            int frame = 0;
+            StartTests.RunUntil(() =>
+            {
+                Vector3 way = monster == null ? Vector3.zero : monster.Position - hero.Position;
+                bool near = way.magnitude < 1.2f;
+                EngineHost.SetAxis("Horizontal", near ? 0 : way.normalized.x);
+                EngineHost.SetAxis("Vertical", near ? 0 : way.normalized.z);
+                if (near && ++frame % 60 == 0)
+                    EngineHost.PressKey(KeyCode.JoystickButton2);
+                return Object.FindObjectOfType<UIBattleVictoryHandler>() != null;
+            });
+            Assert.True(Singleton<BattleResult>.Instance.IsWin());
+            Assert.Equal(0, slime.CurHP);
+            ActorItem reward = Assert.Single(Singleton<BattleResult>.Instance.GetItemList());
+            Assert.Equal(4001, reward.ItemID);
+            Assert.Equal(2, reward.Count);
+
+            EngineHost.PressKey(KeyCode.JoystickButton0);
+            Close<UIRewardHandler>(v => v.btnClose);
+            Close<UIHeroUpgradeScrollHandler>(v => v.btnClose);
+            Close<UIRewardHandler>(v => v.btnClose);
+            StartTests.RunUntil(() => Singleton<StateManager>.Instance.GetStateType() == StateManager.StateDefine.STATE_WORLD);
+            Assert.Equal(50, GameWorld.MyGuild.GetAllHeroList()[0].CurExp);
+        }
+    }
+
+    // The button of a screen once the screen has started.
+    static void Close<T>(Func<T, Component> iButton) where T : Object
+    {
+        T view = StartTests.WaitFor<T>();
+        EngineHost.Frame();
+        StartTests.Click(iButton(view));
     }
 
     // Damage rule: critical hits deal 150%, a hit always deals at least 1, and an attack buff adds

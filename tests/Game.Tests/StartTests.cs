@@ -41,23 +41,29 @@ public class StartTests : IDisposable
         using (GameServer.Server server = new GameServer.Server(port))
         {
             server.Start();
-            Boot(false, port);
-            UILoginHandler login = WaitFor<UILoginHandler>();
-            bool platformLogin = false;
-            Singleton<MsgHandler>.Instance.PlatformLoginResult += () => platformLogin = true;
-
-            Click(login.btnPushAnyKey);
-            Click(login.handleMainMenu.btnLoginMenu);
-            login.handleInputAccount.inputAccount.value = "tester";
-            login.handleInputAccount.inputPassword.value = "secret";
-            Click(login.handleInputAccount.btnOK);
-            RunUntil(() => platformLogin);
-            Assert.False(Singleton<UserInfo>.Instance.isHasGuild);
-
-            login.handleCreatGuild.intputGuildName.value = "Testers";
-            Click(login.handleCreatGuild.btnOK);
-            CreateHeroAndReachWorld();
+            LoginOnline(port);
         }
+    }
+
+    // A new account's guild and hero made through the login screens, against the GameServer on that port.
+    internal void LoginOnline(int port)
+    {
+        Boot(false, port);
+        UILoginHandler login = WaitFor<UILoginHandler>();
+        bool platformLogin = false;
+        Singleton<MsgHandler>.Instance.PlatformLoginResult += () => platformLogin = true;
+
+        Click(login.btnPushAnyKey);
+        Click(login.handleMainMenu.btnLoginMenu);
+        login.handleInputAccount.inputAccount.value = "tester";
+        login.handleInputAccount.inputPassword.value = "secret";
+        Click(login.handleInputAccount.btnOK);
+        RunUntil(() => platformLogin);
+        Assert.False(Singleton<UserInfo>.Instance.isHasGuild);
+
+        login.handleCreatGuild.intputGuildName.value = "Testers";
+        Click(login.handleCreatGuild.btnOK);
+        CreateHeroAndReachWorld();
     }
 
     void CreateHeroAndReachWorld()
@@ -82,6 +88,7 @@ public class StartTests : IDisposable
         EngineHost.ResourcesPath = Sandbox.CopyResources(mDir, local, port);
         EngineHost.PersistentDataPath = Directory.CreateDirectory(Path.Combine(mDir, "data")).FullName;
         Object.Instantiate(Resources.Load("Main"));
+        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
     }
 
     public void Dispose()
@@ -92,20 +99,20 @@ public class StartTests : IDisposable
         try { Directory.Delete(mDir, true); } catch (IOException) { }
     }
 
-    static void Click(Component iButton)
+    internal static void Click(Component iButton)
     {
         iButton.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         EngineHost.Frame();
     }
 
-    static T WaitFor<T>() where T : Object
+    internal static T WaitFor<T>() where T : Object
     {
         RunUntil(() => Object.FindObjectOfType<T>() != null && !StateTransform.IsTransform);
         return Object.FindObjectOfType<T>();
     }
 
     // Frames at about the player's pace, so that replies from the network arrive.
-    static void RunUntil(Func<bool> iDone)
+    internal static void RunUntil(Func<bool> iDone)
     {
         DateTime end = DateTime.Now.AddSeconds(30);
         while (!iDone())
