@@ -51,6 +51,8 @@ public class LocalAttackRangeChecker : MonoBehaviour
             offset = new Vector3(collider.x, 0, collider.y);
             sphereCollider.radius = collider.radius;
         }
+        // 攻击范围每帧检查进入的部位(物理触发)
+        rangeObject.AddComponent<AttackCollider>().SetColliderData(iModelCollider);
 
         Vector3 position = iAttackRole.transform.position;
 
@@ -104,7 +106,16 @@ public class LocalAttackRangeChecker : MonoBehaviour
             checkTargets.Add(iPair.Value.gameActor);
         }
 
-        Singleton<ServerBattleManager>.Instance.DoMonsterAttack(attacker, checkTargets, useSkill, comboIndex, comboEvent);
+        if (SettingManager.Local) {
+            Singleton<ServerBattleManager>.Instance.DoMonsterAttack(attacker, checkTargets, useSkill, comboIndex, comboEvent);
+            return;
+        }
+        // 联网时发给伺服器
+        AttackSendData attackData = AttackSendData.CreateAttackSendData(ComboEventType.attackEvent, useSkill, comboIndex, attacker, attackRole.transform.position);
+        foreach (GameActor target in checkTargets) {
+            attackData.AddEventAttackData(target, null);
+        }
+        CClientSendMessage.SendBattleEvent(attackData);
     }
     private void SendAttack()
     {

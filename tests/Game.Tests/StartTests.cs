@@ -41,12 +41,12 @@ public class StartTests : IDisposable
         using (GameServer.Server server = new GameServer.Server(port))
         {
             server.Start();
-            NewAccountOnline(port, "tester");
+            LoginOnline(port);
         }
     }
 
-    // Boots online, makes the account, its guild and its hero and enters the world.
-    void NewAccountOnline(int iPort, string iAccount)
+    // Boots online, makes the account, its guild and its hero through the login screens and enters the world.
+    internal void LoginOnline(int iPort, string iAccount = "tester")
     {
         Boot(false, iPort);
         UILoginHandler login = WaitFor<UILoginHandler>();
@@ -75,7 +75,7 @@ public class StartTests : IDisposable
         using (GameServer.Server server = new GameServer.Server(port))
         {
             server.Start();
-            NewAccountOnline(port, "npcs");
+            LoginOnline(port, "npcs");
             UIGuildController guild = Object.FindObjectOfType<UIGuildController>();
 
             guild.SendMessage("SwitchViewByGuildNpcOrMenu", eUIView.HeroFixRecruit);
@@ -94,6 +94,27 @@ public class StartTests : IDisposable
             RunUntil(() => list.labSelectName.text == second.GetName());
             Assert.NotEqual(GameWorld.MyGuild.GetAllHeroList()[0].GetName(), second.GetName());
         }
+    }
+
+    // A new account's guild and hero made through the login screens, against the GameServer on that port.
+    internal void LoginOnline(int port)
+    {
+        Boot(false, port);
+        UILoginHandler login = WaitFor<UILoginHandler>();
+        bool platformLogin = false;
+        Singleton<MsgHandler>.Instance.PlatformLoginResult += () => platformLogin = true;
+
+        Click(login.btnPushAnyKey);
+        Click(login.handleMainMenu.btnLoginMenu);
+        login.handleInputAccount.inputAccount.value = "tester";
+        login.handleInputAccount.inputPassword.value = "secret";
+        Click(login.handleInputAccount.btnOK);
+        RunUntil(() => platformLogin);
+        Assert.False(Singleton<UserInfo>.Instance.isHasGuild);
+
+        login.handleCreatGuild.intputGuildName.value = "Testers";
+        Click(login.handleCreatGuild.btnOK);
+        CreateHeroAndReachWorld();
     }
 
     void CreateHeroAndReachWorld()
@@ -118,6 +139,7 @@ public class StartTests : IDisposable
         EngineHost.ResourcesPath = Sandbox.CopyResources(mDir, local, port);
         EngineHost.PersistentDataPath = Directory.CreateDirectory(Path.Combine(mDir, "data")).FullName;
         Object.Instantiate(Resources.Load("Main"));
+        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
     }
 
     public void Dispose()
@@ -128,20 +150,20 @@ public class StartTests : IDisposable
         try { Directory.Delete(mDir, true); } catch (IOException) { }
     }
 
-    static void Click(Component iButton)
+    internal static void Click(Component iButton)
     {
         iButton.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
         EngineHost.Frame();
     }
 
-    static T WaitFor<T>() where T : Object
+    internal static T WaitFor<T>() where T : Object
     {
         RunUntil(() => Object.FindObjectOfType<T>() != null && !StateTransform.IsTransform);
         return Object.FindObjectOfType<T>();
     }
 
     // Frames at about the player's pace, so that replies from the network arrive.
-    static void RunUntil(Func<bool> iDone)
+    internal static void RunUntil(Func<bool> iDone)
     {
         DateTime end = DateTime.Now.AddSeconds(30);
         while (!iDone())
