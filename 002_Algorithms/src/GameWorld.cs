@@ -39,7 +39,7 @@ public class GameWorld : Singleton<GameWorld>
 	
 	public void Init()
 	{
-		
+		Singleton<AIManager>.Instance.Load();
 	}
 	
 	public static GameGuild MyGuild { get { return Singleton<GameWorld>.Instance.myGuild; } }
@@ -94,7 +94,6 @@ public class GameWorld : Singleton<GameWorld>
 		Raid.InitRaidList();
 		GuildBuildingData.InitAllGuildBuildingDataList();
 		Combo.InitAllComboList();
-		Singleton<AIManager>.Instance.Load();
 		HeroCreateData.InitAllCreateHeroDataList();
 		Singleton<SettingManager>.Instance.InitTableSetting();
 

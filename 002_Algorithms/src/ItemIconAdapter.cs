@@ -50,7 +50,7 @@ public class ItemIconAdapter
             else if (value is ItemStruct)
             {
                 if (((ItemStruct)value).type == mType)
-                    mObj = value;
+                    mObj = ((ItemStruct)value).obj;
                 else
                     Adapter((ItemStruct)value);
             }

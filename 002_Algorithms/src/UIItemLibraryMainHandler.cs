@@ -35,7 +35,7 @@ public class UIItemLibraryMainHandler : UIHandler
     public UITownStall_AdjustBox UI_Box_Business;
     public UITownStall_AdjustBox UI_Box_Business_Order;
 
-    List<ActorItem> newFlagItemList;
+    List<ActorItem> newFlagItemList = new List<ActorItem>();
     bool mIsSort = false;
     ActorItem mSelectedItem;
     UITownDataController mTownDC;
