@@ -10,6 +10,7 @@ public class ShopItem : BaseItem
     int shopItemID;//shop表id
     int totalNow;//当前库存
     int personalNow;//个人已购买数量
+    CSVShop tableShop;//shop表一行
 
     public static ShopItem GetItemByID(int shopItemID)
     {
@@ -18,12 +19,25 @@ public class ShopItem : BaseItem
         return item;
     }
 
+    /// <summary>
+    /// 卖这个物品的shop表id，没有则为0
+    /// </summary>
+    public static int GetShopItemIDByItemID(int itemID)
+    {
+        foreach (CSVShop row in CSVShop.CSVDataBase_Shops.Values)
+        {
+            if (row.itemid == itemID)
+                return row.id;
+        }
+        return 0;
+    }
+
     public void updateData(Proto_JavaNet.ShopItem data)
     {
         shopItemID = data.itemId;
         totalNow = data.totalNow;
         personalNow = data.personalNow;
-        CSVShop tableShop = CSVShop.GetShop(shopItemID);
+        tableShop = CSVShop.GetShop(shopItemID);
         ItemID = tableShop == null ? 0 : tableShop.itemid;
         shopItemList[shopItemID] = this;
     }
@@ -31,6 +45,14 @@ public class ShopItem : BaseItem
     public int ShopItemID
     {
         get { return shopItemID; }
+    }
+
+    /// <summary>
+    /// 单价（shop表的money_value）
+    /// </summary>
+    public int Price
+    {
+        get { return tableShop == null ? 0 : tableShop.money_value; }
     }
 
     public int TotalNow

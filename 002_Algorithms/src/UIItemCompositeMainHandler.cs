@@ -152,7 +152,7 @@ public class UIItemCompositeMainHandler : UIHandler
         if (_Item == null)
             return;
 
-        CClientSendMessage.SendShopItemBuy(_Item.ItemID, 1);
+        CClientSendMessage.SendShopItemBuy(ShopItem.GetShopItemIDByItemID(_Item.ItemID), 1);
     }
 
     private void OnBuyItemFinish(int goodWill, ShopGoodWillRewardShow goodWillReward)

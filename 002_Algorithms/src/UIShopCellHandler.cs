@@ -56,6 +56,7 @@ public class UIShopCellHandler : UIHandler
         SetTexture(sprItem, mCacheItem.GetBagIcon());
         SetTexture(sprBg, mCacheItem.GetBagIconBgSpriteID());
         SetText(labName, mCacheItem.GetName());
+        SetText(labPrice, mCacheItem.Price);
 
         #endregion
     }

@@ -73,6 +73,8 @@ public class UIShopDialogHandler : UIHandler
         SetTexture(sprItem, mCacheItem.GetBagIcon());
         SetTexture(sprBg, mCacheItem.GetBagIconBgSpriteID());
         SetText(labName, mCacheItem.GetName());
+        Price = mCacheItem.Price;
+        SetText(labPrice, Price);
 
         PriceCalculate();
 
@@ -100,6 +102,7 @@ public class UIShopDialogHandler : UIHandler
     void PriceCalculate()
     {
         TotalPrice = Price * Amount;
+        SetText(labAmount, Amount);
         SetText(labTotalPrice, TotalPrice);
     }
 }

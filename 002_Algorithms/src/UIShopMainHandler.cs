@@ -30,6 +30,7 @@ public class UIShopMainHandler : UIHandler
         hScroll.OnClickInfo = UIShopItemInfoHandler_View;
         hdlDialog.OnClickBuy = UIShopDialogHandler_Buy;
         hdlAsk.OnClickPrepaid = hdlAsk_Prepaid;
+        SetOnClick(btnClose, BackToPreView);
 
 
         DisplayValue();
@@ -67,7 +68,7 @@ public class UIShopMainHandler : UIHandler
 	
 	public void UIShopDialogHandler_Buy(ShopItem sItem, int amount)
 	{
-
+		CClientSendMessage.SendShopItemBuy(sItem.ShopItemID, amount);
 	}	
 
     public void hdlAsk_Prepaid()
