@@ -15,7 +15,7 @@ public class UIFriendMainHandler : UIHandler {
 
     private void Start() {
         mFriendDC = this.GetHandler<UIFriendDataController>();
-        UpdateFriendDisplayAmount();
+        mFriendDC.UI_SendGetFriendList(UpdateAllCell);
         BtnSetOnClick();
     }
 

@@ -59,8 +59,6 @@ public class UIGuildController : UIHandler {
 
 			// 要先註冊監聽，才有辦法執行＠_＠"
 			Singleton<MsgHandler>.Instance.HeroGetFixRecruitList += EnablGuildNpcOfFixRecruit;
-			DisplayGuildNpc(eGuildNPC.HeroFixRecruit, false); // ##修正 20141020
-			CClientSendMessage.SendHeroFixRecruitList();
 			
 			// 升級時，直接顯示升級畫面
 			if(Singleton<BattleResult>.Instance.IsOpenHeroExpUI()) {
@@ -128,6 +126,11 @@ public class UIGuildController : UIHandler {
 
 		switch(iUI.view) {
 		case eUIView.Guild:	// 公會主要UI
+			if(iIsSwitch) {
+				// 定點招募的英雄在招募或關閉畫面時清除，回到公會時重新向伺服器要
+				DisplayGuildNpc(eGuildNPC.HeroFixRecruit, false); // ##修正 20141020
+				CClientSendMessage.SendHeroFixRecruitList();
+			}
 			OnBackGuild(handlerUI<UIGuildMainHandler>(), iIsSwitch);
 			break;
 		case eUIView.Raid_StandAlone: // 特殊地圖

@@ -76,6 +76,8 @@ public class UIHeroFixRecruitHandler : UIHandler
         if (GameWorld.gUICacheHero == null)
         {
             Debug.LogError("固定招募英雄数据错误");
+            BackToPreView();    // 沒有可招募的英雄(已招募)：不開本畫面
+            return;
         }
 
         curHero = GameWorld.gUICacheHero;
@@ -159,6 +161,7 @@ public class UIHeroFixRecruitHandler : UIHandler
     private void MsgRecruitResult()
     {
         GameWorld.gUISubType = GameWorld.UISubType.HeroQuest_FromFixRecruit;
+        BackToPreView();    // 英雄已招募：之後返回到公會，不回到本畫面
         SwitchView(eUIView.HeroQuest);
     }
 

@@ -159,6 +159,7 @@ public class UIHeroQuestGetHeroHandler : UIHandler
         CurIndex = 0;
         Display(iHeroList[CurIndex]);
         EnablePreNextBtn();
+        gameObject.SetActive(true);
     }
     void Display(GameHero iHero)
     {

@@ -39,6 +39,7 @@ public class UIHeroQuestHandler : UIHandler
         else
         {
             MsgHandler.Instance.HeroSearchResult += OnSearchFinish;
+            OnEnterSearch((HeroSearchData)Singleton<UIManager>.Instance.TakeCacheObject() ?? HeroSearchData.curHeroSearchData);
         }
     }
 

@@ -33,6 +33,12 @@ public class UIHeroSoulMainHandler : UIHandler
         SetOnClick(btnClose, BackToPreView);        
     }
 
+    void Start()
+    {
+        // 從公會來時帶著伺服器的資料；返回本畫面時用最近一次的
+        Display((ExchangeSoulData)Singleton<UIManager>.Instance.TakeCacheObject() ?? ExchangeSoulData.curExchangeSoulData);
+    }
+
     void OnDestroy()
     {
         Singleton<MsgHandler>.Instance.SoulExchangeResult -= OnExchangeFinish;

@@ -201,6 +201,16 @@ public class UIManager : Singleton<UIManager>
         return mCacheObject;
     }
 
+    /// <summary>
+    /// 取出傳給本畫面的資料(第一個，沒有則為null)，之後的畫面不再讀到
+    /// </summary>
+    public object TakeCacheObject()
+    {
+        object[] _objects = mCacheObject;
+        mCacheObject = null;
+        return _objects == null ? null : _objects[0];
+    }
+
     public void SetCacheObject(string iKey, object iValue)
     {
         mCacheDict[iKey] = iValue;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity player: the typed commands that stand for the user's touch and eyes (screen, click, type, key, axis, gui, npc, wait, quit).
+// Stand-in for the Unity player: the typed commands that stand for the user's touch and eyes (screen, click, type, key, axis, gui, npc, area, wait, quit).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,9 +38,10 @@ namespace UnityPlayer
                     case "axis": Axis(_rest); break;
                     case "gui": EngineHost.PressGuiButton(_rest); break;
                     case "npc": Npc(_rest); break;
+                    case "area": Area(_rest); break;
                     case "wait": Wait(_rest); break;
                     case "quit": return false;
-                    default: Console.WriteLine("unknown command: " + _name + " (screen, click, type, key, axis, gui, npc, wait, quit)"); break;
+                    default: Console.WriteLine("unknown command: " + _name + " (screen, click, type, key, axis, gui, npc, area, wait, quit)"); break;
                 }
             }
             catch (Exception e)
@@ -172,6 +173,18 @@ namespace UnityPlayer
                 Console.WriteLine("npc: no guild scene is active; the guild's NPCs are in the guild home");
             else
                 _guild.SendMessage("SwitchViewByGuildNpcOrMenu", _view);
+        }
+
+        // `area N`: the touch on area N of the world map that the guild's scene shows beside the hero search screen,
+        // which only the scene holds: the search screen's own OnClickSearch.
+        static void Area(string iPos)
+        {
+            int _pos;
+            UIHeroQuestHandler _quest = UnityEngine.Object.FindObjectOfType<UIHeroQuestHandler>();
+            if (_quest == null || !int.TryParse(iPos, out _pos))
+                Console.WriteLine("area N: needs the hero search screen (npc HeroQuest) and a number: " + iPos);
+            else
+                _quest.OnClickSearch(_pos);
         }
 
         void Wait(string iSeconds)
