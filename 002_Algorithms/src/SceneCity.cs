@@ -242,6 +242,8 @@ public class SceneCity
             GameGuild guild = this.FindGuildByTeam(player.playerId);
             if (guild == null)
                 guild = this.FindGuildByNear(player.playerId);
+            if (guild == null && player.playerId == GameWorld.MyGuild.GlobalID)
+                guild = GameWorld.MyGuild;
             if (guild == null)
             {
                 UnityEngine.Debug.LogError("player.playerId = " + player.playerId);

@@ -45,7 +45,6 @@ public class UITownMainHandler : UIHandler
         Singleton<MsgHandler>.Instance.TeamLeaderChangeResult += ResetOurTeamMember;
         Singleton<MsgHandler>.Instance.TeamDisbandResult += ResetOurTeamMember;
         Singleton<MsgHandler>.Instance.MapPlayerChangeResult += OnMapPlayerChange;
-        Singleton<MsgHandler>.Instance.FindStallGoodsListResult += OnFindStallGoodsListResult;
 
     }
 
@@ -61,7 +60,6 @@ public class UITownMainHandler : UIHandler
         Singleton<MsgHandler>.Instance.TeamLeaderChangeResult -= ResetOurTeamMember;
         Singleton<MsgHandler>.Instance.TeamDisbandResult -= ResetOurTeamMember;
         Singleton<MsgHandler>.Instance.MapPlayerChangeResult -= OnMapPlayerChange;
-        Singleton<MsgHandler>.Instance.FindStallGoodsListResult -= OnFindStallGoodsListResult;
     }
     #endregion
 

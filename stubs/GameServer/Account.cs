@@ -107,7 +107,7 @@ namespace GameServer
 
         public ScenePlayer ScenePlayer()
         {
-            return new ScenePlayer { playerId = Id, name = Name, level = Guild.level, gx = X, gy = Y, status = Stall == null ? 0 : 1,
+            return new ScenePlayer { playerId = Id, name = Name, level = Guild.level, gx = X, gy = Y, status = Stall == null ? 0 : 2,
                 shopName = Stall == null ? string.Empty : Stall.Name, fightHero = Captain == null ? null : Captain.@base };
         }
 

@@ -161,8 +161,8 @@ namespace GameServer
                 foreach (StallSubmit submit in m.goods)
                     a.Stall.Goods.Add(new StallGoods { goodsId = mNextId++, goodsCount = submit.count, money1 = submit.money1,
                         goodsItem = Split(a, a.Item(submit.itemId), submit.count) });
-                a.Ok(CmdCode.ITEM_STALL_START);
                 StallChanged(a);
+                a.Ok(CmdCode.ITEM_STALL_START);
             });
             On<C2SStallGoodsList>(CmdCode.ITEM_STALL_GOODS_LIST, (a, m) =>
             {
@@ -185,9 +185,9 @@ namespace GameServer
                 stall.Goods.Remove(goods);
                 stall.SoldCount += goods.goodsCount;
                 stall.SoldMoney += goods.money1 * goods.goodsCount;
-                Receive(a, goods.goodsItem);
-                AddMoney(owner, 1, goods.money1 * goods.goodsCount);
                 StallSellLog log = new StallSellLog { count = goods.goodsCount, itemId = goods.goodsItem.id, itemModelId = goods.goodsItem.modelId, money1 = goods.money1, playerName = a.Name };
+                Receive(a, goods.goodsItem);    // gives the item a new id: the log keeps the one the seller knows
+                AddMoney(owner, 1, goods.money1 * goods.goodsCount);
                 owner.StallLog.Add(log);
                 owner.Send(CmdCode.ITEM_STALL_BUY_NOTICE, new S2CStallNotice { log = log, isOver = stall.Goods.Count == 0, allSellCount = stall.SoldCount,
                     allMoney1 = stall.SoldMoney });
@@ -279,7 +279,7 @@ namespace GameServer
 
         void StallChanged(Account iAccount)
         {
-            PlayerChanged(iAccount, new ScenePlayer { playerId = iAccount.Id, status = iAccount.Stall == null ? 0 : 1,
+            PlayerChanged(iAccount, new ScenePlayer { playerId = iAccount.Id, status = iAccount.Stall == null ? 0 : 2,
                 shopName = iAccount.Stall == null ? string.Empty : iAccount.Stall.Name });
         }
     }
