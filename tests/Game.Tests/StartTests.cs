@@ -3,9 +3,11 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 // The start as the player runs it: Main booted on the engine stand-in, clicks and typing on the screens.
-public class StartTests : IDisposable
+public partial class StartTests : IDisposable
 {
     readonly string mDir = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
+    readonly List<string> mErrors = new List<string>();    // errors and exceptions logged since the boot
+    GameServer.Server mServer;
 
     [Fact]
     public void StartShowsLogoThenLoginScreen()
@@ -37,27 +39,31 @@ public class StartTests : IDisposable
     public void OnlineLoginCreatesGuildAndHeroAndReachesTown()
     {
         if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        Assert.Empty(mErrors);    // the AI data is loaded once, at the start
+    }
+
+    void EnterWorldOnline()
+    {
         int port = Sandbox.FreePort();
-        using (GameServer.Server server = new GameServer.Server(port))
-        {
-            server.Start();
-            Boot(false, port);
-            UILoginHandler login = WaitFor<UILoginHandler>();
-            bool platformLogin = false;
-            Singleton<MsgHandler>.Instance.PlatformLoginResult += () => platformLogin = true;
+        mServer = new GameServer.Server(port);
+        mServer.Start();
+        Boot(false, port);
+        UILoginHandler login = WaitFor<UILoginHandler>();
+        bool platformLogin = false;
+        Singleton<MsgHandler>.Instance.PlatformLoginResult += () => platformLogin = true;
 
-            Click(login.btnPushAnyKey);
-            Click(login.handleMainMenu.btnLoginMenu);
-            login.handleInputAccount.inputAccount.value = "tester";
-            login.handleInputAccount.inputPassword.value = "secret";
-            Click(login.handleInputAccount.btnOK);
-            RunUntil(() => platformLogin);
-            Assert.False(Singleton<UserInfo>.Instance.isHasGuild);
+        Click(login.btnPushAnyKey);
+        Click(login.handleMainMenu.btnLoginMenu);
+        login.handleInputAccount.inputAccount.value = "tester";
+        login.handleInputAccount.inputPassword.value = "secret";
+        Click(login.handleInputAccount.btnOK);
+        RunUntil(() => platformLogin);
+        Assert.False(Singleton<UserInfo>.Instance.isHasGuild);
 
-            login.handleCreatGuild.intputGuildName.value = "Testers";
-            Click(login.handleCreatGuild.btnOK);
-            CreateHeroAndReachWorld();
-        }
+        login.handleCreatGuild.intputGuildName.value = "Testers";
+        Click(login.handleCreatGuild.btnOK);
+        CreateHeroAndReachWorld();
     }
 
     void CreateHeroAndReachWorld()
@@ -81,6 +87,11 @@ public class StartTests : IDisposable
     {
         EngineHost.ResourcesPath = Sandbox.CopyResources(mDir, local, port);
         EngineHost.PersistentDataPath = Directory.CreateDirectory(Path.Combine(mDir, "data")).FullName;
+        Application.RegisterLogCallback((iText, iStack, iType) =>
+        {
+            if (iType == LogType.Error || iType == LogType.Exception)
+                mErrors.Add(iType + ": " + iText);
+        });
         Object.Instantiate(Resources.Load("Main"));
     }
 
@@ -89,6 +100,7 @@ public class StartTests : IDisposable
         if (!Sandbox.Inside)
             return;
         EngineHost.Quit();
+        mServer?.Dispose();
         try { Directory.Delete(mDir, true); } catch (IOException) { }
     }
 

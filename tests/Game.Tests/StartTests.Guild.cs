@@ -1,0 +1,122 @@
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+// The guild's NPC screens online, each touched as the player touches it: the guild controller's own
+// SwitchViewByGuildNpcOrMenu (what the unwritten guild scene's NPCs call).
+public partial class StartTests
+{
+    [Fact]
+    public void SoulAndHeroSearchShowWhatTheServerSentAndSendTheirRequests()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        UIHeroSoulMainHandler soul = Touch<UIHeroSoulMainHandler>(eUIView.Soul);
+        UIHeroSoulItemHandler[] offers = soul.hdlItemGrid.grid.GetComponentsInChildren<UIHeroSoulItemHandler>();
+        Assert.Equal(ExchangeSoulData.curExchangeSoulData.ExchangeObjList.Count, offers.Length);
+        Assert.Equal(ExchangeSoulData.curExchangeSoulData.HeroList.Count, soul.hdlSoulGrid.grid.GetComponentsInChildren<UIHeroSoulHandler>().Length);
+        bool exchanged = false;
+        Singleton<MsgHandler>.Instance.SoulExchangeResult += () => exchanged = true;
+        Click(offers.First(o => o.btn.GetComponent<UIButton>().isEnabled).btn);
+        RunUntil(() => exchanged);
+
+        // The library then reads no cache of the soul screen's, and closes from its first tab.
+        Click(Touch<UIItemLibraryMainHandler>(eUIView.ItemLibrary).btnClose);
+
+        UIHeroQuestHandler quest = Touch<UIHeroQuestHandler>(eUIView.HeroQuest);
+        Assert.True(quest.panelQuestMap.gameObject.activeSelf);
+        quest.OnClickSearch(1);    // the touch on the world map's area 1
+        RunUntil(() => quest.panelQueseGetHero.gameObject.activeSelf);
+        Assert.NotEqual("", quest.panelQueseGetHero.labHeroName.text);
+        Assert.Equal(2, GameWorld.MyGuild.GetAllHeroList().Count);
+        Assert.Empty(mErrors);
+    }
+
+    [Fact]
+    public void FixedRecruitNpcIsTouchedAgainAfterClosingAndAfterTheRecruit()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        UIHeroFixRecruitHandler recruit = Touch<UIHeroFixRecruitHandler>(eUIView.HeroFixRecruit);
+        string name = recruit.labHeroName.text;
+        Click(recruit.btnClose);
+        RunUntil(() => GameWorld.gUICacheHero != null);    // back home, the guild asks for the offer again
+        recruit = Touch<UIHeroFixRecruitHandler>(eUIView.HeroFixRecruit);
+        Assert.Equal(name, recruit.labHeroName.text);
+
+        Click(recruit.btnRecruit);
+        UIHeroQuestGetHeroHandler got = Touch<UIHeroQuestGetHeroHandler>(eUIView.None);
+        Assert.Equal(name, got.labHeroName.text);
+        Click(got.btnClose);
+        RunUntil(() => Object.FindObjectOfType<UIGuildMainHandler>() != null);    // home, not the spent offer
+        Assert.Equal(2, GameWorld.MyGuild.GetAllHeroList().Count);
+        Assert.Empty(mErrors);
+
+        // Nothing is left on offer: the screen says so and goes home.
+        Object.FindObjectOfType<UIGuildController>().SendMessage("SwitchViewByGuildNpcOrMenu", eUIView.HeroFixRecruit);
+        RunUntil(() => mErrors.Count > 0 && Object.FindObjectOfType<UIGuildMainHandler>() != null);
+        Assert.Equal("Error: 固定招募英雄数据错误", Assert.Single(mErrors));
+    }
+
+    [Fact]
+    public void ShopSellsAtItsPriceRefusesWithoutMoneyAndCloses()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        UIShopMainHandler shop = Touch<UIShopMainHandler>(eUIView.Shop);
+        RunUntil(() => shop.hScroll.grid.GetComponentsInChildren<UIShopCellHandler>().Length == CSVShop.CSVDataBase_Shops.Count);
+        UIShopCellHandler[] cells = shop.hScroll.grid.GetComponentsInChildren<UIShopCellHandler>();
+        UIShopCellHandler potion = cells.First(c => c.labName.text == "生命药水");
+        Assert.Equal("10", potion.labPrice.text);
+        int gold = GameWorld.MyGuild.Money1, potions = Count(4001);
+
+        Click(potion.btnBuy);
+        Click(shop.hdlDialog.btnAdd);
+        Assert.Equal("10", shop.hdlDialog.labPrice.text);
+        Assert.Equal("20", shop.hdlDialog.labTotalPrice.text);
+        Click(shop.hdlDialog.btnBuy);
+        RunUntil(() => Count(4001) == potions + 2 && GameWorld.MyGuild.Money1 == gold - 20);
+
+        Click(cells.First(c => c.labPrice.text == "2000").btnBuy);    // more gold than the guild has
+        Click(shop.hdlDialog.btnBuy);
+        RunUntil(() => Object.FindObjectOfType<UIMessageShortHandler>() != null);
+        Assert.Contains("金钱不足", Object.FindObjectOfType<UIMessageShortHandler>().labContent.text);
+
+        Click(shop.btnClose);
+        RunUntil(() => Object.FindObjectOfType<UIGuildMainHandler>() != null);
+        Assert.True(shop == null);
+    }
+
+    [Fact]
+    public void RaidInfoShowsEachRaidsOwnRewardsWithTheirAmounts()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        UIRaidMainHandler raid = Touch<UIRaidMainHandler>(eUIView.Raid);
+        RunUntil(() => raid.GetComponentsInChildren<UIRaidScrollCellHandler>().Count(c => c.labName.text != "") == 2);
+        Assert.Equal(new[] { "生命药水x1" }, Rewards(raid, "史莱姆之森"));
+        Assert.Equal(new[] { "生命药水x1", "强化石x1" }, Rewards(raid, "史莱姆巢穴"));
+    }
+
+    static string[] Rewards(UIRaidMainHandler iRaid, string iName)
+    {
+        iRaid.GetComponentsInChildren<UIRaidScrollCellHandler>().First(c => c.labName.text == iName).toggle.value = true;
+        EngineHost.Frame();
+        return iRaid.handleRaidInfo.handleRewardGrid.grid.GetComponentsInChildren<UILabel>().Where(l => l.name == "labItem").Select(l => l.text).ToArray();
+    }
+
+    static int Count(int iItemId)
+    {
+        return GameWorld.MyGuild.ItemList.Values.Where(i => i.ItemID == iItemId).Sum(i => i.Count);
+    }
+
+    // The touch on the guild's NPC for that view (None: none, the screen comes of itself), then the screen once started.
+    static T Touch<T>(eUIView iView) where T : Object
+    {
+        if (iView != eUIView.None)
+            Object.FindObjectOfType<UIGuildController>().SendMessage("SwitchViewByGuildNpcOrMenu", iView);
+        T screen = WaitFor<T>();
+        EngineHost.Frame();
+        return screen;
+    }
+}
