@@ -161,7 +161,7 @@ namespace GameServer
             S2CMapNoticePlayerChange change = new S2CMapNoticePlayerChange { players = { iChange } };
             foreach (Account mate in CityMates(iAccount))
                 mate.Send(CmdCode.SCENE_NOTICE_PLAYER_STATUS_CHANGE, change);
-            if (iChange.status != -1)    // a change of state (stall) is the player's own to know too
+            if (iChange.status != -1 && iAccount.MapId >= 0)    // a change of state (stall) in the city is the player's own to know too
                 iAccount.Send(CmdCode.SCENE_NOTICE_PLAYER_STATUS_CHANGE, change);
         }
 

@@ -7,7 +7,7 @@ using Xunit;
 // The GameServer stand-in on a free loopback port against the client's own network code as the game runs it:
 // CNetManager (pumped each frame, as MainController.Update does), CClientHandleMessage, MsgHandler and CClientSendMessage.
 // Another player, where a job needs one, speaks the protocol directly with the client's framing.
-public class GameServerTests : IDisposable
+public partial class GameServerTests : IDisposable
 {
     readonly string mDir = Path.Combine(Path.GetTempPath(), "GameServerTests-" + Guid.NewGuid().ToString("N"));
     readonly GameServer.Server mServer;
@@ -27,6 +27,7 @@ public class GameServerTests : IDisposable
         Singleton<SettingManager>.Instance.Init();
         Singleton<AssetManager>.Instance.Init();
         Singleton<GameWorld>.Instance.Init();
+        GameWorld.uiRoot = new GameObject("UI Root");
         CNetManager.RegisterHandler(new CClientHandleMessage());
     }
 

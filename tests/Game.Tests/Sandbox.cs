@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.Loader;
 using System.Text.RegularExpressions;
+using UnityEngine;
 
 // The engine stand-in and the game keep their state in statics, as in one Unity process. A test that calls
 // Sandbox.Enter runs again in a fresh load of the game's assemblies, as a new process of the player would.
@@ -79,6 +80,13 @@ static class Sandbox
             xml = Regex.Replace(xml, "port=\"\\d+\"", "port=\"" + iPort + "\"");
         File.WriteAllText(setup, xml);
         return resources;
+    }
+
+    // The touch on a button: what NGUI's camera sends it (OnClick), then a frame.
+    public static void Click(Component iButton)
+    {
+        iButton.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        EngineHost.Frame();
     }
 
     public static int FreePort()

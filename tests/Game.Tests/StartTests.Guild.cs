@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Sandbox;
 using Object = UnityEngine.Object;
 
 // The guild's NPC screens online, each touched as the player touches it: the guild controller's own

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Sandbox;
 using Object = UnityEngine.Object;
 
 // The start as the player runs it: Main booted on the engine stand-in, clicks and typing on the screens.
@@ -102,12 +103,6 @@ public partial class StartTests : IDisposable
         EngineHost.Quit();
         mServer?.Dispose();
         try { Directory.Delete(mDir, true); } catch (IOException) { }
-    }
-
-    static void Click(Component iButton)
-    {
-        iButton.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        EngineHost.Frame();
     }
 
     static T WaitFor<T>() where T : Object

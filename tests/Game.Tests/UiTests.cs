@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Sandbox;
 using Object = UnityEngine.Object;
 
 // The UI framework as the screens use it: views opened by id from Assets/AssetTable under the UI root,
@@ -76,12 +77,6 @@ public class UiTests
         Assert.Equal("狂战士", text.GetText(text.Text_HeroJob, (int)e_type_job.Job_Berserker));
         // called with fewer arguments than the text has places for
         Assert.Equal("宝石：", text.GetText(eGameText.Let_Be_Perctnt, text.GetText(eGameText.Gem), string.Empty));
-    }
-
-    static void Click(Component iButton)
-    {
-        iButton.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        EngineHost.Frame();
     }
 
     static string ResourcesDir()

@@ -1,0 +1,102 @@
+using Proto_JavaNet;
+using UnityEngine;
+using Xunit;
+using static Sandbox;
+using Object = UnityEngine.Object;
+
+// Screens that show what the server holds for the player, opened as the game opens them (UIManager.SwitcView), and the
+// town's stall between two players: started from its screen, found nearby by a buyer and bought from.
+public partial class GameServerTests
+{
+    [Fact]
+    public void FriendScreenOpensWithTheServersList()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("host");
+        using Player other = new Player(mPort, "guest");
+        bool added = false;
+        Singleton<MsgHandler>.Instance.AddFriendResult += () => added = true;
+        CClientSendMessage.SendAddFriend(other.Id);
+        Pump(() => added);
+        UIFriendMainHandler friends = Open<UIFriendMainHandler>(eUIView.Friend);
+        Pump(() => friends.UIFriendInfo_Scroll.grid.GetComponentInChildren<UIFriend_Cell_Info>() != null);
+        Assert.Equal(other.Id, Assert.Single(Singleton<UIManager>.Instance.GetHandler<UIFriendDataController>().GetFriendList()).GlobalID);
+        Assert.Equal(other.Name, friends.UIFriendInfo_Scroll.grid.GetComponentInChildren<UIFriend_Cell_Info>().Name.text);
+    }
+
+    [Fact]
+    public void StallStartedShowsItsStopAndRecordButtonsThenItsSale()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("seller");
+        using Player other = new Player(mPort, "customer");
+        EnterCity();
+        ActorItem potion = GameWorld.MyGuild.ItemList.Values.First(i => i.ItemID == 4001);
+        UITownDataController town = Singleton<UIManager>.Instance.GetHandler<UITownDataController>();
+        town.AddGoods(Stall.CreateStallItem(potion, potion.Count, 20));    // what the bag's stall choice hands on
+        town.SetStallType(UITownStallHandler.eStallType.SELF);
+        UITownStallHandler stall = Open<UITownStallHandler>(eUIView.Town_Stall);
+        Assert.False(stall.BTN_StopToSale.btn.gameObject.activeSelf);
+        stall.Label_Stall_Name.text = "Potions";
+        Click(stall.BTN_StartToSale.btn);
+        Pump(() => GameWorld.MyGuild.IsShop);
+        Assert.True(stall.BTN_StopToSale.btn.gameObject.activeSelf);    // the start's result finds the stall up
+        Assert.True(stall.BTN_SalesRecord.gameObject.activeSelf);
+        Assert.False(stall.BTN_StartToSale.btn.gameObject.activeSelf);
+
+        other.Send(CmdCode.ITEM_STALL_GOODS_LIST, new C2SStallGoodsList { playerId = GameWorld.MyGuild.GlobalID });
+        Proto_JavaNet.StallGoods goods = Assert.Single(other.Expect<S2CStallGoodsList>(CmdCode.ITEM_STALL_GOODS_LIST).goodsList);
+        other.Send(CmdCode.ITEM_STALL_BUY_GOODS, new C2SStallBuy { playerId = GameWorld.MyGuild.GlobalID, goodsId = goods.goodsId });
+        Pump(() => stall.UI_Content.grid.GetComponentsInChildren<UITownStall_Cell_Handler>().Length == 0);    // off the stall
+        stall.BTN_SalesRecord.value = true;
+        Pump(() => stall.UI_Content_SellLog.grid.GetComponentInChildren<UITownStall_Cell_Sell_Handler>() != null);
+        Assert.Equal(other.Name, stall.UI_Content_SellLog.grid.GetComponentInChildren<UITownStall_Cell_Sell_Handler>().Label_Name.text);
+    }
+
+    [Fact]
+    public void NearbyStallIsFoundAndBoughtFrom()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("buyer");
+        using Player other = new Player(mPort, "vendor");
+        other.Send(CmdCode.ITEM_STROE_LIST, new C2SItemList { pageIndex = 1, pageSize = 50 });
+        Proto_JavaNet.Item potion = other.Expect<S2CItemList>(CmdCode.ITEM_STROE_LIST).items.First(i => i.modelId == 4001);
+        other.Send(CmdCode.SCENE_MAP_ENTER, new C2SEnterMap { mapId = 1, lineId = 1 });
+        other.Send(CmdCode.ITEM_STALL_START, new C2SStallStart { name = "Potions", goods = { new StallSubmit { itemId = potion.id, count = 1, money1 = 30 } } });
+        Assert.Equal(0, other.Expect<S2CCommontMsg>(CmdCode.COMMON_RESULT).result);
+        EnterCity();
+
+        Click(Open<UITownMainHandler>(eUIView.Town).Town_Function_Around);
+        UITownAroundHandler around = Object.FindObjectOfType<UITownAroundHandler>();
+        Assert.Equal(other.Name, Assert.Single(around.RoleInfo.grid.GetComponentsInChildren<UITownAround_Cell_RoleInfo>()).Label_Name.text);
+        UITownAround_Cell_StoreInfo store = Assert.Single(around.StoreInfo.grid.GetComponentsInChildren<UITownAround_Cell_StoreInfo>());
+        Assert.Equal(other.Name, store.Label_Name.text);
+
+        int gold = GameWorld.MyGuild.Money1;
+        Click(store.UI_Booth);
+        Pump(() => Object.FindObjectOfType<UITownStallHandler>() != null);
+        EngineHost.Frame();
+        UITownStall_Cell_Handler cell = Assert.Single(Object.FindObjectOfType<UITownStallHandler>().UI_Content.grid.GetComponentsInChildren<UITownStall_Cell_Handler>());
+        Click(cell.Item_Treasure_Collider);
+        Click(cell.UI_Box_Town_Stall_Buy.btnConfirm);
+        Pump(() => GameWorld.MyGuild.Money1 == gold - 30 && GameWorld.MyGuild.ItemList.Values.Where(i => i.ItemID == 4001).Sum(i => i.Count) == 6);
+        Assert.Equal(1, other.Expect<S2CStallNotice>(CmdCode.ITEM_STALL_BUY_NOTICE).log.count);
+    }
+
+    void EnterCity()
+    {
+        bool entered = false;
+        Singleton<MsgHandler>.Instance.EnterSceneCityResult += () => entered = true;
+        CClientSendMessage.SendEnterCity(1, 1, SceneMapType.NONE);
+        Pump(() => entered);
+    }
+
+    // A screen as the game switches to it, once started.
+    static T Open<T>(eUIView iView) where T : UIHandler
+    {
+        Singleton<UIManager>.Instance.SwitcView(iView);
+        Pump(() => Object.FindObjectOfType<T>() != null);
+        EngineHost.Frame();
+        return Object.FindObjectOfType<T>();
+    }
+}
