@@ -353,6 +353,7 @@ public class UIGuildController : UIHandler {
 	/// </summary>
 	/// <param name="iData"></param>
 	private void SwitchViewOfSearch(HeroSearchData iData) {
+		GameWorld.gUISubType = GameWorld.UISubType.None;	// 偵訊本身，不是定點招募的結果
 		Singleton<UIManager>.Instance.SetCacheObject(iData);
 		SwitchView(eUIView.HeroQuest);
 		Switch3DScene(eScene3D.WorldMap);

@@ -57,6 +57,10 @@ public partial class StartTests
         Object.FindObjectOfType<UIGuildController>().SendMessage("SwitchViewByGuildNpcOrMenu", eUIView.HeroFixRecruit);
         RunUntil(() => mErrors.Count > 0 && Object.FindObjectOfType<UIGuildMainHandler>() != null);
         Assert.Equal("Error: 固定招募英雄数据错误", Assert.Single(mErrors));
+
+        // The hero search after it is a search, not the recruit's result.
+        Assert.True(Touch<UIHeroQuestHandler>(eUIView.HeroQuest).panelQuestMap.gameObject.activeSelf);
+        Assert.Single(mErrors);
     }
 
     [Fact]
