@@ -133,7 +133,7 @@ public class BattleTests : IDisposable
     {
         T view = StartTests.WaitFor<T>();
         EngineHost.Frame();
-        StartTests.Click(iButton(view));
+        Sandbox.Click(iButton(view));
     }
 
     // Damage rule: critical hits deal 150%, a hit always deals at least 1, and an attack buff adds

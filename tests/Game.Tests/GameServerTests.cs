@@ -27,6 +27,7 @@ public partial class GameServerTests : IDisposable
         Singleton<SettingManager>.Instance.Init();
         Singleton<AssetManager>.Instance.Init();
         Singleton<GameWorld>.Instance.Init();
+        GameWorld.uiRoot = new GameObject("UI Root");
         CNetManager.RegisterHandler(new CClientHandleMessage());
     }
 

@@ -1,11 +1,14 @@
 using UnityEngine;
 using Xunit;
+using static Sandbox;
 using Object = UnityEngine.Object;
 
 // The start as the player runs it: Main booted on the engine stand-in, clicks and typing on the screens.
-public class StartTests : IDisposable
+public partial class StartTests : IDisposable
 {
     readonly string mDir = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
+    readonly List<string> mErrors = new List<string>();    // errors and exceptions logged since the boot
+    GameServer.Server mServer;
 
     [Fact]
     public void StartShowsLogoThenLoginScreen()
@@ -37,12 +40,16 @@ public class StartTests : IDisposable
     public void OnlineLoginCreatesGuildAndHeroAndReachesTown()
     {
         if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        Assert.Empty(mErrors);    // the AI data is loaded once, at the start
+    }
+
+    void EnterWorldOnline()
+    {
         int port = Sandbox.FreePort();
-        using (GameServer.Server server = new GameServer.Server(port))
-        {
-            server.Start();
-            LoginOnline(port);
-        }
+        mServer = new GameServer.Server(port);
+        mServer.Start();
+        LoginOnline(port);
     }
 
     // Boots online, makes the account, its guild and its hero through the login screens and enters the world.
@@ -62,57 +69,6 @@ public class StartTests : IDisposable
         Assert.False(Singleton<UserInfo>.Instance.isHasGuild);
 
         login.handleCreatGuild.intputGuildName.value = iAccount + "s";
-        Click(login.handleCreatGuild.btnOK);
-        CreateHeroAndReachWorld();
-    }
-
-    // The guild's NPCs, touched as the player's `npc VIEW` does: recruit at the fixed recruit, then the second hero's details.
-    [Fact]
-    public void GuildNpcsRecruitThenShowSecondHero()
-    {
-        if (Sandbox.Enter(this)) return;
-        int port = Sandbox.FreePort();
-        using (GameServer.Server server = new GameServer.Server(port))
-        {
-            server.Start();
-            LoginOnline(port, "npcs");
-            UIGuildController guild = Object.FindObjectOfType<UIGuildController>();
-
-            guild.SendMessage("SwitchViewByGuildNpcOrMenu", eUIView.HeroFixRecruit);
-            UIHeroFixRecruitHandler recruit = WaitFor<UIHeroFixRecruitHandler>();
-            EngineHost.Frame();
-            Click(recruit.btnRecruit);
-            WaitFor<UIHeroQuestHandler>();    // the recruited hero is shown
-            RunUntil(() => GameWorld.MyGuild.GetAllHeroList().Count == 2);
-
-            guild.SendMessage("SwitchViewByGuildNpcOrMenu", eUIView.HeroList);
-            UIHeroListInfoHandler list = WaitFor<UIHeroListInfoHandler>();
-            Transform cells = list.panelScrollView.grid.transform;
-            RunUntil(() => cells.childCount == 2);
-            GameHero second = GameWorld.MyGuild.GetAllHeroList()[1];
-            Click(cells.GetChild(1).GetComponent<UIHeroListCell>().btnCell);
-            RunUntil(() => list.labSelectName.text == second.GetName());
-            Assert.NotEqual(GameWorld.MyGuild.GetAllHeroList()[0].GetName(), second.GetName());
-        }
-    }
-
-    // A new account's guild and hero made through the login screens, against the GameServer on that port.
-    internal void LoginOnline(int port)
-    {
-        Boot(false, port);
-        UILoginHandler login = WaitFor<UILoginHandler>();
-        bool platformLogin = false;
-        Singleton<MsgHandler>.Instance.PlatformLoginResult += () => platformLogin = true;
-
-        Click(login.btnPushAnyKey);
-        Click(login.handleMainMenu.btnLoginMenu);
-        login.handleInputAccount.inputAccount.value = "tester";
-        login.handleInputAccount.inputPassword.value = "secret";
-        Click(login.handleInputAccount.btnOK);
-        RunUntil(() => platformLogin);
-        Assert.False(Singleton<UserInfo>.Instance.isHasGuild);
-
-        login.handleCreatGuild.intputGuildName.value = "Testers";
         Click(login.handleCreatGuild.btnOK);
         CreateHeroAndReachWorld();
     }
@@ -138,6 +94,11 @@ public class StartTests : IDisposable
     {
         EngineHost.ResourcesPath = Sandbox.CopyResources(mDir, local, port);
         EngineHost.PersistentDataPath = Directory.CreateDirectory(Path.Combine(mDir, "data")).FullName;
+        Application.RegisterLogCallback((iText, iStack, iType) =>
+        {
+            if (iType == LogType.Error || iType == LogType.Exception)
+                mErrors.Add(iType + ": " + iText);
+        });
         Object.Instantiate(Resources.Load("Main"));
         new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
     }
@@ -147,13 +108,8 @@ public class StartTests : IDisposable
         if (!Sandbox.Inside)
             return;
         EngineHost.Quit();
+        mServer?.Dispose();
         try { Directory.Delete(mDir, true); } catch (IOException) { }
-    }
-
-    internal static void Click(Component iButton)
-    {
-        iButton.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        EngineHost.Frame();
     }
 
     internal static T WaitFor<T>() where T : Object
