@@ -112,7 +112,7 @@ public class BattleTests : IDisposable
                 if (near && ++frame % 60 == 0)
                     EngineHost.PressKey(KeyCode.JoystickButton2);
                 return Object.FindObjectOfType<UIBattleVictoryHandler>() != null;
-            });
+            }, 120);    // some 45 seconds of the battle's own time, slower while other tests run
             Assert.True(Singleton<BattleResult>.Instance.IsWin());
             Assert.Equal(0, slime.CurHP);
             ActorItem reward = Assert.Single(Singleton<BattleResult>.Instance.GetItemList());

@@ -36,8 +36,7 @@ public partial class GameServerTests
         UITownStallHandler stall = Open<UITownStallHandler>(eUIView.Town_Stall);
         Assert.False(stall.BTN_StopToSale.btn.gameObject.activeSelf);
         Click(stall.BTN_StartToSale.btn);
-        Pump(() => GameWorld.MyGuild.IsShop);
-        Assert.True(stall.BTN_StopToSale.btn.gameObject.activeSelf);    // the start's result finds the stall up
+        Pump(() => GameWorld.MyGuild.IsShop && stall.BTN_StopToSale.btn.gameObject.activeSelf);    // the start's result finds the stall up
         Assert.True(stall.BTN_SalesRecord.gameObject.activeSelf);
         Assert.False(stall.BTN_StartToSale.btn.gameObject.activeSelf);
     }

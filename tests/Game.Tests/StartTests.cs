@@ -119,9 +119,9 @@ public partial class StartTests : IDisposable
     }
 
     // Frames at about the player's pace, so that replies from the network arrive.
-    internal static void RunUntil(Func<bool> iDone)
+    internal static void RunUntil(Func<bool> iDone, int iSeconds = 30)
     {
-        DateTime end = DateTime.Now.AddSeconds(30);
+        DateTime end = DateTime.Now.AddSeconds(iSeconds);
         while (!iDone())
         {
             Assert.True(DateTime.Now < end, "timed out");
