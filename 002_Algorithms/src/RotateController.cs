@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// 角色转身: Run后每帧以speed(度/秒)转向目标朝向, 转到后停止; 只在转身中启用
+/// 角色转身: Run后每帧转向目标朝向, 每秒转完iSpeed个这次转身(ServerAngle.TransformRotateSpeed), 转到后停止; 只在转身中启用
 /// </summary>
 public class RotateController : MonoBehaviour
 {
@@ -23,7 +23,7 @@ public class RotateController : MonoBehaviour
     public void Run(Quaternion iTo, float iSpeed)
     {
         mTarget = iTo;
-        mSpeed = iSpeed;
+        mSpeed = iSpeed * Quaternion.Angle(transform.rotation, iTo);
         enabled = true;
         if (startRotate != null)
         {

@@ -37,6 +37,7 @@ public class StateLogin : BaseState
         CSVItem_upgrade.LoadCSVItem_upgrade(TABLE_PATH + "item_upgrade");
         CSVHero_talents.LoadCSVHero_talents(TABLE_PATH + "hero_talents");
         CSVMonster.LoadCSVMonster(TABLE_PATH + "monster");
+        CSVMonster_group.LoadCSVMonster_group(TABLE_PATH + "monster_group");
         CSVMonster_ai.LoadCSVMonster_ai(TABLE_PATH + "monster_ai");
         CSVHero_exp.LoadCSVHero_exp(TABLE_PATH + "hero_exp");
         CSVGuild_exp.LoadCSVGuild_exp(TABLE_PATH + "guild_exp");

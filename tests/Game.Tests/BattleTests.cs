@@ -161,6 +161,23 @@ public class BattleTests : IDisposable
         Assert.Equal(120, ServerBattleManager.GetDamage(attacker, target, 150, false));
     }
 
+    // A turn goes at the role's turn speed in degrees a second, whatever its angle: 90 degrees at 180 take half a second.
+    [Fact]
+    public void TurnTakesItsAngleOverTheTurnSpeed()
+    {
+        if (Sandbox.Enter(this)) return;
+        RotateController turn = new GameObject("Role").AddComponent<RotateController>();
+        Quaternion to = Quaternion.Euler(0, 90, 0);
+        turn.Run(to, ServerAngle.TransformRotateSpeed(turn.transform.rotation, to, 180));
+        for (int i = 0; i < 29; i++)
+            EngineHost.Frame();
+        Assert.True(turn.enabled);
+        EngineHost.Frame();
+        EngineHost.Frame();
+        Assert.False(turn.enabled);
+        Assert.Equal(90, turn.transform.rotation.eulerAngles.y, 1);
+    }
+
     // A freeze lasts until its end time; stiffness counts down and stops on StopStiff.
     [Fact]
     public void StatusLastsUntilItsEndTime()
