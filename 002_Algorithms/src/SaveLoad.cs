@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// 单机存档, 放在Application.persistentDataPath下
+/// 单机存档(帮会和关卡进度), 放在Application.persistentDataPath下
 /// </summary>
 public class SaveLoad : Singleton<SaveLoad>
 {
@@ -24,6 +24,7 @@ public class SaveLoad : Singleton<SaveLoad>
         using (BinaryWriter writer = new BinaryWriter(File.Create(SavePath)))
         {
             Singleton<ServerGuildManager>.Instance.ToBytes(writer);
+            Singleton<ServerTaskManager>.Instance.ToBytes(writer);
         }
     }
 
@@ -37,6 +38,7 @@ public class SaveLoad : Singleton<SaveLoad>
         using (BinaryReader reader = new BinaryReader(File.OpenRead(SavePath)))
         {
             Singleton<ServerGuildManager>.Instance.FromBytes(reader);
+            Singleton<ServerTaskManager>.Instance.FromBytes(reader);
         }
     }
 }

@@ -82,6 +82,50 @@ public class ServerTaskManager : Singleton<ServerTaskManager>
         Raid.IsNewAIGain = true;
     }
 
+    /// <summary>
+    /// 关卡胜利: 完成次数加一, 记下最高分和最高评级
+    /// </summary>
+    public void DoRaidComplete(Raid raid, int score, e_type_RaidRating rating) {
+        raid.CompleteCount++;
+        raid.AllFinishCount++;
+        raid.Score = Mathf.Max(raid.Score, score);
+        if (rating > raid.Rating) {
+            raid.Rating = rating;
+        }
+        CheckAddAI(raid);
+    }
+
+    public void FromBytes(System.IO.BinaryReader reader) {
+        short raid_count = reader.ReadInt16();
+        for (int i = 0; i < raid_count; i++) {
+            Raid raid = Raid.GetRaidByID(reader.ReadInt32());
+            int complete_count = reader.ReadInt32();
+            int all_finish_count = reader.ReadInt32();
+            int score = reader.ReadInt32();
+            int rating = reader.ReadInt32();
+            if (raid == null) {
+                continue;
+            }
+            raid.CompleteCount = complete_count;
+            raid.AllFinishCount = all_finish_count;
+            raid.Score = score;
+            raid.Rating = (e_type_RaidRating)rating;
+        }
+    }
+
+    public void ToBytes(System.IO.BinaryWriter writer) {
+        List<Raid> raidList = Raid.GetAllRaidList();
+        writer.Write((short)raidList.Count);
+        for (int i = 0; i < raidList.Count; i++) {
+            Raid raid = raidList[i];
+            writer.Write(raid.RaidID);
+            writer.Write(raid.CompleteCount);
+            writer.Write(raid.AllFinishCount);
+            writer.Write(raid.Score);
+            writer.Write((int)raid.Rating);
+        }
+    }
+
     public void ProcessGetTaskList(int cmdCode, C2STaskList data) {
         S2CTaskList reponse = new S2CTaskList();
         List<Raid> raidList = Raid.GetAllRaidList();

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// The battle's rules through the client's own classes: the damage a local monster attack deals,
+// The battle's rules through the client's own classes: a raid won online and locally, lost locally; the damage a local monster attack deals,
 // a buff's effect and end, an attack range's hit test, path finding on the shipped map, an AI state's choice.
 public class BattleTests : IDisposable
 {
@@ -97,35 +97,99 @@ public class BattleTests : IDisposable
             start.LoginOnline(port);
             CClientSendMessage.SendEnterRoom(101);
             StartTests.WaitFor<UIBattleMainHandler>();
-            MainPlayerController hero = Object.FindObjectOfType<MainPlayerController>();
-            NPCController monster = Object.FindObjectOfType<NPCController>();
-            GameActor slime = monster.gameActor;
-            Assert.Equal(500, slime.CurHP);
-
-            int frame = 0;
-            StartTests.RunUntil(() =>
-            {
-                Vector3 way = monster == null ? Vector3.zero : monster.Position - hero.Position;
-                bool near = way.magnitude < 1.2f;
-                EngineHost.SetAxis("Horizontal", near ? 0 : way.normalized.x);
-                EngineHost.SetAxis("Vertical", near ? 0 : way.normalized.z);
-                if (near && ++frame % 60 == 0)
-                    EngineHost.PressKey(KeyCode.JoystickButton2);
-                return Object.FindObjectOfType<UIBattleVictoryHandler>() != null;
-            });
-            Assert.True(Singleton<BattleResult>.Instance.IsWin());
-            Assert.Equal(0, slime.CurHP);
-            ActorItem reward = Assert.Single(Singleton<BattleResult>.Instance.GetItemList());
-            Assert.Equal(4001, reward.ItemID);
-            Assert.Equal(2, reward.Count);
-
-            EngineHost.PressKey(KeyCode.JoystickButton0);
-            Close<UIRewardHandler>(v => v.btnClose);
-            Close<UIHeroUpgradeScrollHandler>(v => v.btnClose);
-            Close<UIRewardHandler>(v => v.btnClose);
-            StartTests.RunUntil(() => Singleton<StateManager>.Instance.GetStateType() == StateManager.StateDefine.STATE_WORLD);
-            Assert.Equal(50, GameWorld.MyGuild.GetAllHeroList()[0].CurExp);
+            WinRaid101AndGoHome();
         }
+    }
+
+    // Local, raid 101 as a new player wins it: the local server answers as the online one, gives the exp, the
+    // money and the items (there is no mail locally) and completes the raid; the save keeps them and raid 102's
+    // opening for the next login.
+    [Fact]
+    public void LocalRaidIsWonAndItsRewardsOutlastARestart()
+    {
+        if (Sandbox.Enter(this)) return;
+        using (StartTests start = new StartTests())
+        {
+            start.LoginLocal();
+            GameGuild guild = GameWorld.MyGuild;
+            int money2 = guild.Money2, potions = guild.GetItemCount(4001);
+            CClientSendMessage.SendEnterRoom(101);
+            WinRaid101AndGoHome();
+            Assert.Equal(money2 + 100, guild.Money2);
+            Assert.Equal(potions + 2, guild.GetItemCount(4001));
+            Assert.Equal(1, Raid.GetRaidByID(101).AllFinishCount);
+
+            // A restart: the guild and the raids' progress come from the save again.
+            Singleton<GameWorld>.Instance.CreateMyGuild();
+            Raid.InitRaidList();
+            MsgHandler.doLoginGameServer();
+            StartTests.RunUntil(() => GameWorld.MyGuild.GetAllHeroList().Count == 1);
+            List<Raid> raids = null;
+            Singleton<MsgHandler>.Instance.RaidListResult += list => raids = list;
+            CClientSendMessage.SendGetRaidList();
+            StartTests.RunUntil(() => raids != null);
+            Assert.True(raids.Single(r => r.RaidID == 102).isCanAccepted);
+            Assert.Equal(50, GameWorld.MyGuild.GetAllHeroList()[0].CurExp);
+            Assert.Equal(50, GameWorld.MyGuild.CurExp);
+            Assert.Equal(money2 + 100, GameWorld.MyGuild.Money2);
+            Assert.Equal(potions + 2, GameWorld.MyGuild.GetItemCount(4001));
+        }
+    }
+
+    // Local: when the last hero falls to the monster's bite the battle is lost, with no reward and the raid not done.
+    [Fact]
+    public void LocalRaidIsLostWhenTheHeroFalls()
+    {
+        if (Sandbox.Enter(this)) return;
+        using (StartTests start = new StartTests())
+        {
+            start.LoginLocal();
+            CClientSendMessage.SendEnterRoom(101);
+            StartTests.WaitFor<UIBattleMainHandler>();
+            GameActor hero = Object.FindObjectOfType<MainPlayerController>().gameActor;
+            hero.CurHP = 100;
+            StartTests.RunUntil(() => Object.FindObjectOfType<UIBattleTimeUpHandler>() != null);
+            Assert.False(Singleton<BattleResult>.Instance.IsWin());
+            Assert.Equal(0, hero.CurHP);
+            Assert.Equal(0, GameWorld.MyGuild.GetAllHeroList()[0].CurExp);
+            Assert.False(Raid.GetRaidByID(101).isComplete);
+        }
+    }
+
+    // Raid 101 entered: the hero walks to the slime with the stick and attacks with the gamepad's X until it dies;
+    // BATTLE_END brings the victory screen and the mission's rewards, and the reward screen's close leads to the
+    // hero's gain and back home.
+    static void WinRaid101AndGoHome()
+    {
+        StartTests.WaitFor<UIBattleMainHandler>();
+        MainPlayerController hero = Object.FindObjectOfType<MainPlayerController>();
+        NPCController monster = Object.FindObjectOfType<NPCController>();
+        GameActor slime = monster.gameActor;
+        Assert.Equal(500, slime.CurHP);
+
+        int frame = 0;
+        StartTests.RunUntil(() =>
+        {
+            Vector3 way = monster == null ? Vector3.zero : monster.Position - hero.Position;
+            bool near = way.magnitude < 1.2f;
+            EngineHost.SetAxis("Horizontal", near ? 0 : way.normalized.x);
+            EngineHost.SetAxis("Vertical", near ? 0 : way.normalized.z);
+            if (near && ++frame % 60 == 0)
+                EngineHost.PressKey(KeyCode.JoystickButton2);
+            return Object.FindObjectOfType<UIBattleVictoryHandler>() != null;
+        });
+        Assert.True(Singleton<BattleResult>.Instance.IsWin());
+        Assert.Equal(0, slime.CurHP);
+        ActorItem reward = Assert.Single(Singleton<BattleResult>.Instance.GetItemList());
+        Assert.Equal(4001, reward.ItemID);
+        Assert.Equal(2, reward.Count);
+
+        EngineHost.PressKey(KeyCode.JoystickButton0);
+        Close<UIRewardHandler>(v => v.btnClose);
+        Close<UIHeroUpgradeScrollHandler>(v => v.btnClose);
+        Close<UIRewardHandler>(v => v.btnClose);
+        StartTests.RunUntil(() => Singleton<StateManager>.Instance.GetStateType() == StateManager.StateDefine.STATE_WORLD);
+        Assert.Equal(50, GameWorld.MyGuild.GetAllHeroList()[0].CurExp);
     }
 
     // The button of a screen once the screen has started.

@@ -27,13 +27,19 @@ public partial class StartTests : IDisposable
     public void LocalLoginCreatesHeroAndReachesTown()
     {
         if (Sandbox.Enter(this)) return;
+        LoginLocal();
+        Assert.True(Singleton<SaveLoad>.Instance.IsHasRecord());
+    }
+
+    // Boots local with no save and creates the hero, as a new player does.
+    internal void LoginLocal()
+    {
         Boot(true);
         UILoginHandler login = WaitFor<UILoginHandler>();
         Assert.False(Singleton<SaveLoad>.Instance.IsHasRecord());
 
         Click(login.btnPushAnyKey);
         CreateHeroAndReachWorld();
-        Assert.True(Singleton<SaveLoad>.Instance.IsHasRecord());
     }
 
     [Fact]
