@@ -47,24 +47,25 @@ public class LocalServer
             case CmdCode.TASK_LIST:
                 Singleton<ServerTaskManager>.Instance.ProcessGetTaskList(cmdCode, (C2STaskList)msg);
                 break;
+            // 战斗在结算时(ServerBattleManager.EndBattle)自己存档, 战斗中每个讯息不必存
             case CmdCode.BATTLE_ENTER_ROOM:
                 Singleton<ServerBattleManager>.Instance.ProcessEnterRoom(cmdCode, (C2SEnterRoom)msg);
-                break;
+                return;
             case CmdCode.BATTLE_EVENT:
                 Singleton<ServerBattleManager>.Instance.ProcessBattleEvent(cmdCode, (C2SEvent)msg);
-                break;
+                return;
             case CmdCode.BATTLE_SKILL:
                 Singleton<ServerBattleManager>.Instance.ProcessSkill(cmdCode, (C2SSkill)msg);
-                break;
+                return;
             case CmdCode.BATTLE_BATTLE_SYNC:
                 Singleton<ServerBattleManager>.Instance.ProcessBattleSync(cmdCode, (C2SEmptyMessage)msg);
-                break;
+                return;
             case CmdCode.BATTLE_AREA_TRIGGER:
                 Singleton<ServerBattleManager>.Instance.ProcessAreaTrigger(cmdCode, (C2SAreaTriggle)msg);
-                break;
+                return;
             case CmdCode.BATTLE_LEAVE:
                 Singleton<ServerBattleManager>.Instance.ProcessBattleLeave(cmdCode, (C2SBattleLeave)msg);
-                break;
+                return;
             case CmdCode.BATTLE_STIFF_SYNC:
             case CmdCode.BATTLE_DESTRUCTION_BROKEN:
                 return;    // 告诉别的玩家的, 单机没有别人
