@@ -76,14 +76,15 @@ namespace UnityEngine
 
     // A prefab has no file: its path's last part names the MonoBehaviour it carries (or several, joined by '+', as a model
     // carries its data and its body part), then, after spaces, the values its prefab sets on their fields ("mode=Battle"),
-    // and the placeholder is a GameObject (an asset: out of the scene, no life cycle) with that component. Each serialized field that holds a Component or
-    // GameObject and is null gets a blank child of that name and type, filled the same way; [Serializable] classes are
-    // created and filled, their children grouped under a child named like the field; arrays, lists and strings are made
-    // empty rather than null, as Unity's serializer leaves them. A field typed as a script that an ancestor carries points
-    // at that ancestor (a cell's field for the screen it sits in). The whole tree stays a placeholder, clones included:
-    // a child looked up by name that isn't there is a blank child of that name (Transform.Find); a widget, collider, renderer
-    // or animator asked of one of its objects (GetComponent), or of a part of the tree that holds none (GetComponentInChildren), is there on
-    // the object asked, blank, and so is one of the game's scripts asked of a blank child.
+    // and the placeholder is a GameObject (an asset: out of the scene, no life cycle) with that component. Each serialized
+    // field that holds a Component or GameObject and is null gets a blank child of that name and type, filled the same way;
+    // [Serializable] classes are created and filled, their children grouped under a child named like the field; arrays,
+    // lists and strings are made empty rather than null, as Unity's serializer leaves them. A field typed as a script that
+    // an ancestor carries points at that ancestor (a cell's field for the screen it sits in). The whole tree stays a
+    // placeholder, clones included: a child looked up by name that isn't there is a blank child of that name
+    // (Transform.Find); a widget, collider, renderer or animator asked of one of its objects (GetComponent), or of a part of
+    // the tree that holds none (GetComponentInChildren), is there on the object asked, blank, and so is one of the game's
+    // scripts asked of a blank child.
     internal static class Placeholder
     {
         const int MaxDepth = 6;
@@ -126,7 +127,7 @@ namespace UnityEngine
                         var f = mb.GetType().GetField(value[0]);
                         if (f != null) f.SetValue(mb, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value[1]) : Convert.ChangeType(value[1], f.FieldType, CultureInfo.InvariantCulture));
                     }
-                foreach (var g in go.Subtree()) { g.m_Placeholder = true; g.m_Blank = g != go; }
+                Mark(go);
                 return wantsComponent ? (Object)c : go;
             }
             finally { EngineHost.s_AssetMode--; }
@@ -212,9 +213,15 @@ namespace UnityEngine
         // A component added to a placeholder's object, filled as the prefab's would be.
         internal static Component Filled(Component c)
         {
-            if (c != null && !(c is Transform)) Fill(c, c.gameObject, 1);
-            foreach (var g in c.gameObject.Subtree()) { g.m_Placeholder = true; g.m_Blank |= g != c.gameObject; }
+            if (!(c is Transform)) Fill(c, c.gameObject, 1);
+            Mark(c.gameObject);
             return c;
+        }
+
+        // The tree below root is a placeholder's, its objects below root blank children.
+        static void Mark(GameObject root)
+        {
+            foreach (var g in root.Subtree()) { g.m_Placeholder = true; g.m_Blank |= g != root; }
         }
 
         internal static Transform BlankChild(Transform parent, string name)
