@@ -190,9 +190,15 @@ namespace GameServer
                 reply.goodsInfoList.Add(new GoodsInfo { heroId = hero.@base.tableId, heroGrade = hero.@base.grade });
                 a.Send(CmdCode.RANDOM_RECRUIT, reply);
             });
+            // Learning or upgrading pays the moneys of the skill's new level (its skill.txt row), as the local server does.
             OnHero<C2SHeroSkillLearn>(CmdCode.HERO_SKILL_LEARN, m => m.heroMiniId, (a, hero, m) =>
             {
                 HeroSkill skill = hero.skills.Find(s => s.modelId == m.skillId);
+                int level = skill == null ? 1 : skill.level + 1;
+                Row row = mTables.Rows("skill").Find(r => r.Int("skillid") == m.skillId && r.Int("level") == level);
+                string error = row == null ? "已达到最高等级" : !Pay(a, row.Int("money1"), row.Int("money2"), row.Int("money3")) ? "金钱不足" : null;
+                if (a.Refused(CmdCode.HERO_SKILL_LEARN, error))
+                    return;
                 if (skill == null)
                 {
                     skill = new HeroSkill { heroMiniId = hero.@base.miniId, modelId = m.skillId, level = 0, level2 = 0 };
@@ -202,15 +208,16 @@ namespace GameServer
                 hero.remainTalent--;
                 a.Send(CmdCode.HERO_SKILL_S2C_UPDATE, new S2CHeroSkillUpdate { skill = skill });
                 HeroChanged(a, hero);
+                GuildChanged(a);
                 a.Ok(CmdCode.HERO_SKILL_LEARN);
             });
             OnHero<C2SHeroSkillReset>(CmdCode.HERO_SKILL_RESET, m => m.heroMiniId, (a, hero, m) =>
             {
                 SetBornSkills(hero);
+                HeroChanged(a, hero);    // first: the reset's reply redraws the skills with the hero's points
                 S2CHeroSkillReset reply = new S2CHeroSkillReset();
                 reply.skills.AddRange(hero.skills);
                 a.Send(CmdCode.HERO_SKILL_RESET, reply);
-                HeroChanged(a, hero);
             });
             OnHero<C2SSetHeroSkillPos>(CmdCode.HERO_SKILL_SET_POS, m => m.heroMiniId, (a, hero, m) =>
             {

@@ -144,10 +144,11 @@ public class UIToggle : MonoBehaviour
                 }
         mIsActive = state;
         if (activeSprite != null) activeSprite.alpha = state ? 1f : 0f;
-        UIToggle prev = current;
+        // Only the outermost change notifies: a change made from within another toggle's onChange fires nothing.
+        if (current != null) return;
         current = this;
         try { EventDelegate.Execute(onChange); }
-        finally { current = prev; }
+        finally { current = null; }
     }
 
     void OnEnable() { if (!sList.Contains(this)) sList.Add(this); }

@@ -70,8 +70,8 @@ public class ModelTests : IDisposable
 
         Assert.Equal(2, hero.Level);
         Assert.Equal(50, hero.CurExp);
-        Assert.Equal(2, hero.AllTalent);
-        Assert.Equal(2, hero.RemainTalentPoint);
+        Assert.Equal(3, hero.AllTalent);
+        Assert.Equal(3, hero.RemainTalentPoint);
         Assert.Equal(1050 + 100, hero.MaxHP);
     }
 
@@ -131,7 +131,9 @@ public class ModelTests : IDisposable
         learn.heroMiniId = hero.RoleID;
         learn.skillId = 10014;
         Singleton<ServerSkillManager>.Instance.ProcessSkillLearn((int)CmdCode.HERO_SKILL_LEARN, learn);
-        Assert.Equal(1, smash.GetCurLevel());
+        Assert.Equal(TalentSkill.TalentSkillState.LevelUp, smash.GetTalentState());
+        Singleton<ServerSkillManager>.Instance.ProcessSkillLearn((int)CmdCode.HERO_SKILL_LEARN, learn);
+        Assert.Equal(2, smash.GetCurLevel());
         Assert.Equal(TalentSkill.TalentSkillState.UnEnoughPoint, wall.GetTalentState());
 
         Singleton<ServerHeroManager>.Instance.GainExp(hero.RoleID, 100);

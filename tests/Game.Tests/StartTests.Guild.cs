@@ -79,6 +79,39 @@ public partial class StartTests
         RunUntil(() => list.labSelectName.text == second.GetName());
     }
 
+    // HeroGrow's skill dialog (its icons' toggles turn each other while one changes): a talent of the tree is learned and
+    // upgraded from its detail, each level paid and a point spent, then the reset gives the points back.
+    [Fact]
+    public void HeroSkillIsLearnedUpgradedAndResetFromHeroGrow()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        Click(Touch<UIHeroListInfoHandler>(eUIView.HeroList).btnHeroPlus);
+        UIHeroGrowMainHandler grow = WaitFor<UIHeroGrowMainHandler>();
+        EngineHost.Frame();
+        Click(grow.btnSkill.btn);
+        UIHeroSkillMainHandler skills = grow.dialogSkill;
+        Assert.True(skills.gameObject.activeSelf);
+        GameHero hero = GameWorld.MyGuild.GetAllHeroList()[0];
+        TalentSkill smash = hero.GetTalentSkill(10014);
+        Assert.Equal("2", skills.labCount.text);
+        int silver = GameWorld.MyGuild.Money3;
+
+        Click(skills.handlerSkillTree.grid.transform.GetChild(smash.Position - 1).GetComponent<UIHeroSkillTreeCellHandler>().toggle);
+        Assert.Equal(smash.GetName(), skills.handlerSkillDetail.labName.text);
+        Click(skills.handlerSkillDetail.btnConfirm);
+        RunUntil(() => smash.GetCurLevel() == 1 && skills.labCount.text == "1");
+        Click(skills.handlerSkillDetail.btnConfirm);
+        RunUntil(() => smash.GetCurLevel() == 2 && skills.labCount.text == "0");
+        Assert.Equal(silver - 50 - 100, GameWorld.MyGuild.Money3);
+
+        Click(skills.btnReset);
+        Click(skills.handlerSkillReset.btnConfirm);
+        RunUntil(() => skills.labCount.text == "2");
+        Assert.Equal(0, smash.GetCurLevel());
+        Assert.Empty(mErrors);
+    }
+
     [Fact]
     public void ShopSellsAtItsPriceRefusesWithoutMoneyAndCloses()
     {
