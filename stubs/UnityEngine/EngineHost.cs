@@ -55,15 +55,16 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        /// <summary>Ends like closing the window: OnApplicationQuit on every behaviour, then everything is destroyed.</summary>
+        /// <summary>Ends like closing the window: OnApplicationQuit on every behaviour, the PlayerPrefs saved, then everything is destroyed.</summary>
         public static void Quit()
         {
             QuitRequested = true;
             foreach (var b in s_Behaviours.ToList()) if (!b.m_Destroyed) b.CallMessage("OnApplicationQuit");
+            PlayerPrefs.Save();
             foreach (var root in s_Roots.ToList()) Object.DestroyNow(root);
         }
 
-        /// <summary>Drops every scene object and coroutine without callbacks and resets Time, Input, PlayerPrefs and GUI.</summary>
+        /// <summary>Drops every scene object and coroutine without callbacks and resets Time, Input, PlayerPrefs (read again) and GUI.</summary>
         public static void Reset()
         {
             foreach (var go in AllSceneObjects().ToList())
@@ -76,7 +77,7 @@ namespace UnityEngine
                 }
             }
             s_Roots.Clear(); s_Behaviours.Clear(); s_Coroutines.Clear(); s_Destroys.Clear();
-            Time.Reset(); Input.Reset(); PlayerPrefs.DeleteAll(); GUI.Reset(); Resources.s_Cache.Clear();
+            Time.Reset(); Input.Reset(); PlayerPrefs.Reset(); GUI.Reset(); Resources.s_Cache.Clear();
             QuitRequested = false;
         }
 

@@ -2,6 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace UnityEngine
 {
@@ -55,17 +57,42 @@ namespace UnityEngine
         public static void OpenURL(string url) { }
     }
 
-    // In memory, keyed by name.
+    // Kept in the file PlayerPrefs.xml of Application.persistentDataPath (the player's data folder): read at their first use,
+    // written by Save and when the player quits, as Unity writes its preferences.
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> s_Values = new Dictionary<string, object>();
-        public static void SetInt(string key, int value) { s_Values[key] = value; }
+        const string FILE = "PlayerPrefs.xml";
+        static Dictionary<string, object> s_Values;
+
+        static Dictionary<string, object> Values
+        {
+            get
+            {
+                if (s_Values != null) return s_Values;
+                s_Values = new Dictionary<string, object>();
+                string path = Path.Combine(Application.persistentDataPath, FILE);
+                if (File.Exists(path))
+                    foreach (XElement pref in XElement.Load(path).Elements("pref"))
+                        s_Values[(string)pref.Attribute("name")] = (string)pref.Attribute("type") == "int" ? (object)(int)pref : pref.Value;
+                return s_Values;
+            }
+        }
+
+        public static void SetInt(string key, int value) { Values[key] = value; }
         public static int GetInt(string key) { return GetInt(key, 0); }
-        public static int GetInt(string key, int defaultValue) { return s_Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue; }
-        public static void SetString(string key, string value) { s_Values[key] = value; }
-        public static string GetString(string key, string defaultValue) { return s_Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
-        public static void DeleteAll() { s_Values.Clear(); }
-        public static void Save() { }
+        public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue; }
+        public static void SetString(string key, string value) { Values[key] = value; }
+        public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
+        public static void DeleteAll() { Values.Clear(); }
+        public static void Save()
+        {
+            if (s_Values == null) return;
+            new XElement("prefs", s_Values.Select(p => new XElement("pref", new XAttribute("name", p.Key),
+                new XAttribute("type", p.Value is int ? "int" : "string"), p.Value))).Save(Path.Combine(Application.persistentDataPath, FILE));
+        }
+
+        // Forgets what was read: the next use reads the file again, as a new start of the player does.
+        internal static void Reset() { s_Values = null; }
     }
 
     public enum DeviceType { Unknown = 0, Handheld = 1, Console = 2, Desktop = 3 }

@@ -7,8 +7,9 @@ using Object = UnityEngine.Object;
 public partial class StartTests : IDisposable
 {
     readonly string mDir = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
-    readonly List<string> mErrors = new List<string>();    // errors and exceptions logged since the boot
+    internal readonly List<string> mErrors = new List<string>();    // errors and exceptions logged since the boot
     GameServer.Server mServer;
+    string mData;    // the data folder when not mDir's own
 
     [Fact]
     public void StartShowsLogoThenLoginScreen()
@@ -48,6 +49,49 @@ public partial class StartTests : IDisposable
         if (Sandbox.Enter(this)) return;
         EnterWorldOnline();
         Assert.Empty(mErrors);    // the AI data is loaded once, at the start
+    }
+
+    // A second start of the player on the same data folder (a fresh load of the game, as a new process), online: the login
+    // screen offers the account that the first start saved in its PlayerPrefs, and its OK logs straight into the world.
+    [Fact]
+    public void SecondStartOnTheSameDataLogsStraightIn()
+    {
+        int port = FreePort();
+        using (GameServer.Server server = new GameServer.Server(port))
+        {
+            server.Start();
+            AppContext.SetData(RESTART, Path.Combine(mDir, "data") + "|" + port);
+            Sandbox.Enter(this, nameof(FirstStart));
+            Sandbox.Enter(this, nameof(SecondStart));
+        }
+        Directory.Delete(mDir, true);
+    }
+
+    const string RESTART = "StartTests.restart";
+
+    public void FirstStart()
+    {
+        LoginOnline(Restarted(), "keeper");
+    }
+
+    public void SecondStart()
+    {
+        Boot(false, Restarted());
+        UILoginHandler login = WaitFor<UILoginHandler>();
+        Click(login.btnPushAnyKey);
+        Click(login.handleMainMenu.btnLoginMenu);
+        Assert.Equal("keeper", login.handleInputAccount.inputAccount.value);
+        Click(login.handleInputAccount.btnOK);
+        RunUntil(() => State == StateManager.StateDefine.STATE_WORLD && !StateTransform.IsTransform);
+        Assert.Equal("keepers", GameWorld.MyGuild.Name);
+    }
+
+    // Each start of a restart uses the shared data folder; the server's port.
+    int Restarted()
+    {
+        string[] restart = ((string)AppContext.GetData(RESTART)).Split('|');
+        mData = restart[0];
+        return int.Parse(restart[1]);
     }
 
     void EnterWorldOnline()
@@ -99,7 +143,7 @@ public partial class StartTests : IDisposable
     void Boot(bool local, int port = 0)
     {
         EngineHost.ResourcesPath = Sandbox.CopyResources(mDir, local, port);
-        EngineHost.PersistentDataPath = Directory.CreateDirectory(Path.Combine(mDir, "data")).FullName;
+        EngineHost.PersistentDataPath = Directory.CreateDirectory(mData ?? Path.Combine(mDir, "data")).FullName;
         Application.RegisterLogCallback((iText, iStack, iType) =>
         {
             if (iType == LogType.Error || iType == LogType.Exception)
