@@ -1,3 +1,5 @@
+using System.Collections;
+
 /// <summary>
 /// 战斗：显示载入画面并载入战斗素材，伺服器开始战斗后（NotifyLoadOver）开战，结算后回到首页时离开，离开时清掉战斗
 /// </summary>
@@ -41,7 +43,15 @@ public class StateBattle : BaseState
     public override bool DoExit(StateManager.StateDefine nextType)
     {
         Singleton<UIManager>.Instance.onSwitchViewFinishEvent -= OnSwitchView;
-        GameWorld.DestroyBattle();
+        // 角色物件在本帧结束时才删除，之前仍会Update：先删角色，下一帧再清掉战斗
+        GameWorld.GlobalBattleManager.ClearData();
+        ScriptThread.Start(DestroyBattle());
         return base.DoExit(nextType);
+    }
+
+    private static IEnumerator DestroyBattle()
+    {
+        yield return null;
+        GameWorld.DestroyBattle();
     }
 }

@@ -84,7 +84,7 @@ public class BattleTests : IDisposable
 
     // Online, raid 101 from BATTLE_ENTER_ROOM to the victory: the server sends the monster to the hero, the hero walks to it
     // with the stick and attacks with the gamepad's X until it dies; BATTLE_END brings the victory screen and the mission's
-    // rewards, and the reward screen's close leads to the hero's gain and back to the guild.
+    // rewards, and the reward screen's close leads to the hero's gain and back to the guild; leaving the battle logs no error.
     [Fact]
     public void OnlineRaidIsWonByWalkingToTheMonsterAndAttacking()
     {
@@ -98,6 +98,7 @@ public class BattleTests : IDisposable
             CClientSendMessage.SendEnterRoom(101);
             StartTests.WaitFor<UIBattleMainHandler>();
             WinRaid101AndGoHome();
+            Assert.Empty(start.mErrors);
         }
     }
 
@@ -115,6 +116,7 @@ public class BattleTests : IDisposable
             int money2 = guild.Money2, potions = guild.GetItemCount(4001);
             CClientSendMessage.SendEnterRoom(101);
             WinRaid101AndGoHome();
+            Assert.Empty(start.mErrors);
             Assert.Equal(money2 + 100, guild.Money2);
             Assert.Equal(potions + 2, guild.GetItemCount(4001));
             Assert.Equal(1, Raid.GetRaidByID(101).AllFinishCount);
@@ -190,6 +192,7 @@ public class BattleTests : IDisposable
         Close<UIRewardHandler>(v => v.btnClose);
         StartTests.RunUntil(() => Singleton<StateManager>.Instance.GetStateType() == StateManager.StateDefine.STATE_WORLD);
         Assert.Equal(50, GameWorld.MyGuild.GetAllHeroList()[0].CurExp);
+        StartTests.RunUntil(() => GameWorld.GlobalBattle == null);    // the battle cleared once its roles are gone
     }
 
     // The button of a screen once the screen has started.
