@@ -115,9 +115,17 @@ namespace GameServer
             get { return Hero(Guild.fightHero1MiniId) ?? (Heroes.Count > 0 ? Heroes[0] : null); }
         }
 
+        /// <summary>
+        /// The state city mates see: a stall, a team.
+        /// </summary>
+        public int Status
+        {
+            get { return (Stall == null ? 0 : GameGuild.STATE_SHOP) | (Team == null ? 0 : GameGuild.STATE_TEAM); }
+        }
+
         public ScenePlayer ScenePlayer()
         {
-            return new ScenePlayer { playerId = Id, name = Name, level = Guild.level, gx = X, gy = Y, status = Stall == null ? 0 : GameGuild.STATE_SHOP,
+            return new ScenePlayer { playerId = Id, name = Name, level = Guild.level, gx = X, gy = Y, status = Status,
                 shopName = Stall == null ? string.Empty : Stall.Name, fightHero = Captain == null ? null : Captain.@base };
         }
 

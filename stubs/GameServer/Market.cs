@@ -161,7 +161,7 @@ namespace GameServer
                 foreach (StallSubmit submit in m.goods)
                     a.Stall.Goods.Add(new StallGoods { goodsId = mNextId++, goodsCount = submit.count, money1 = submit.money1,
                         goodsItem = Split(a, a.Item(submit.itemId), submit.count) });
-                StallChanged(a);
+                StateChanged(a);
                 a.Ok(CmdCode.ITEM_STALL_START);
             });
             On<C2SStallGoodsList>(CmdCode.ITEM_STALL_GOODS_LIST, (a, m) =>
@@ -210,7 +210,7 @@ namespace GameServer
                     reply.allSellCount = a.Stall.SoldCount;
                     reply.allMoney1 = a.Stall.SoldMoney;
                     a.Stall = null;
-                    StallChanged(a);
+                    StateChanged(a);
                 }
                 a.Send(CmdCode.ITEM_STALL_END, reply);
             });
@@ -275,12 +275,6 @@ namespace GameServer
         {
             int size = Math.Max(1, iPageSize);
             return iList.Skip((Math.Max(1, iPageIndex) - 1) * size).Take(size);
-        }
-
-        void StallChanged(Account iAccount)
-        {
-            PlayerChanged(iAccount, new ScenePlayer { playerId = iAccount.Id, status = iAccount.Stall == null ? 0 : GameGuild.STATE_SHOP,
-                shopName = iAccount.Stall == null ? string.Empty : iAccount.Stall.Name });
         }
     }
 }

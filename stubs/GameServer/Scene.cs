@@ -165,6 +165,15 @@ namespace GameServer
                 iAccount.Send(CmdCode.SCENE_NOTICE_PLAYER_STATUS_CHANGE, change);
         }
 
+        /// <summary>
+        /// A change of the player's state (stall, team) for its city mates and itself.
+        /// </summary>
+        void StateChanged(Account iAccount)
+        {
+            PlayerChanged(iAccount, new ScenePlayer { playerId = iAccount.Id, status = iAccount.Status,
+                shopName = iAccount.Stall == null ? string.Empty : iAccount.Stall.Name });
+        }
+
         void LeaveCity(Account iAccount)
         {
             if (iAccount.MapId < 0)
@@ -192,6 +201,8 @@ namespace GameServer
                 return;
             team.Members.Add(iJoiner);
             iJoiner.Team = team;
+            foreach (Account member in created ? team.Members : new List<Account> { iJoiner })
+                StateChanged(member);
             S2CTeamUpdateAll all = new S2CTeamUpdateAll { myTeam = team.ToProto() };
             S2CTeamPlayerIn playerIn = new S2CTeamPlayerIn { player = iJoiner.ScenePlayer() };
             foreach (Account member in team.Members)
@@ -215,12 +226,14 @@ namespace GameServer
             team.Members.Remove(iAccount);
             iAccount.Team = null;
             iAccount.Send(CmdCode.SCENE_TEAM_NOTICE_DISBAND, new S2CTeamDisband { type = (int)iType });
+            StateChanged(iAccount);
             if (team.Members.Count <= 1)
             {
                 foreach (Account member in team.Members)
                 {
                     member.Team = null;
                     member.Send(CmdCode.SCENE_TEAM_NOTICE_DISBAND, new S2CTeamDisband { type = (int)TeamDisbandType.Disband });
+                    StateChanged(member);
                 }
                 team.Members.Clear();
                 return;
