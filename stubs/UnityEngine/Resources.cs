@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: Resources (data files under EngineHost.ResourcesPath, blank placeholders for prefabs and art), TextAsset.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -75,8 +76,8 @@ namespace UnityEngine
     }
 
     // A prefab has no file: its path's last part names the MonoBehaviour it carries (or several, joined by '+', as a model
-    // carries its data and its body part), then, after spaces, the values its prefab sets on their fields ("mode=Battle"),
-    // and the placeholder is a GameObject (an asset: out of the scene, no life cycle) with that component. Each serialized
+    // carries its data and its body part), then, after spaces, what its prefab sets ("mode=Battle", see Set), and the
+    // placeholder is a GameObject (an asset: out of the scene, no life cycle) with that component. Each serialized
     // field that holds a Component or GameObject and is null gets a blank child of that name and type, filled the same way;
     // [Serializable] classes are created and filled, their children grouped under a child named like the field; arrays,
     // lists and strings are made empty rather than null, as Unity's serializer leaves them. A field typed as a script that
@@ -122,11 +123,7 @@ namespace UnityEngine
                 foreach (var more in names.Skip(1).Select(n => EngineHost.FindType(n, typeof(MonoBehaviour))).Where(t => t != null))
                     Fill(go.AddComponent(more), go, 0);
                 foreach (var value in values.Skip(1).Select(v => v.Split('=')))
-                    foreach (var mb in go.GetComponents<MonoBehaviour>())
-                    {
-                        var f = mb.GetType().GetField(value[0]);
-                        if (f != null) f.SetValue(mb, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value[1]) : Convert.ChangeType(value[1], f.FieldType, CultureInfo.InvariantCulture));
-                    }
+                    Set(go, value[0].Split('.'), value[1]);
                 Mark(go);
                 return wantsComponent ? (Object)c : go;
             }
@@ -157,27 +154,93 @@ namespace UnityEngine
                     if (v as Object != null || holder == null || depth >= MaxDepth || ft.IsAbstract
                         || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)) continue;
                     var above = IsScript(ft) ? Ancestor(holder, ft) : null;
-                    if (above != null) { f.SetValue(target, above); continue; }
-                    var child = new GameObject(f.Name);
-                    child.m_Transform.SetParent(holder.m_Transform, false);
-                    if (ft == typeof(GameObject)) { f.SetValue(target, child); continue; }
-                    var c = child.AddComponent(ft);
-                    if (c != null && !(c is Transform)) Fill(c, child, depth + 1);
-                    f.SetValue(target, c);
+                    f.SetValue(target, above ?? Blank(holder, f.Name, ft, v, depth));
                 }
                 else if (Cloner.IsSerializableClass(ft) && depth < MaxDepth)
-                {
-                    if (v == null) { v = Cloner.Create(ft); f.SetValue(target, v); }
-                    GameObject group = null;
-                    if (holder != null)
-                    {
-                        group = new GameObject(f.Name);
-                        group.m_Transform.SetParent(holder.m_Transform, false);
-                    }
-                    Fill(v, group, depth + 1);
-                    if (group != null && group.m_Transform.childCount == 0) Object.DestroyNow(group);
-                }
+                    f.SetValue(target, Blank(holder, f.Name, ft, v, depth));
             }
+        }
+
+        // A blank member named like its field: a child carrying the component (the child itself for a GameObject), or a
+        // [Serializable] object (v, or a new one) whose children are grouped under a child of that name.
+        static object Blank(GameObject holder, string name, Type type, object v, int depth)
+        {
+            var child = holder != null ? new GameObject(name) : null;
+            child?.m_Transform.SetParent(holder.m_Transform, false);
+            if (type == typeof(GameObject)) return child;
+            if (!typeof(Component).IsAssignableFrom(type))
+            {
+                v = v ?? Cloner.Create(type);
+                Fill(v, child, depth + 1);
+                if (child != null && child.m_Transform.childCount == 0) Object.DestroyNow(child);
+                return v;
+            }
+            var c = child.AddComponent(type);
+            if (c != null && !(c is Transform)) Fill(c, child, depth + 1);
+            return c;
+        }
+
+        // "path=value" sets what the prefab holds. The path's parts are fields of the scripts and widgets on the object reached
+        // so far (the component or GameObject a field holds leads on), or, where none has that name, a child of that name,
+        // made if missing. The value is a plain field's value; for an array or list field, how many blank members it holds;
+        // for a Component or GameObject field, the path from the field's object to the one the prefab gives it (its blank
+        // goes), or nothing where the prefab gives none; for a child, the scripts it carries, joined by '+'.
+        static void Set(GameObject go, string[] path, string value)
+        {
+            var at = path.Take(path.Length - 1).Aggregate(go, Step);
+            var name = path.Last();
+            var f = Field(at, name, out var owner);
+            if (f == null)
+            {
+                var child = Step(at, name);
+                foreach (var type in value.Split('+')) Filled(child.AddComponent(EngineHost.FindType(type, typeof(MonoBehaviour))));
+                return;
+            }
+            var ft = f.FieldType;
+            if (ft.IsArray || Cloner.IsList(ft))
+            {
+                var type = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
+                var count = int.Parse(value, CultureInfo.InvariantCulture);
+                var list = (IList)(ft.IsArray ? Array.CreateInstance(type, count) : Activator.CreateInstance(ft));
+                for (int i = 0; i < count; i++)
+                {
+                    var member = Blank(at, name, type, null, 1);
+                    if (ft.IsArray) list[i] = member; else list.Add(member);
+                }
+                f.SetValue(owner, list);
+            }
+            else if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft))
+            {
+                var v = f.GetValue(owner);
+                var own = (v as Component)?.gameObject ?? v as GameObject;
+                if (own != null && (own.m_Transform.m_Parent != at.m_Transform || own.name != name)) own = null;    // not its blank
+                var end = value.Length > 0 ? value.Split('.').Aggregate(at, Step) : null;
+                if (own != null && own != end) Object.DestroyNow(own);
+                f.SetValue(owner, end == null || ft == typeof(GameObject) ? end : end.GetComponent(ft) ?? Filled(end.AddComponent(ft)));
+            }
+            else f.SetValue(owner, ft.IsEnum ? Enum.Parse(ft, value) : Convert.ChangeType(value, ft, CultureInfo.InvariantCulture));
+        }
+
+        // The field of that name on one of the object's scripts or widgets, and that component.
+        static FieldInfo Field(GameObject at, string name, out Component owner)
+        {
+            owner = at.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetField(name) != null);
+            return owner?.GetType().GetField(name);
+        }
+
+        // The object a path's part names below at: the one its field holds, else its child of that name, made if missing.
+        static GameObject Step(GameObject at, string name)
+        {
+            var f = Field(at, name, out var owner);
+            var v = f?.GetValue(owner);
+            if (f != null) return v as GameObject ?? ((Component)v).gameObject;
+            var child = at.m_Transform.Find(name, false)?.gameObject;
+            if (child == null)
+            {
+                child = new GameObject(name);
+                child.m_Transform.SetParent(at.m_Transform, false);
+            }
+            return child;
         }
 
         // The game's own scripts, not the engine's components or the widget kit's.

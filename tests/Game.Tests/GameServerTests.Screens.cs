@@ -4,8 +4,8 @@ using Xunit;
 using static Sandbox;
 using Object = UnityEngine.Object;
 
-// Screens that show what the server holds for the player, opened as the game opens them (UIManager.SwitcView), and the
-// town's stall: started from its screen, and another player's found nearby and bought from.
+// Screens that show what the server holds for the player, opened as the game opens them (UIManager.SwitcView), the
+// town's stall: started from its screen, and another player's found nearby and bought from, and the town's team.
 public partial class GameServerTests
 {
     [Fact]
@@ -35,8 +35,10 @@ public partial class GameServerTests
         Singleton<UIManager>.Instance.GetHandler<UITownDataController>().SetStallType(UITownStallHandler.eStallType.SELF);
         UITownStallHandler stall = Open<UITownStallHandler>(eUIView.Town_Stall);
         Assert.False(stall.BTN_StopToSale.btn.gameObject.activeSelf);
+        stall.UI_Stall_Name_Input.value = "Potions";
         Click(stall.BTN_StartToSale.btn);
         Pump(() => GameWorld.MyGuild.IsShop && stall.BTN_StopToSale.btn.gameObject.activeSelf);    // the start's result finds the stall up
+        Assert.Equal("Potions", GameWorld.MyGuild.shop_name);    // the stall's name as the server tells it
         Assert.True(stall.BTN_SalesRecord.gameObject.activeSelf);
         Assert.False(stall.BTN_StartToSale.btn.gameObject.activeSelf);
     }
@@ -71,6 +73,39 @@ public partial class GameServerTests
         Assert.Equal(1, other.Expect<S2CStallNotice>(CmdCode.ITEM_STALL_BUY_NOTICE).log.count);
     }
 
+    // The team dialog of the nearby screen's player invites; the team screen, from the town's hero button, shows the team,
+    // and its member's dialog kicks and hands over the lead.
+    [Fact]
+    public void TeamDialogInvitesKicksAndHandsTheLeadOver()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("captain");
+        using Player other = new Player(mPort, "mate");
+        EnterCity();
+        other.Send(CmdCode.SCENE_MAP_ENTER, new C2SEnterMap { mapId = 1, lineId = 1 });
+        Pump(() => SceneCity.scene_city.FindGuildByNear(other.Id) != null);
+        UITownTeam_Cell_RoleInfo member = InviteAndOpenTeam(other);
+        Assert.Equal(other.Name, member.Label_Name.text);
+        Click(member.UI_Player);
+        Click(Shown<UITown_Global_TeamDialogHandler>().Btn_X3[1].btn);
+        Pump(() => SceneCity.scene_city.TeamMemberList.Count == 0 && !member.gameObject.activeSelf);
+
+        Click(InviteAndOpenTeam(other).UI_Player);
+        Click(Shown<UITown_Global_TeamDialogHandler>().Btn_X3[2].btn);
+        Pump(() => SceneCity.scene_city.TeamLeaderID == other.Id);
+    }
+
+    UITownTeam_Cell_RoleInfo InviteAndOpenTeam(Player iOther)
+    {
+        Click(Open<UITownMainHandler>(eUIView.Town).Town_Function_Around);
+        Click(Shown<UITownAroundHandler>().RoleInfo.grid.GetComponentInChildren<UITownAround_Cell_RoleInfo>().UI_Player);
+        Click(Shown<UITown_Global_TeamDialogHandler>().Btn_X3[1].btn);
+        iOther.Send(CmdCode.GAME_PUSH_MEASSAGE_BOX, new C2SBoxOption { messageId = iOther.Expect<S2CMessageBox>(CmdCode.GAME_PUSH_MEASSAGE_BOX).id, option = 0 });
+        Pump(() => SceneCity.scene_city.TeamMemberList.Count == 2 && SceneCity.scene_city.FindGuildByTeam(iOther.Id).IsTeam);
+        Click(Open<UITownMainHandler>(eUIView.Town).Heros[0]);
+        return Shown<UITownTeamHandler>().OurHeros[1].hdlMember;
+    }
+
     void EnterCity()
     {
         bool entered = false;
@@ -83,6 +118,11 @@ public partial class GameServerTests
     static T Open<T>(eUIView iView) where T : UIHandler
     {
         Singleton<UIManager>.Instance.SwitcView(iView);
+        return Shown<T>();
+    }
+
+    static T Shown<T>() where T : UIHandler
+    {
         Pump(() => Object.FindObjectOfType<T>() != null);
         EngineHost.Frame();
         return Object.FindObjectOfType<T>();

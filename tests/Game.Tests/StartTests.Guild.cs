@@ -119,6 +119,68 @@ public partial class StartTests
         Assert.Equal(new[] { "生命药水x1", "强化石x1" }, Rewards(raid, "史莱姆巢穴"));
     }
 
+    [Fact]
+    public void ComposeShowsItsMaterialsAndBuysOneFromItsInfo()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        UIItemCompositeMainHandler compose = Touch<UIItemCompositeMainHandler>(eUIView.ItemComposite);
+        Click(compose.UIScrollViewHandler.grid.GetComponentInChildren<UIItemIconHandler>().toggle);
+        ComposeData data = ComposeData.GetGuildComposeItemList()[0];
+        ActorItem stone = data.NeedItemList[1];
+        UIIconHandler stuff = compose.UICompositeInfoHandler.hdlItemStuff[1];
+        Assert.Equal(Count(stone.ItemID) + "/" + stone.Count, stuff.labText.text);
+        Assert.Equal(data.NeedMoney1.ToString(), compose.UICompositeInfoHandler.hdlItemStuff[2].labText.text);
+
+        int stones = Count(stone.ItemID);
+        Click(stuff.btn);
+        Assert.True(compose.UIItemStuffInfoHandler.gameObject.activeSelf);
+        Click(compose.UIItemStuffInfoHandler.btnConfirm);
+        RunUntil(() => Count(stone.ItemID) == stones + 1 && !compose.UIItemStuffInfoHandler.gameObject.activeSelf);
+        Assert.Empty(mErrors);
+    }
+
+    // A new guild has one building point: the build takes it, the upgrade is refused with the server's text.
+    [Fact]
+    public void GuildBuildingIsBuiltFromItsSlotRefusedAnUpgradeAndRemoved()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        UISkillMainHandler skills = Touch<UISkillMainHandler>(eUIView.GuildSkill);
+        UISkillIconHandler slot = skills.GetComponentsInChildren<UISkillIconHandler>().Single(i => i.positon == 1);
+        Assert.Equal("可建造", slot.labText.text);
+        Click(slot.btn);
+        UISkillInfoHandler cell = skills.hSkillScroll.grid.GetComponentInChildren<UISkillInfoHandler>();
+        Assert.True(cell.gameObject.activeInHierarchy);
+        Click(cell.btnBuild);
+        RunUntil(() => GameWorld.MyGuild.GetSkillByPos(1) != null && slot.labText.text == "");
+        Assert.Equal("0", skills.labCount.text);
+
+        Click(slot.btn);
+        Click(skills.hSkillInfo.btnUpgrade);
+        RunUntil(() => Object.FindObjectOfType<UIMessageShortHandler>() != null);
+        Assert.Contains("建筑点数不足", Object.FindObjectOfType<UIMessageShortHandler>().labContent.text);
+        Click(skills.hSkillInfo.btnRemove);
+        RunUntil(() => GameWorld.MyGuild.GetSkillByPos(1) == null && slot.labText.text == "可建造");
+    }
+
+    [Fact]
+    public void BagShowsAnEquippedItemsInfoWithoutItsSaleButton()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        UIItemLibraryMainHandler bag = Touch<UIItemLibraryMainHandler>(eUIView.ItemLibrary);
+        UIItemInfoDialogHandler info = bag.UIDialogItemInfoHandler;
+        ActorItem worn = GameWorld.MyGuild.ItemList.Values.First(i => i.GetItemSite() == e_type_item_pos.ITEM_POS_TYPE_ROLE);
+        Click(bag.UIScrollViewHandler.CellList[worn].toggle);
+        Assert.True(info.gameObject.activeInHierarchy);
+        Assert.False(info.btnConfirm.gameObject.activeInHierarchy);
+
+        ActorItem loose = GameWorld.MyGuild.ItemList.Values.First(i => i.GetItemSite() != e_type_item_pos.ITEM_POS_TYPE_ROLE);
+        Click(bag.UIScrollViewHandler.CellList[loose].toggle);
+        Assert.True(info.btnConfirm.gameObject.activeInHierarchy);
+    }
+
     static string[] Rewards(UIRaidMainHandler iRaid, string iName)
     {
         iRaid.GetComponentsInChildren<UIRaidScrollCellHandler>().First(c => c.labName.text == iName).toggle.value = true;

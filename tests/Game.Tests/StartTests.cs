@@ -50,16 +50,25 @@ public partial class StartTests : IDisposable
         Assert.Empty(mErrors);    // the AI data is loaded once, at the start
     }
 
-    void EnterWorldOnline()
+    [Fact]
+    public void NewGuildStartsWithTheHeroChosenWithTheArrowKey()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline(1);
+        Assert.Equal(HeroCreateData.GetHeroCreateList()[1].HeroId, GameWorld.MyGuild.GetAllHeroList()[0].TableID);
+        Assert.Empty(mErrors);
+    }
+
+    void EnterWorldOnline(int iHero = 0)
     {
         int port = Sandbox.FreePort();
         mServer = new GameServer.Server(port);
         mServer.Start();
-        LoginOnline(port);
+        LoginOnline(port, "tester", iHero);
     }
 
     // Boots online, makes the account, its guild and its hero through the login screens and enters the world.
-    internal void LoginOnline(int iPort, string iAccount = "tester")
+    internal void LoginOnline(int iPort, string iAccount = "tester", int iHero = 0)
     {
         Boot(false, iPort);
         UILoginHandler login = WaitFor<UILoginHandler>();
@@ -76,14 +85,22 @@ public partial class StartTests : IDisposable
 
         login.handleCreatGuild.intputGuildName.value = iAccount + "s";
         Click(login.handleCreatGuild.btnOK);
-        CreateHeroAndReachWorld();
+        CreateHeroAndReachWorld(iHero);
     }
 
-    void CreateHeroAndReachWorld()
+    // Creates the first hero, or, pressing the up arrow, the iHero-th after it.
+    void CreateHeroAndReachWorld(int iHero = 0)
     {
         UICreateHeroHandler create = WaitFor<UICreateHeroHandler>();
         Assert.Equal(StateManager.StateDefine.STATE_GUIDE, State);
         RunUntil(() => create.hHeroInfo.CacheHero != null);
+        for (int i = 0; i < iHero; i++)
+        {
+            EngineHost.PressKey(KeyCode.UpArrow);
+            EngineHost.Frame();
+        }
+        Assert.Equal(HeroCreateData.GetHeroCreateList()[iHero].HeroId, create.hHeroInfo.CacheHero.HeroId);
+        Assert.True(create.btnList[iHero].GetComponent<UIToggle>().value);
 
         Click(create.hHeroInfo.btnOK);
         RunUntil(() => State == StateManager.StateDefine.STATE_WORLD && !StateTransform.IsTransform);
