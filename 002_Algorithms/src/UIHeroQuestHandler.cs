@@ -118,8 +118,7 @@ public class UIHeroQuestHandler : UIHandler
 
     void OnClickContinue()
     {
-        panelQueseGetHero.Disable();
-        panelQuestTreasure.Disable();
+        OnCloseReward();    // the map again until the result comes, so that a refused search leaves it
         CClientSendMessage.SendHeroSearch(panelQuestMap.SearchPos, panelQuestMap.SearchType);
     }
 }

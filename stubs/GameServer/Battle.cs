@@ -120,7 +120,8 @@ namespace GameServer
             {
                 S2CEnterHunting reply = new S2CEnterHunting { taskNum = a.HuntDone, resetTime = (int)(DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds,
                     huntingPointInfo = a.Hunt ?? new HuntingPointInfo() };
-                reply.heroIds.AddRange(a.HuntHeroes);
+                // the heroes of the guild's last hunt; the fight team until it has chosen them
+                reply.heroIds.AddRange(a.HuntHeroes.Count > 0 ? a.HuntHeroes : a.FightHeroes.Where(id => id > 0).ToList());
                 a.Send(CmdCode.ENTER_HUNT_TASK, reply);
             });
             On<C2SProbeHunting>(CmdCode.PROBE_HUNT_TASK, (a, m) =>
@@ -357,7 +358,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The battle's end for every player in it; a win gives the mission's rewards (items by reward mail).
+        /// The battle's end for every player in it; a win gives the mission's rewards, its items into the bag
+        /// (as the local game does; this client has no mail screen).
         /// </summary>
         void EndBattle(Room iRoom, bool iWin)
         {
@@ -402,16 +404,13 @@ namespace GameServer
                         GainHeroExp(hero, exp);
                         HeroChanged(member, hero);
                     }
-                    List<MailItem> items = new List<MailItem>();
                     for (int i = 1; i <= 3; i++)
                     {
                         if (mission.Int("item" + i) <= 0 || mission.Int("amount" + i) <= 0)
                             continue;
-                        items.Add(new MailItem { itemModelId = mission.Int("item" + i), itemCount = mission.Int("amount" + i) });
+                        AddItems(member, mission.Int("item" + i), mission.Int("amount" + i));
                         end.ItemList.Add(new ItemCount { itemID = mission.Int("item" + i), count = mission.Int("amount" + i) });
                     }
-                    if (items.Count > 0)
-                        NewMail(member, (int)e_type_MAIL.MAIL_TYPE_REWARD, 0, "系统", mission.Text("strname"), string.Empty, items);
                     if (iRoom.BattleType == (int)Battle.BattleType.Hunting && member == iRoom.Host)
                         HuntDone(member);
                 }

@@ -67,16 +67,20 @@ namespace GameServer
                 HeroChanged(a, hero);
                 a.Send(CmdCode.HERO_GREAE_UPDATE, new S2CHeroAdvanced());
             });
+            // Elite goes into the hero's god up to what its level's row asks in all (hero_godhood's elite); that reached, the
+            // level goes up while the god has a next one.
             OnHero<C2SGodhoodUp>(CmdCode.HERO_GODHOOD_UP, m => m.heroMiniId, (a, hero, m) =>
             {
-                if (m.elite < 0 || a.Guild.elite < m.elite)
-                {
-                    a.Fail(CmdCode.HERO_GODHOOD_UP, "精英值不足");
+                Row level = GodRow(hero, hero.godLevel);
+                int need = level == null ? 0 : level.Int("elite") - hero.godElite;
+                string error = need <= 0 ? "神格已达最高等级" : m.elite <= 0 || a.Guild.elite < m.elite ? "精華不足" : null;
+                if (a.Refused(CmdCode.HERO_GODHOOD_UP, error))
                     return;
-                }
-                a.Guild.elite -= m.elite;
-                hero.godElite += m.elite;
-                hero.godLevel++;
+                int elite = Math.Min(m.elite, need);
+                a.Guild.elite -= elite;
+                hero.godElite += elite;
+                if (elite == need && GodRow(hero, hero.godLevel + 1) != null)
+                    hero.godLevel++;
                 HeroChanged(a, hero);
                 GuildChanged(a);
                 a.Ok(CmdCode.HERO_GODHOOD_UP);
@@ -84,8 +88,7 @@ namespace GameServer
             OnHero<C2SGodhoodReset>(CmdCode.HERO_GODHOOD_RESET, m => m.heroMiniId, (a, hero, m) =>
             {
                 a.Guild.elite += hero.godElite;
-                hero.godElite = 0;
-                hero.godLevel = 0;
+                NewGod(hero);
                 HeroChanged(a, hero);
                 GuildChanged(a);
                 a.Ok(CmdCode.HERO_GODHOOD_RESET);
@@ -174,20 +177,28 @@ namespace GameServer
             {
                 a.Send(CmdCode.ENTER_RANDOM_RECRUIT, new S2CEnterRandomRecruit { freeCount = a.FreeRecruit, freeTime = 0 });
             });
+            // What the search screen shows (HeroSearchData): a single search is free while free searches are left, any other
+            // costs its gold (GetMoneyCost of the place and type); one hero found, ten for ten searches.
             On<C2SRandomRecruit>(CmdCode.RANDOM_RECRUIT, (a, m) =>
             {
-                List<Row> rows = mTables.Rows("hero_recruit");
-                Row row = rows.Count == 0 ? null : rows[mRandom.Next(rows.Count)];
-                Hero hero = row == null ? null : NewHero(a, row.Int("heroid"), row.Int("grade"));
-                if (hero == null)
-                {
-                    a.Fail(CmdCode.RANDOM_RECRUIT, "没有可招募的英雄");
+                List<Row> rows = mTables.Rows("hero_recruit").Where(r => mTables.FindAll("hero", "heroid", r.Int("heroid")).Any(h => h.Int("grade") == r.Int("grade"))).ToList();
+                HeroSearchData.heroSearch_type type = (HeroSearchData.heroSearch_type)m.type;
+                HeroSearchData search = new HeroSearchData();
+                search.updateData(a.FreeRecruit, 0);
+                bool free = type == HeroSearchData.heroSearch_type.Search_once && search.isFree();
+                string error = rows.Count == 0 ? "没有可招募的英雄" : !free && !PayGold(a, search.GetMoneyCost(m.pos, type)) ? "黄金不足！" : null;
+                if (a.Refused(CmdCode.RANDOM_RECRUIT, error))
                     return;
-                }
-                a.FreeRecruit = Math.Max(0, a.FreeRecruit - 1);
-                HeroAdded(a, hero);
+                if (free)
+                    a.FreeRecruit--;
                 S2CRandomRecruit reply = new S2CRandomRecruit { freeCount = a.FreeRecruit, freeTime = 0 };
-                reply.goodsInfoList.Add(new GoodsInfo { heroId = hero.@base.tableId, heroGrade = hero.@base.grade });
+                for (int i = type == HeroSearchData.heroSearch_type.Search_ten ? 10 : 1; i > 0; i--)
+                {
+                    Row row = rows[mRandom.Next(rows.Count)];
+                    Hero hero = NewHero(a, row.Int("heroid"), row.Int("grade"));
+                    HeroAdded(a, hero);
+                    reply.goodsInfoList.Add(new GoodsInfo { heroId = hero.@base.tableId, heroGrade = hero.@base.grade });
+                }
                 a.Send(CmdCode.RANDOM_RECRUIT, reply);
             });
             OnHero<C2SHeroSkillLearn>(CmdCode.HERO_SKILL_LEARN, m => m.heroMiniId, (a, hero, m) =>
@@ -291,6 +302,23 @@ namespace GameServer
             iAccount.Send(CmdCode.HERO_ADD, new S2CNewHeroGet { hero = iHero, info = string.Empty });
             ItemsAdded(iAccount, iAccount.Items.Where(i => i.heroMiniId == iHero.@base.miniId).ToList());
             GuildChanged(iAccount);
+        }
+
+        /// <summary>
+        /// A god of hero_godhood for the hero, at its first level and with no elite.
+        /// </summary>
+        void NewGod(Hero iHero)
+        {
+            List<Row> firsts = mTables.Rows("hero_godhood").Where(r => r.Int("level") == 1).ToList();
+            Row god = firsts.Count == 0 ? null : firsts[mRandom.Next(firsts.Count)];
+            iHero.godId = god == null ? 0 : god.Int("godid");
+            iHero.godLevel = god == null ? 0 : 1;
+            iHero.godElite = 0;
+        }
+
+        Row GodRow(Hero iHero, int iLevel)
+        {
+            return mTables.FindAll("hero_godhood", "godid", iHero.godId).Find(r => r.Int("level") == iLevel);
         }
 
         /// <summary>

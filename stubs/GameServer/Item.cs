@@ -133,9 +133,14 @@ namespace GameServer
                 AddItems(a, m.gemModelId, 1);
                 a.Ok(CmdCode.ITEM_INLAY_REPICK_GEM);
             });
+            // Only what item.txt marks as decomposable (its decom_type, as BaseItem.isCanDecom reads it); one that is not refuses all.
             On<C2SItemResolve>(CmdCode.ITEM_RESOLVE, (a, m) =>
             {
-                foreach (Item item in m.itemIds.Select(a.Item).Where(i => i != null).ToList())
+                List<Item> items = m.itemIds.Select(a.Item).Where(i => i != null).ToList();
+                string error = items.Any(i => !(mTables.Find("item", "id", i.modelId) is Row table && table.Int("decom_type") != 0)) ? "不可分解" : null;
+                if (a.Refused(CmdCode.ITEM_RESOLVE, error))
+                    return;
+                foreach (Item item in items)
                     TakeItem(a, item, item.count);
                 a.Ok(CmdCode.ITEM_RESOLVE);
             });

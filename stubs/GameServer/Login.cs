@@ -168,7 +168,8 @@ namespace GameServer
             if (table == null)
                 return null;
             HeroBase heroBase = new HeroBase { miniId = iAccount.NextHeroId++, guildId = iAccount.Id, tableId = iHeroId, level = 1, curExp = 0, grade = table.Int("grade") };
-            Hero hero = new Hero { @base = heroBase, godId = 0, godLevel = 0, godElite = 0, trainingCount = 0 };
+            Hero hero = new Hero { @base = heroBase, trainingCount = 0 };
+            NewGod(hero);
             SetBornSkills(hero);
             iAccount.Heroes.Add(hero);
             int[] fight = iAccount.FightHeroes;

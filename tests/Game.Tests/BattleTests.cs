@@ -98,6 +98,7 @@ public class BattleTests : IDisposable
             CClientSendMessage.SendEnterRoom(101);
             StartTests.WaitFor<UIBattleMainHandler>();
             WinRaid101AndGoHome();
+            Assert.Equal(5 + 2, GameWorld.MyGuild.GetItemCount(4001));    // the born potions and the reward's, in the bag
         }
     }
 

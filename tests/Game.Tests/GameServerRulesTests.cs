@@ -128,6 +128,67 @@ public partial class GameServerTests
         Assert.False(SceneCity.scene_city.FindGuildByNear(other.Id).IsPK);
     }
 
+    [Fact]
+    public void HeroSearchIsFreeFirstThenTakesTheGoldItShowsAndIsRefusedWithout()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("seeker");
+        GameGuild guild = GameWorld.MyGuild;
+        CClientSendMessage.SendHeroFixRecruit(1002);    // 500 gold
+        CClientSendMessage.SendShopItemBuy(1, 69);      // 690 of the first money
+        Pump(() => guild.Money1_2 == 10);
+        HeroSearchData search = null;
+        HeroSearchReward reward = null;
+        Singleton<MsgHandler>.Instance.EnterHeroSearchResult += data => search = data;
+        Singleton<MsgHandler>.Instance.HeroSearchResult += data => reward = data;
+        CClientSendMessage.SendEnterHeroSearch();
+        Pump(() => search != null && search.isFree());
+        CClientSendMessage.SendHeroSearch(1, HeroSearchData.heroSearch_type.Search_once);
+        Pump(() => reward != null);
+        Assert.Equal(10, guild.Money1_2);
+        Assert.False(search.isFree());
+        reward = null;
+        CClientSendMessage.SendHeroSearch(1, HeroSearchData.heroSearch_type.Search_ten);
+        Pump(() => reward != null);
+        Assert.Equal(10, reward.heroList.Count);
+        Assert.Equal(10 - search.GetMoneyCost(1, HeroSearchData.heroSearch_type.Search_ten), guild.Money1_2);
+        Assert.Equal(13, guild.GetAllHeroList().Count);
+        Refused(() => CClientSendMessage.SendHeroSearch(1, HeroSearchData.heroSearch_type.Search_once), "黄金不足！");
+    }
+
+    [Fact]
+    public void GodhoodShowsTheHerosGodAndAPrayerWithoutItsEliteIsRefused()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("prayer");
+        GameHero hero = GameWorld.MyGuild.GetAllHeroList()[0];
+        hero.CheckTable();
+        Assert.Equal("战神", hero.GetGodhoodName());
+        Assert.Equal(1, hero.GodhoodLevel);
+        Assert.Equal(10, hero.GetGodhoodNeedEliteByLevel(1));
+        Refused(() => CClientSendMessage.SendHeroGodhoodUp(hero, 0), "精華不足");    // the press's release with nothing held
+        Refused(() => CClientSendMessage.SendHeroGodhoodUp(hero, 10), "精華不足");   // a new guild has none
+        Assert.Equal(1, hero.GodhoodLevel);
+    }
+
+    [Fact]
+    public void DecomposeRefusesWhatItemTxtMarksNotDecomposable()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("breaker");
+        GameGuild guild = GameWorld.MyGuild;
+        ActorItem sword = guild.GetItemListByRoleId(guild.GetAllHeroList()[0].RoleID).Find(i => i.isWeapon());
+        CClientSendMessage.SendItemStoreList(1, 50);    // the bag, as the game asks for it after the login
+        Pump(() => guild.GetItemCount(4002) == 10);
+        ActorItem stone = guild.ItemList.Values.First(i => i.ItemID == 4002);
+        Assert.False(stone.isCanDecom());
+        Refused(() => CClientSendMessage.SendItemDecom(new List<ActorItem> { sword, stone }), "不可分解");
+        Assert.NotNull(guild.GetItem(sword.IndexID));
+        Assert.Equal(10, guild.GetItemCount(4002));    // both stay
+        CClientSendMessage.SendItemDecom(sword);
+        Pump(() => guild.GetItem(sword.IndexID) == null);
+    }
+
     // A request the server refuses: the common result's message is shown.
     static void Refused(Action iSend, string iMessage)
     {

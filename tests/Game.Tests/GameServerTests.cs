@@ -278,21 +278,28 @@ public partial class GameServerTests : IDisposable
         Assert.Contains(GameWorld.MyGuild.GetAllHeroList(), h => h.TableID == recruit.TableID && h != hero);
     }
 
+    // The hunt as TestHuntMission sends it: enter, search until a boss is found, PK with the heroes the entry gave,
+    // which are the fight team while the guild has not hunted.
     [Fact]
-    public void HuntEnterAndProbe()
+    public void HuntPkEntersABattleWithTheFightTeam()
     {
         if (Sandbox.Enter(this)) return;
         Login("hunter");
-        MissionHuntData entered = null, probed = null;
-        Singleton<MsgHandler>.Instance.EnterHuntMissionResult += data => entered = data;
-        Singleton<MsgHandler>.Instance.HuntMissionUpdateResult += data => probed = data;
-        CClientSendMessage.SendEnterHuntMission();
-        Pump(() => entered != null);
-        Assert.Equal(MissionHuntData.Hunt_Type.none, entered.CurHuntType);
-        CClientSendMessage.SendHuntMissionSearch();
-        Pump(() => probed != null);
-        Assert.NotEqual(MissionHuntData.Hunt_Type.none, probed.CurHuntType);
-        Assert.True(probed.CurHuntPoint > 0);
+        TestHuntMission hunt = new GameObject("hunt").AddComponent<TestHuntMission>();
+        int entered = 0;
+        Singleton<MsgHandler>.Instance.EnterBattleResult += taskId => entered = taskId;
+        hunt.Test1_EnterHuntMission();
+        Pump(() => hunt.FightHeroIdList != null);
+        Assert.Equal(new List<int> { GameWorld.MyGuild.FightHeroID1 }, hunt.FightHeroIdList);
+        while (hunt.CurHuntType != MissionHuntData.Hunt_Type.boss)
+        {
+            hunt.CurHuntType = MissionHuntData.Hunt_Type.none;
+            hunt.Test2_HuntMissionSearch();
+            Pump(() => hunt.CurHuntType != MissionHuntData.Hunt_Type.none);
+        }
+        hunt.Test3_2_HuntBattleEnter();
+        Pump(() => entered == 10 && GameWorld.GlobalBattle.HeroLeader != null);
+        Assert.Equal(GameWorld.MyGuild.FightHeroID1, GameWorld.GlobalBattle.HeroLeader.RoleID);
     }
 
     // Platform login, guild and hero creation and game login, each step on its MsgHandler result.
