@@ -99,6 +99,7 @@ public class BattleTests : IDisposable
             StartTests.WaitFor<UIBattleMainHandler>();
             WinRaid101AndGoHome();
             Assert.Empty(start.mErrors);
+            Assert.Equal(5 + 2, GameWorld.MyGuild.GetItemCount(4001));    // the born potions and the reward's, in the bag
         }
     }
 
