@@ -54,7 +54,8 @@ public class GameWorld : Singleton<GameWorld>
 
 	public static void DestroyUICacheHero()
 	{
-		gUICacheHero.Destory();
+		if (gUICacheHero != null)
+			gUICacheHero.Destory();
 		gUICacheHero = null;
 	}
 

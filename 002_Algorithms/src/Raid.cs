@@ -123,11 +123,15 @@ public class Raid
         {
             List<ActorItem> list = new List<ActorItem>();
             int[] items = { raidTable.showitem1, raidTable.showitem2, raidTable.showitem3 };
+            // 奖励的数量取自同一物品的item/amount栏；不在其中的展示物品为1个
+            int[] rewards = { raidTable.item1, raidTable.item2, raidTable.item3 };
+            int[] amounts = { raidTable.amount1, raidTable.amount2, raidTable.amount3 };
             for (int i = 0; i < items.Length; i++)
             {
                 if (items[i] > 0)
                 {
-                    list.Add(ActorItem.CreateRewardItem(items[i], 1));
+                    int reward = System.Array.IndexOf(rewards, items[i]);
+                    list.Add(ActorItem.CreateRewardItem(items[i], reward < 0 ? 1 : amounts[reward]));
                 }
             }
             return list;

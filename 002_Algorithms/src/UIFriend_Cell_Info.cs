@@ -28,10 +28,11 @@ public class UIFriend_Cell_Info : UIDisplayHandler<GameGuild> {
         
         SetText(TimeStatus, TimeChangeToStr(mGameGuild.Class_Friend.OfflineSecond));
         SetText(CorpsLabel, "軍團名稱");
-        SetText(FriendLevel, Singleton<GameText>.Instance.GetText(eGameText.Lv, mGameGuild.Level));
+        SetText(FriendLevel, Singleton<GameText>.Instance.GetText(eGameText.LEVEL, mGameGuild.Level));
         SetText(Name, mGameGuild.Name);
         SetText(FriendID, Singleton<GameText>.Instance.GetText(eGameText.ID, mGameGuild.GlobalID));
 
+        if (mGameGuild.CaptainHero == null) return;
         SetTexture(HeroIcon, mGameGuild.CaptainHero.GetIcon());
         SetTexture(HeroBg, mGameGuild.CaptainHero.GetBagIconBgSpriteID());
     }

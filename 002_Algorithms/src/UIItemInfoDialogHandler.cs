@@ -216,7 +216,7 @@ public class UIItemInfoDialogHandler : UIHandler
 		case eState.ItemLibrary:
 		case eState.ItemDecom:
 		case eState.ItemStall:
-			SetText(labName, string.Format(labNameFormat.GetFormat(0),  mCacheItem.GetGradeTextColor(), ActorItemUIExtension.GetDegreeText(mCacheItem), mCacheItem.GetName()));
+			SetText(labName, labNameFormat, mCacheItem.GetGradeTextColor(), ActorItemUIExtension.GetDegreeText(mCacheItem), mCacheItem.GetName());
 			break;
 			
 		case eState.ItemComposite:

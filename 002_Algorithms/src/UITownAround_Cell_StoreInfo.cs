@@ -14,7 +14,7 @@ public class UITownAround_Cell_StoreInfo : UIDisplayHandler<GameGuild>
     public override void Display(GameGuild iCell)
     {
         mTownDC = GetHandler<UITownDataController>();
-        SetText(Label_Corps, Singleton<GameText>.Instance.GetText(eGameText.Lv, iCell.Level));
+        SetText(Label_Corps, Singleton<GameText>.Instance.GetText(eGameText.LEVEL, iCell.Level));
         SetText(Label_Name, iCell.Name);
         SetText(Label_BoothName, iCell.shop_name);
         SetOnClick(UI_Booth, () =>

@@ -10,8 +10,20 @@ public abstract class UIRect : MonoBehaviour
     public GameObject cachedGameObject { get { if (mGo == null) mGo = gameObject; return mGo; } }
     public Transform cachedTransform { get { if (mTrans == null) mTrans = transform; return mTrans; } }
 
-    // The nearest rect above this one.
-    public UIRect parent { get { Transform t = cachedTransform.parent; return t == null ? null : t.gameObject.GetComponentInParent<UIRect>(); } }
+    // The nearest rect above this one. A placeholder's widget that has none above it sits in a blank one, as in its
+    // prefab: the blank child that its parent object gives by name (Transform.Find), which the widget is moved into.
+    public UIRect parent
+    {
+        get
+        {
+            Transform t = cachedTransform.parent;
+            UIRect above = t == null ? null : t.gameObject.GetComponentInParent<UIRect>();
+            Transform box = above != null || t == null ? null : t.Find(name + " Rect");
+            if (box == null) return above;
+            cachedTransform.SetParent(box, false);
+            return box.gameObject.GetComponent<UIWidget>();
+        }
+    }
 
     // The anchor set last: the target and the four pixel offsets.
     [System.NonSerialized] public Transform anchorTarget;

@@ -8,20 +8,38 @@ using Object = UnityEngine.Object;
 // town's stall: started from its screen, and another player's found nearby and bought from.
 public partial class GameServerTests
 {
+    // A friend's captain is not known (FriendInfo carries no hero): the row shows without his icon, and its button deletes a
+    // friend from the friends' tab and unblocks one from the block tab.
     [Fact]
-    public void FriendScreenOpensWithTheServersList()
+    public void FriendRowsShowTheLevelDeleteAFriendAndUnblockARival()
     {
         if (Sandbox.Enter(this)) return;
         Login("host");
-        using Player other = new Player(mPort, "guest");
-        bool added = false;
-        Singleton<MsgHandler>.Instance.AddFriendResult += () => added = true;
-        CClientSendMessage.SendAddFriend(other.Id);
-        Pump(() => added);
+        using Player friend = new Player(mPort, "guest");
+        using Player rival = new Player(mPort, "rival");
+        int answered = 0;
+        Singleton<MsgHandler>.Instance.AddFriendResult += () => answered++;
+        Singleton<MsgHandler>.Instance.ShieldFriendResult += () => answered++;
+        CClientSendMessage.SendAddFriend(friend.Id);
+        CClientSendMessage.SendShieldFriend(rival.Id);
+        Pump(() => answered == 2);
         UIFriendMainHandler friends = Open<UIFriendMainHandler>(eUIView.Friend);
-        Pump(() => friends.UIFriendInfo_Scroll.grid.GetComponentInChildren<UIFriend_Cell_Info>() != null);
-        Assert.Equal(other.Id, Assert.Single(Singleton<UIManager>.Instance.GetHandler<UIFriendDataController>().GetFriendList()).GlobalID);
-        Assert.Equal(other.Name, friends.UIFriendInfo_Scroll.grid.GetComponentInChildren<UIFriend_Cell_Info>().Name.text);
+        UIFriendDataController data = Singleton<UIManager>.Instance.GetHandler<UIFriendDataController>();
+        Pump(() => Row(friends) != null);
+        Assert.Equal(friend.Name, Row(friends).Name.text);
+        Assert.Equal("Lv.1", Row(friends).FriendLevel.text);
+        Click(Row(friends).BTN_Delete);
+        Pump(() => data.GetFriendList().Count == 0 && Row(friends) == null);
+
+        friends.BTN_BlockFriendList.toggle.value = true;
+        Assert.Equal(rival.Name, Row(friends).Name.text);
+        Click(Row(friends).BTN_Delete);
+        Pump(() => data.GetBlockList().Count == 0 && Row(friends) == null);
+    }
+
+    static UIFriend_Cell_Info Row(UIFriendMainHandler iFriends)
+    {
+        return iFriends.UIFriendInfo_Scroll.grid.GetComponentInChildren<UIFriend_Cell_Info>();
     }
 
     // A new guild has no VIP (it comes with an activation code), so the bag offers nothing for sale: the stall starts empty.
@@ -69,6 +87,36 @@ public partial class GameServerTests
         Click(cell.UI_Box_Town_Stall_Buy.btnConfirm);
         Pump(() => GameWorld.MyGuild.Money1 == gold - 30 && GameWorld.MyGuild.ItemList.Values.Where(i => i.ItemID == 4001).Sum(i => i.Count) == 6);
         Assert.Equal(1, other.Expect<S2CStallNotice>(CmdCode.ITEM_STALL_BUY_NOTICE).log.count);
+    }
+
+    // The market's entry sits on the town's screen; a new guild (VIP 0) buys and orders, and its sale shows the VIP box.
+    [Fact]
+    public void MarketOpensFromTheTownsScreen()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("trader");
+        EnterCity();
+        Click(Open<UITownMainHandler>(eUIView.Town).GetComponent<UITownBusinessOptionHandler>().Town_Business_Buy);
+        UITownBusinessHandler market = Opened<UITownBusinessHandler>();
+        Assert.Equal(UITownDataController.eBussinessType.BUY, Singleton<UIManager>.Instance.GetHandler<UITownDataController>().bussinessType);
+        Assert.True(market.Label_Page_Number.gameObject.activeInHierarchy);
+        Click(market.Close);
+        Click(Opened<UITownBusinessOptionHandler>().Town_Business_Orders);
+        Assert.True(Opened<UITownBusinessHandler>().UI_Search.activeSelf);
+        Assert.Equal(UITownDataController.eBussinessType.ORDERS, Singleton<UIManager>.Instance.GetHandler<UITownDataController>().bussinessType);
+        Click(Opened<UITownBusinessHandler>().Close);
+
+        Click(Opened<UITownBusinessOptionHandler>().Town_Business_Sale);
+        Assert.Equal("Vip等級不足 : 1", Opened<UIMessageDialogHandler>().labContent.text);
+        Click(Object.FindObjectOfType<UITownBusinessOptionHandler>().Town_Business_Order);
+        Opened<UIItemLibraryMainHandler>();    // the bag, to pick what to order
+    }
+
+    static T Opened<T>() where T : Object
+    {
+        Pump(() => Object.FindObjectOfType<T>() != null);
+        EngineHost.Frame();
+        return Object.FindObjectOfType<T>();
     }
 
     void EnterCity()

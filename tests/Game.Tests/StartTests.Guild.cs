@@ -58,8 +58,14 @@ public partial class StartTests
         RunUntil(() => mErrors.Count > 0 && Object.FindObjectOfType<UIGuildMainHandler>() != null);
         Assert.Equal("Error: 固定招募英雄数据错误", Assert.Single(mErrors));
 
-        // The hero search after it is a search, not the recruit's result.
-        Assert.True(Touch<UIHeroQuestHandler>(eUIView.HeroQuest).panelQuestMap.gameObject.activeSelf);
+        // The hero search after it is a search, not the recruit's result; its hero is seen in the list, with nothing cached.
+        UIHeroQuestHandler quest = Touch<UIHeroQuestHandler>(eUIView.HeroQuest);
+        Assert.True(quest.panelQuestMap.gameObject.activeSelf);
+        quest.OnClickSearch(1);
+        RunUntil(() => quest.panelQueseGetHero.gameObject.activeSelf);
+        EngineHost.Frame();
+        Click(quest.panelQueseGetHero.btnSee);
+        WaitFor<UIHeroListHandler>();
         Assert.Single(mErrors);
     }
 
@@ -77,6 +83,18 @@ public partial class StartTests
         Assert.NotEqual(GameWorld.MyGuild.GetAllHeroList()[0].GetName(), second.GetName());
         Click(cells.GetChild(1).GetComponent<UIHeroListCell>().btnCell);
         RunUntil(() => list.labSelectName.text == second.GetName());
+        Assert.Equal("Icon_Item_3", list.panelEquipWeapon.sprIcon.spriteName);    // his own weapon's icon
+    }
+
+    // No format on the name's label (a placeholder): the info lists the name's parts, the name among them.
+    [Fact]
+    public void BagItemInfoNamesTheItem()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        UIItemLibraryMainHandler bag = Touch<UIItemLibraryMainHandler>(eUIView.ItemLibrary);
+        Click(bag.UIScrollViewHandler.grid.GetComponentsInChildren<UIItemCellInStorageHandler>().First(c => c.labText.text == "5").toggle);
+        Assert.EndsWith("生命药水", bag.UIDialogItemInfoHandler.labName.text);
     }
 
     [Fact]
@@ -115,8 +133,8 @@ public partial class StartTests
         EnterWorldOnline();
         UIRaidMainHandler raid = Touch<UIRaidMainHandler>(eUIView.Raid);
         RunUntil(() => raid.GetComponentsInChildren<UIRaidScrollCellHandler>().Count(c => c.labName.text != "") >= 2);
-        Assert.Equal(new[] { "生命药水x1" }, Rewards(raid, "史莱姆之森"));
-        Assert.Equal(new[] { "生命药水x1", "强化石x1" }, Rewards(raid, "史莱姆巢穴"));
+        Assert.Equal(new[] { "生命药水x2" }, Rewards(raid, "史莱姆之森"));
+        Assert.Equal(new[] { "生命药水x2", "强化石x3" }, Rewards(raid, "史莱姆巢穴"));
     }
 
     static string[] Rewards(UIRaidMainHandler iRaid, string iName)

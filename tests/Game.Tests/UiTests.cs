@@ -79,6 +79,28 @@ public class UiTests
         Assert.Equal("宝石：", text.GetText(eGameText.Let_Be_Perctnt, text.GetText(eGameText.Gem), string.Empty));
     }
 
+    // NGUI's UIRect.parent is the nearest rect above; a placeholder's widget with none sits in a blank one (as in its prefab),
+    // so that hiding it hides the widget and not its screen; elsewhere there is none.
+    [Fact]
+    public void RectParentIsTheNearestAboveOrABlankOneAroundAPlaceholdersWidget()
+    {
+        if (Sandbox.Enter(this)) return;
+        UITownBusinessHandler market = ((GameObject)Object.Instantiate(Resources.Load("UITownBusinessHandler"))).GetComponent<UITownBusinessHandler>();
+        UIRect box = market.Label_Page_Number.parent;
+        Assert.Equal(market.transform, box.transform.parent);
+        Assert.Same(box, market.Label_Page_Number.parent);
+        box.gameObject.SetActive(false);
+        Assert.False(market.Label_Page_Number.gameObject.activeInHierarchy);
+        Assert.True(market.Label_Page_Total.gameObject.activeInHierarchy);
+
+        UILabel label = new GameObject("label").AddComponent<UILabel>();
+        label.transform.parent = GameWorld.uiRoot.transform;
+        Assert.Null(label.parent);
+        UISprite sprite = new GameObject("sprite").AddComponent<UISprite>();
+        label.transform.parent = sprite.transform;
+        Assert.Same(sprite, label.parent);
+    }
+
     static string ResourcesDir()
     {
         DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
