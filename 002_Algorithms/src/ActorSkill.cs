@@ -105,7 +105,7 @@ public class ActorSkill
 		return tableSkill.money1;
 	}
 
-	public int GetMoney3()
+	public virtual int GetMoney3()
 	{
 		return tableSkill.money3;
 	}

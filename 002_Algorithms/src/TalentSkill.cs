@@ -93,6 +93,13 @@ public class TalentSkill : ActorSkill
         return next.reqlevel;
     }
 
+    //学习或升级要付的银币：下一级的表数据
+    public override int GetMoney3()
+    {
+        CSVSkill next = CSVSkill.GetSkill(tableTalent.skillid, GetCurLevel() + 1);
+        return next == null ? 0 : next.money3;
+    }
+
     //前置技能未学或英雄等级不足
     public bool IsLock()
     {

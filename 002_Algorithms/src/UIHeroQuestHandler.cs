@@ -39,8 +39,22 @@ public class UIHeroQuestHandler : UIHandler
         else
         {
             MsgHandler.Instance.HeroSearchResult += OnSearchFinish;
-            OnEnterSearch((HeroSearchData)Singleton<UIManager>.Instance.TakeCacheObject() ?? HeroSearchData.curHeroSearchData);
+            HeroSearchData _data = (HeroSearchData)Singleton<UIManager>.Instance.TakeCacheObject() ?? HeroSearchData.curHeroSearchData;
+            if (_data != null)
+                OnEnterSearch(_data);
+            else
+            {   // back from a fixed recruit's hero, no search entered yet: the map waits for the enter-search answer
+                panelQuestMap.gameObject.SetActive(false);
+                MsgHandler.Instance.EnterHeroSearchResult += OnEnterSearchResult;
+                CClientSendMessage.SendEnterHeroSearch();
+            }
         }
+    }
+
+    void OnEnterSearchResult(HeroSearchData iData)
+    {
+        Singleton<UIManager>.Instance.TakeCacheObject();    // the guild cached it for a switch to this view, which is already here
+        OnEnterSearch(iData);
     }
 
     void Update()
@@ -51,6 +65,7 @@ public class UIHeroQuestHandler : UIHandler
     void OnDestroy()
     {
         MsgHandler.Instance.HeroSearchResult -= OnSearchFinish;
+        MsgHandler.Instance.EnterHeroSearchResult -= OnEnterSearchResult;
         panelQueseGetHero.DoDestroy();
     }
 

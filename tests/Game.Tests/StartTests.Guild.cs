@@ -69,6 +69,22 @@ public partial class StartTests
         Assert.Single(mErrors);
     }
 
+    // See after the fixed recruit, then Close: the search comes back with no data of its own, asks for it and searches.
+    [Fact]
+    public void SearchBackFromTheFixedRecruitsHeroAsksForItsDataAndSearches()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        Click(Touch<UIHeroFixRecruitHandler>(eUIView.HeroFixRecruit).btnRecruit);
+        Click(Touch<UIHeroQuestGetHeroHandler>(eUIView.None).btnSee);
+        Click(WaitFor<UIHeroListHandler>().btnClose);
+        UIHeroQuestHandler quest = WaitFor<UIHeroQuestHandler>();
+        RunUntil(() => quest.panelQuestMap.gameObject.activeSelf);
+        quest.OnClickSearch(1);
+        RunUntil(() => quest.panelQueseGetHero.gameObject.activeSelf);
+        Assert.Empty(mErrors);
+    }
+
     [Fact]
     public void HeroListShowsTheHeroWhoseCellIsTouched()
     {
@@ -119,9 +135,13 @@ public partial class StartTests
         Assert.Equal(smash.GetName(), skills.handlerSkillDetail.labName.text);
         Click(skills.handlerSkillDetail.btnConfirm);
         RunUntil(() => smash.GetCurLevel() == 1 && skills.labCount.text == "1");
+        Assert.Equal("-100", skills.handlerSkillDetail.labMoney.text);    // what the upgrade takes
         Click(skills.handlerSkillDetail.btnConfirm);
         RunUntil(() => smash.GetCurLevel() == 2 && skills.labCount.text == "0");
         Assert.Equal(silver - 50 - 100, GameWorld.MyGuild.Money3);
+        Click(skills.handlerSkillTree.grid.transform.GetChild(hero.GetTalentSkill(10015).Position - 1).GetComponent<UIHeroSkillTreeCellHandler>().toggle);
+        Assert.Equal("技能点不足", skills.handlerSkillDetail.labInfoExtend.text);
+        Assert.False(skills.handlerSkillDetail.btnConfirm.gameObject.activeInHierarchy);
 
         Click(skills.btnReset);
         Click(skills.handlerSkillReset.btnConfirm);

@@ -43,6 +43,24 @@ public partial class StartTests : IDisposable
         CreateHeroAndReachWorld();
     }
 
+    // The new-hero screen, which a raid that brings heroes into the guild opens (Raid.IsNewAIGain): its stage shows the
+    // new hero, and once shown a key goes home.
+    [Fact]
+    public void NewHeroScreenShowsTheNewHeroAndAKeyGoesHome()
+    {
+        if (Sandbox.Enter(this)) return;
+        LoginLocal();
+        Singleton<ServerGuildManager>.Instance.AddNewHeroToGuild(Singleton<ServerHeroManager>.Instance.CreateHero(1002));
+        Singleton<UIManager>.Instance.SwitcView(eUIView.GetNewHero_StandAlone);
+        UIBattleNewHeroHandler screen = WaitFor<UIBattleNewHeroHandler>();
+        EngineHost.Frame();
+        RunUntil(() => screen.btnBg.enabled);
+        Assert.Equal("游侠", screen.handleHeroInfo[0].labName.text);
+        EngineHost.PressKey(KeyCode.Space);
+        RunUntil(() => Object.FindObjectOfType<UIRaidMainStandAloneHandler>() != null);
+        Assert.Empty(mErrors);
+    }
+
     [Fact]
     public void OnlineLoginCreatesGuildAndHeroAndReachesTown()
     {
