@@ -18,6 +18,7 @@ namespace GameServer
         public string Password;
         public string Token;
         public Session Session;
+        public System.DateTime LeftAt;          // when its last connection ended
 
         public Guild Guild;
         public readonly List<Hero> Heroes = new List<Hero>();
@@ -129,9 +130,13 @@ namespace GameServer
                 shopName = Stall == null ? string.Empty : Stall.Name, fightHero = Captain == null ? null : Captain.@base };
         }
 
+        /// <summary>
+        /// It as a friend row shows it; offline, the seconds since it left, rounded up (the friend screen takes 0 for online).
+        /// </summary>
         public FriendInfo FriendInfo(int iState)
         {
-            return new FriendInfo { id = Id, name = Name, level = Guild.level, vipLevel = Guild.vipLevel, state = iState, isOnline = Session != null, offlineSecond = 0 };
+            return new FriendInfo { id = Id, name = Name, level = Guild.level, vipLevel = Guild.vipLevel, state = iState, isOnline = Session != null,
+                offlineSecond = Session != null ? 0 : (long)System.Math.Ceiling((System.DateTime.Now - LeftAt).TotalSeconds) };
         }
     }
 

@@ -22,18 +22,24 @@ namespace GameServer
         {
             On<C2STaskList>(CmdCode.TASK_LIST, (a, m) =>
             {
-                // As ServerTaskManager: a mission is listed when its show condition holds, can be accepted when its two others do.
+                // As ServerTaskManager: a mission is listed when its show condition holds, can be accepted when its two others do
+                // and it has tries left (total_times, what the raid screen counts down).
                 S2CTaskList reply = new S2CTaskList();
                 foreach (Row row in mTables.Rows("mission").Where(r => MissionCondition(a, r, "show_type1", 1)))
                 {
                     TaskObj task = TaskOf(a, row.Int("pointsid"));
-                    task.isCanAccepted = MissionCondition(a, row, "req_type2", 2) && MissionCondition(a, row, "req_type3", 3);
+                    task.isCanAccepted = task.finishedTimes < row.Int("total_times")
+                        && MissionCondition(a, row, "req_type2", 2) && MissionCondition(a, row, "req_type3", 3);
                     reply.tasks.Add(task);
                 }
                 a.Send(CmdCode.TASK_LIST, reply);
             });
             On<C2SEnterRoom>(CmdCode.BATTLE_ENTER_ROOM, (a, m) =>
             {
+                Row mission = mTables.Find("mission", "pointsid", m.taskId);
+                string error = mission != null && TaskOf(a, m.taskId).finishedTimes >= mission.Int("total_times") ? "剩余次数不足" : null;
+                if (a.Refused(CmdCode.BATTLE_ENTER_ROOM, error))
+                    return;
                 EnterRoom(a, m.taskId, Battle.BattleType.Raid, CmdCode.BATTLE_ENTER_ROOM, a.FightHeroes);
             });
             On<C2SBattleLeave>(CmdCode.BATTLE_LEAVE, (a, m) =>

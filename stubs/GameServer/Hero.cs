@@ -207,7 +207,8 @@ namespace GameServer
                 HeroSkill skill = hero.skills.Find(s => s.modelId == m.skillId);
                 int level = skill == null ? 1 : skill.level + 1;
                 Row row = mTables.Rows("skill").Find(r => r.Int("skillid") == m.skillId && r.Int("level") == level);
-                string error = row == null ? "已达到最高等级" : !Pay(a, row.Int("money1"), row.Int("money2"), row.Int("money3")) ? "金钱不足" : null;
+                string error = row == null ? "已达到最高等级" : hero.remainTalent < 1 ? "技能点不足"
+                    : !Pay(a, row.Int("money1"), row.Int("money2"), row.Int("money3")) ? "金钱不足" : null;
                 if (a.Refused(CmdCode.HERO_SKILL_LEARN, error))
                     return;
                 if (skill == null)

@@ -389,6 +389,7 @@ namespace GameServer
                 return;
             LeaveWorld(account);
             account.Session = null;
+            account.LeftAt = DateTime.Now;
         }
 
         void LeaveWorld(Account iAccount)

@@ -189,6 +189,78 @@ public partial class GameServerTests
         Pump(() => guild.GetItem(sword.IndexID) == null);
     }
 
+    // Raid 101 has five tries (total_times): won five times it is no longer accepted, and a sixth entry is refused and starts no battle.
+    [Fact]
+    public void RaidWithItsTriesSpentIsNotAcceptedAndItsEntryIsRefused()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("raider");
+        GameHero hero = GameWorld.MyGuild.GetAllHeroList()[0];
+        bool ended = false;
+        List<Raid> raids = null;
+        Singleton<MsgHandler>.Instance.BattleEndResult += () => ended = true;
+        Singleton<MsgHandler>.Instance.RaidListResult += list => raids = list;
+        for (int i = 0; i < 5; i++)
+        {
+            ended = false;
+            CClientSendMessage.SendEnterRoom(101);
+            Pump(() => GameWorld.GlobalBattle?.IsBattleStart == true && !GameWorld.GlobalBattle.IsBattleEnd);
+            AttackSendData attack = AttackSendData.CreateAttackSendData(ComboEventType.attackEvent, hero.GetSkillByPos(e_type_skill_usePos.pos_attack), 0, hero, Vector3.zero);
+            attack.AddEventAttackData(GameWorld.GlobalBattle.allNPCs[0], null);
+            Pump(() => { CClientSendMessage.SendBattleEvent(attack); return ended; });
+            Assert.True(Singleton<BattleResult>.Instance.IsWin());
+        }
+        GameWorld.DestroyBattle();
+        CClientSendMessage.SendGetRaidList();
+        Pump(() => raids != null);
+        Assert.Equal(5, Raid.GetRaidByID(101).CompleteCount);
+        Assert.False(Raid.GetRaidByID(101).isCanAccepted);
+        Refused(() => CClientSendMessage.SendEnterRoom(101), "剩余次数不足");
+        Assert.Null(GameWorld.GlobalBattle);
+    }
+
+    // A new hero has two talent points: the smash learned and upgraded spends them, and a third learn is refused with the
+    // skill detail's text, paying nothing.
+    [Fact]
+    public void SkillLearnWithoutATalentPointIsRefusedAndPaysNothing()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("learner");
+        GameGuild guild = GameWorld.MyGuild;
+        GameHero hero = guild.GetAllHeroList()[0];
+        int learnt = 0;
+        Singleton<MsgHandler>.Instance.SkillLearnResult += () => learnt++;
+        CClientSendMessage.SendSkillLearn(hero, 10014);
+        CClientSendMessage.SendSkillLearn(hero, 10014);
+        Pump(() => learnt == 2);
+        Assert.Equal(0, hero.RemainTalentPoint);
+        int money1 = guild.Money1, money3 = guild.Money3;
+        Refused(() => CClientSendMessage.SendSkillLearn(hero, 10014), "技能点不足");
+        Assert.Equal(2, hero.GetSkillById(10014).BaseLevel);
+        Assert.Equal(0, hero.RemainTalentPoint);
+        Assert.Equal(money1, guild.Money1);
+        Assert.Equal(money3, guild.Money3);
+    }
+
+    // A friend who logged out is offline on the friend screen, its row showing the seconds since it left.
+    [Fact]
+    public void FriendWhoLoggedOutShowsOfflineWithTheTimeSinceItLeft()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("stayer");
+        Player friend = new Player(mPort, "leaver");
+        bool added = false;
+        Singleton<MsgHandler>.Instance.AddFriendResult += () => added = true;
+        CClientSendMessage.SendAddFriend(friend.Id);
+        Pump(() => added);
+        friend.Dispose();
+        Thread.Sleep(1500);
+        UIFriendMainHandler friends = Open<UIFriendMainHandler>(eUIView.Friend);
+        Pump(() => Row(friends) != null);
+        Assert.Equal(0, Singleton<UIManager>.Instance.GetHandler<UIFriendDataController>().GetOnlineFriendListCount());
+        Assert.InRange(long.Parse(Row(friends).TimeStatus.text), 2, 60);
+    }
+
     // A request the server refuses: the common result's message is shown.
     static void Refused(Action iSend, string iMessage)
     {
