@@ -108,29 +108,29 @@ namespace GameServer
                 reply.itemId.AddRange(items.Select(i => i.id));
                 a.Send(CmdCode.ITEM_STRENGTHEN, reply);
             });
+            // A gem into one of the item's slots (item.txt's attachcount).
             OnItem<C2SItemInlay>(CmdCode.ITEM_INLAY, m => m.itemId, (a, item, m) =>
             {
                 Item gem = a.Item(m.gemId);
-                if (gem == null)
-                {
-                    a.Fail(CmdCode.ITEM_INLAY, "找不到该物品");
+                Row table = mTables.Find("item", "id", item.modelId);
+                if (a.Refused(CmdCode.ITEM_INLAY, gem == null ? "找不到该物品" : table == null || item.inlayCount >= table.Int("attachcount") ? "镶嵌孔已满" : null))
                     return;
-                }
-                item.inlayCount++;
+                Inlay(item, gem.modelId, item.inlayCount + 1);
                 ItemsUpdated(a, new List<Item> { item });
                 TakeItem(a, gem, 1);
                 a.Send(CmdCode.ITEM_INLAY, new S2CItemInlay { itemId = item.id, isSuccess = true });
             });
+            // The screen's replace, by a gem of another power: the item's gems go back to the bag, one of the model asked for goes in.
             OnItem<C2SItemRepickGem>(CmdCode.ITEM_INLAY_REPICK_GEM, m => m.itemId, (a, item, m) =>
             {
-                if (item.inlayCount <= 0)
-                {
-                    a.Fail(CmdCode.ITEM_INLAY_REPICK_GEM, "没有镶嵌宝石");
+                Item gem = a.Items.FirstOrDefault(i => i.modelId == m.gemModelId && i.heroMiniId <= 0);
+                Row inlaid = mTables.Rows("item").Find(r => r.Int("type") == (int)e_type_item.ITEM_gem && r.Int("power1") == item.attrPower);
+                if (a.Refused(CmdCode.ITEM_INLAY_REPICK_GEM, item.inlayCount <= 0 || inlaid == null ? "没有镶嵌宝石" : gem == null ? "找不到该物品" : null))
                     return;
-                }
-                item.inlayCount--;
+                AddItems(a, inlaid.Int("id"), item.inlayCount);
+                TakeItem(a, gem, 1);
+                Inlay(item, gem.modelId, 1);
                 ItemsUpdated(a, new List<Item> { item });
-                AddItems(a, m.gemModelId, 1);
                 a.Ok(CmdCode.ITEM_INLAY_REPICK_GEM);
             });
             // Only what item.txt marks as decomposable (its decom_type, as BaseItem.isCanDecom reads it); one that is not refuses all.
@@ -248,6 +248,17 @@ namespace GameServer
                 return "金钱不足";
             iItem.intensCount++;
             return null;
+        }
+
+        /// <summary>
+        /// The item holding iCount gems of a model: its inlay power is the gem's power1, the value once a gem.
+        /// </summary>
+        void Inlay(Item iItem, int iGemModelId, int iCount)
+        {
+            Row gem = mTables.Find("item", "id", iGemModelId);
+            iItem.inlayCount = iCount;
+            iItem.attrPower = gem == null ? 0 : gem.Int("power1");
+            iItem.attrPowerValue = gem == null ? 0 : gem.Int("powerValue1") * iCount;
         }
 
         Dictionary<int, int> Bought(Account iAccount)

@@ -1,8 +1,10 @@
-// Stand-in for the NGUI widget kit: EventDelegate, a callback or a target's method by name, kept in lists.
+// Stand-in for the NGUI widget kit: EventDelegate, a callback or a target's method by name, kept in lists; serialized, so a
+// clone holds a copy of each (its target and method, not a callback set at run time).
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
+[System.Serializable]
 public class EventDelegate
 {
     public delegate void Callback();

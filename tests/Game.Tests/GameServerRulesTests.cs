@@ -75,6 +75,7 @@ public partial class GameServerTests
         CClientSendMessage.SendItemIntensifyOneKey(sword);
         Pump(() => intensified == 2);
         Assert.Equal(3, sword.GetIntensifyCount());    // item_upgrade's last level
+        Assert.False(sword.isCanIntensify(guild.Level));    // nor does the screen offer another
         Refused(() => CClientSendMessage.SendItemIntensify(sword), "已强化到最高等级");
 
         bool composed = false;
@@ -89,6 +90,19 @@ public partial class GameServerTests
         Assert.Equal(money1 - compose.NeedMoney1, guild.Money1);
         compose.initDefautSelection(guild);
         Refused(() => CClientSendMessage.SendGuildItemCompose(compose), "合成素材不足");
+    }
+
+    // A gem goes only into a free slot of the item's (item.txt's attachcount): the 铁剑 has none.
+    [Fact]
+    public void ItemInlayNeedsAFreeSlot()
+    {
+        if (Sandbox.Enter(this)) return;
+        Login("jeweller");
+        GameGuild guild = GameWorld.MyGuild;
+        CClientSendMessage.SendCheatCode_AddItem(4003, 1);
+        Pump(() => guild.GetItemCount(4003) == 1);
+        ActorItem sword = guild.GetItemListByRoleId(guild.GetAllHeroList()[0].RoleID).Find(i => i.isWeapon());
+        Refused(() => CClientSendMessage.SendItemInlay(sword, guild.ItemList.Values.First(i => i.ItemID == 4003)), "镶嵌孔已满");
     }
 
     [Fact]

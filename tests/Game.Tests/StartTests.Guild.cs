@@ -232,6 +232,33 @@ public partial class StartTests
         Assert.True(info.btnConfirm.gameObject.activeInHierarchy);
     }
 
+    // The inlay screen (its gem cells' toggles hold the prefab's one delegate): the red gem goes into the 精钢剑's free slot,
+    // and the blue one, of another power, takes its place by the repick, which gives the red one back.
+    [Fact]
+    public void GemIsInlaidThenTakenOutByTheRepick()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        foreach (int id in new[] { 2004, 4003, 4004 })
+            CClientSendMessage.SendCheatCode_AddItem(id, 1);
+        RunUntil(() => Count(4004) == 1);
+        UIItemInlayMainHandler inlay = Touch<UIItemInlayMainHandler>(eUIView.ItemInlay);
+        Click(inlay.UITabGradeHandler.tabC);
+        ActorItem sword = GameWorld.MyGuild.ItemList.Values.First(i => i.ItemID == 2004);
+        Click(inlay.UIScrollViewHandler.CellList[sword].toggle);
+        UIItemInlayDialogHandler dialog = inlay.UIDialogInlayHandler;
+        RunUntil(() => dialog.gameObject.activeSelf);
+        foreach (int gem in new[] { 4003, 4004 })
+        {
+            Click(dialog.UIScrollViewHandler.grid.GetComponentInChildren<UIItemInlayCellInGemHandler>().toggle);
+            Click(dialog.btnInlay);
+            RunUntil(() => Count(gem) == 0 && sword.InlayPowerID == CSVItem.GetItem(gem).power1);
+        }
+        Assert.Equal(1, Count(4003));
+        Assert.Equal(1, sword.GetInlayCount());
+        Assert.Empty(mErrors);
+    }
+
     static string[] Rewards(UIRaidMainHandler iRaid, string iName)
     {
         iRaid.GetComponentsInChildren<UIRaidScrollCellHandler>().First(c => c.labName.text == iName).toggle.value = true;

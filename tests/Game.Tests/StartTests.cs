@@ -98,8 +98,8 @@ public partial class StartTests : IDisposable
     public void NewGuildStartsWithTheHeroChosenWithTheArrowKey()
     {
         if (Sandbox.Enter(this)) return;
-        EnterWorldOnline(1);
-        Assert.Equal(HeroCreateData.GetHeroCreateList()[1].HeroId, GameWorld.MyGuild.GetAllHeroList()[0].TableID);
+        EnterWorldOnline(2);    // the third, the last place
+        Assert.Equal(HeroCreateData.GetHeroCreateList()[2].HeroId, GameWorld.MyGuild.GetAllHeroList()[0].TableID);
         Assert.Empty(mErrors);
     }
 
