@@ -52,8 +52,7 @@ public partial class StartTests : IDisposable
         LoginLocal();
         Singleton<ServerGuildManager>.Instance.AddNewHeroToGuild(Singleton<ServerHeroManager>.Instance.CreateHero(1002));
         Singleton<UIManager>.Instance.SwitcView(eUIView.GetNewHero_StandAlone);
-        UIBattleNewHeroHandler screen = WaitFor<UIBattleNewHeroHandler>();
-        EngineHost.Frame();
+        UIBattleNewHeroHandler screen = Touch<UIBattleNewHeroHandler>(eUIView.None);
         RunUntil(() => screen.btnBg.enabled);
         Assert.Equal("游侠", screen.handleHeroInfo[0].labName.text);
         EngineHost.PressKey(KeyCode.Space);
