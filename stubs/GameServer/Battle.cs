@@ -97,7 +97,7 @@ namespace GameServer
                 room.Send(CmdCode.BATTLE_SKILL, new S2CSkillNotify { target = caster.target, skillId = m.skillId, skillLv = skill == null ? 1 : skill.level,
                     point = m.point, angle = m.angle }, a);
                 Seen(caster, m.point);
-                Row row = mTables.FindAll("skill", "skillid", m.skillId).Find(r => r.Int("level") == (skill == null ? 1 : skill.level));
+                Row row = SkillRow(m.skillId, skill == null ? 1 : skill.level);
                 e_type_buff buff;
                 if (row != null && sPowerBuffs.TryGetValue(row.Int("power1"), out buff))
                 {

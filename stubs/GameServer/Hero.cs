@@ -206,7 +206,7 @@ namespace GameServer
             {
                 HeroSkill skill = hero.skills.Find(s => s.modelId == m.skillId);
                 int level = skill == null ? 1 : skill.level + 1;
-                Row row = mTables.Rows("skill").Find(r => r.Int("skillid") == m.skillId && r.Int("level") == level);
+                Row row = SkillRow(m.skillId, level);
                 string error = row == null ? "已达到最高等级" : hero.remainTalent < 1 ? "技能点不足"
                     : !Pay(a, row.Int("money1"), row.Int("money2"), row.Int("money3")) ? "金钱不足" : null;
                 if (a.Refused(CmdCode.HERO_SKILL_LEARN, error))
@@ -262,7 +262,7 @@ namespace GameServer
                 string error = skill == null && (building == null || building.Int("guildlv") > a.Guild.level) ? "门派等级不足"
                     : skill == null && (m.position < 1 || slots == null || m.position > slots.Int("skillmount")) ? "建造位置未开放"
                     : skill == null && building.Int("type") == 1 && Count(a, building.Int("unlock_item")) < 1 ? "缺少解锁物品"
-                    : !mTables.Rows("skill").Any(r => r.Int("skillid") == modelId && r.Int("level") == level) ? "已达到最高等级"
+                    : SkillRow(modelId, level) == null ? "已达到最高等级"
                     : a.Guild.talent < 1 ? "建筑点数不足" : null;
                 if (a.Refused(CmdCode.GUILD_SKILL_LEARN, error))
                     return;
@@ -327,6 +327,14 @@ namespace GameServer
         Row GodRow(Hero iHero, int iLevel)
         {
             return mTables.FindAll("hero_godhood", "godid", iHero.godId).Find(r => r.Int("level") == iLevel);
+        }
+
+        /// <summary>
+        /// A skill's row of skill.txt at a level, or null past its last.
+        /// </summary>
+        Row SkillRow(int iSkillId, int iLevel)
+        {
+            return mTables.FindAll("skill", "skillid", iSkillId).Find(r => r.Int("level") == iLevel);
         }
 
         /// <summary>

@@ -134,7 +134,7 @@ namespace GameServer
             string file = monster == null ? null : mTables.FileOf("ai", "ai_" + monster.Int("ai_name"));
             XElement order = file == null ? null : XDocument.Load(file).Descendants("ai")
                 .FirstOrDefault(e => (string)e.Attribute("type") == ((int)AIOrderType.Skill).ToString() && e.Attribute("skillID") != null);
-            return order == null ? null : mTables.FindAll("skill", "skillid", (int)order.Attribute("skillID")).Find(r => r.Int("level") == 1);
+            return order == null ? null : SkillRow((int)order.Attribute("skillID"), 1);
         }
 
         /// <summary>
