@@ -1,8 +1,10 @@
-// Stand-in for the Unity player: the typed commands that stand for the user's touch and eyes (screen, click, type, key, axis, gui, npc, area, wait, quit).
+// Stand-in for the Unity player: the typed commands that stand for the user's touch and eyes (screen, click, type, key, axis, gui, npc, area, wait, quit)
+// and the editor's menu items of a script (menu).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 namespace UnityPlayer
@@ -39,9 +41,10 @@ namespace UnityPlayer
                     case "gui": EngineHost.PressGuiButton(_rest); break;
                     case "npc": Npc(_rest); break;
                     case "area": Area(_rest); break;
+                    case "menu": Menu(_rest); break;
                     case "wait": Wait(_rest); break;
                     case "quit": return false;
-                    default: Console.WriteLine("unknown command: " + _name + " (screen, click, type, key, axis, gui, npc, area, wait, quit)"); break;
+                    default: Console.WriteLine("unknown command: " + _name + " (screen, click, type, key, axis, gui, npc, area, menu, wait, quit)"); break;
                 }
             }
             catch (Exception e)
@@ -188,6 +191,59 @@ namespace UnityPlayer
                 Console.WriteLine("area N: needs the hero search screen (npc HeroQuest) and a number: " + iPos);
             else
                 _quest.OnClickSearch(_pos);
+        }
+
+        // `menu CLASS [ITEM]`: the editor's part for a script of the client run from it. The first time, CLASS goes on the
+        // object that Main sets going (where Main adds TestScene) and runs there as a scene object does; ITEM runs its
+        // method marked [ContextMenu(ITEM)], and without one its fields show as the inspector shows them (in its debug mode,
+        // which shows what the script keeps for itself too).
+        static void Menu(string iRest)
+        {
+            int _space = iRest.IndexOf(' ');
+            string _class = _space < 0 ? iRest : iRest.Substring(0, _space);
+            string _item = _space < 0 ? "" : iRest.Substring(_space + 1).Trim();
+            Type _type = typeof(Main).Assembly.GetType(_class);
+            Main _main = UnityEngine.Object.FindObjectOfType<Main>();
+            if (_type == null || !typeof(MonoBehaviour).IsAssignableFrom(_type) || _main == null)
+            {
+                Console.WriteLine("menu CLASS [ITEM]: needs Main and a MonoBehaviour of the client: " + _class);
+                return;
+            }
+            Component _script = _main.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType() == _type) ?? _main.gameObject.AddComponent(_type);
+            if (_item.Length == 0)
+            {
+                foreach (FieldInfo _field in _type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!_field.Name.StartsWith("<"))
+                        Console.WriteLine(_class + "." + _field.Name + ": " + Inspect(_field.GetValue(_script)));
+                return;
+            }
+            MethodInfo[] _methods = _type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo _method = _methods.FirstOrDefault(m => m.GetCustomAttributes<ContextMenu>().Any(a => a.menuItem == _item));
+            if (_method == null)
+            {
+                Console.WriteLine(_class + " has no menu item " + _item + "; it has: "
+                    + string.Join(", ", _methods.SelectMany(m => m.GetCustomAttributes<ContextMenu>()).Select(a => a.menuItem)));
+                return;
+            }
+            // what the item throws goes to the console, as the editor logs it
+            try
+            {
+                _method.Invoke(_script, null);
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException);
+            }
+        }
+
+        // A field's value as the inspector shows it: None for nothing, a list's elements.
+        static string Inspect(object iValue)
+        {
+            if (iValue == null)
+                return "None";
+            if (iValue is System.Collections.IEnumerable && !(iValue is string))
+                return "[" + string.Join(", ", ((System.Collections.IEnumerable)iValue).Cast<object>().Select(Inspect)) + "]";
+            return iValue.ToString();
         }
 
         void Wait(string iSeconds)

@@ -279,6 +279,32 @@ public partial class StartTests
         Assert.Empty(mErrors);
     }
 
+    // HeroGrow's own inlay (its item dialog's gem cells hold the prefab's one delegate too): a gem goes into the worn sword.
+    [Fact]
+    public void GemIsInlaidFromHeroGrowIntoTheWornSword()
+    {
+        if (Sandbox.Enter(this)) return;
+        EnterWorldOnline();
+        foreach (int id in new[] { 2004, 4003 })
+            CClientSendMessage.SendCheatCode_AddItem(id, 1);
+        RunUntil(() => Count(4003) == 1);
+        ActorItem sword = GameWorld.MyGuild.ItemList.Values.First(i => i.ItemID == 2004);
+        CClientSendMessage.SendItemEquip(sword, GameWorld.MyGuild.GetAllHeroList()[0]);
+        RunUntil(() => sword.GetItemSite() == e_type_item_pos.ITEM_POS_TYPE_ROLE);
+        Click(Touch<UIHeroListInfoHandler>(eUIView.HeroList).btnHeroPlus);
+        UIHeroGrowMainHandler grow = WaitFor<UIHeroGrowMainHandler>();
+        EngineHost.Frame();
+        Click(grow.btnItem.btn);
+        UIHeroItemGrowHandler items = grow.dialogItem;
+        Click(items.btnInlay);
+        Click(items.handlerWeapon.btn);
+        RunUntil(() => items.dialogInlay.gameObject.activeSelf);
+        Click(items.dialogInlay.UIScrollViewHandler.grid.GetComponentInChildren<UIItemInlayCellInGemHandler>().toggle);
+        Click(items.dialogInlay.btnInlay);
+        RunUntil(() => Count(4003) == 0 && sword.GetInlayCount() == 1);
+        Assert.Empty(mErrors);
+    }
+
     static string[] Rewards(UIRaidMainHandler iRaid, string iName)
     {
         iRaid.GetComponentsInChildren<UIRaidScrollCellHandler>().First(c => c.labName.text == iName).toggle.value = true;
