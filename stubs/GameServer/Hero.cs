@@ -208,7 +208,7 @@ namespace GameServer
                 int level = skill == null ? 1 : skill.level + 1;
                 Row row = SkillRow(m.skillId, level);
                 string error = row == null ? "已达到最高等级" : hero.remainTalent < 1 ? "技能点不足"
-                    : !Pay(a, row.Int("money1"), row.Int("money2"), row.Int("money3")) ? "金钱不足" : null;
+                    : !PayGold(a, row.Int("money1"), row.Int("money2"), row.Int("money3")) ? "金钱不足" : null;
                 if (a.Refused(CmdCode.HERO_SKILL_LEARN, error))
                     return;
                 if (skill == null)
@@ -338,12 +338,12 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Pays a training cost of the Setting table (KEY_MONEY1, or KEY_MONEY3 when that is 0), as SettingManager reads it.
+        /// Pays a training cost of the Setting table (KEY_MONEY1 as gold, or KEY_MONEY3 when that is 0), as SettingManager reads it.
         /// </summary>
         bool PayTraining(Account iAccount, string iKey)
         {
             int money1 = Setting(iKey + "_MONEY1");
-            return money1 > 0 ? Pay(iAccount, 1, money1) : Pay(iAccount, 3, Setting(iKey + "_MONEY3"));
+            return money1 > 0 ? PayGold(iAccount, money1) : Pay(iAccount, 3, Setting(iKey + "_MONEY3"));
         }
 
         /// <summary>

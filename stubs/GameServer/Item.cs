@@ -173,7 +173,7 @@ namespace GameServer
                 needs.Except(materials).ToList().ForEach(r => money[r.Int("com_type")] += r.Int("count"));
                 string error = !mTables.Rows("composite_shop").Any(r => r.Int("shopid") == m.shopId && r.Int("itemid") == m.defineItemId && r.Int("type") == m.defineType)
                     ? "系统错误" : materials.Any(r => Count(a, r.Int("material")) < r.Int("count")) ? "合成素材不足"
-                    : a.Guild.elite < money[4] || !Pay(a, money[1], money[2], money[3]) ? "金钱不足" : null;
+                    : a.Guild.elite < money[4] || !PayGold(a, money[1], money[2], money[3]) ? "金钱不足" : null;
                 if (a.Refused(CmdCode.ITEM_COMPOSITEN, error))
                     return;
                 a.Guild.elite -= money[4];
@@ -213,7 +213,8 @@ namespace GameServer
                     a.Fail(CmdCode.ITEM_SHOP_BUY, "商品不足");
                     return;
                 }
-                if (!Pay(a, row.Int("money_type"), row.Int("money_value") * m.num))
+                int cost = row.Int("money_value") * m.num;
+                if (!(row.Int("money_type") == 1 ? PayGold(a, cost) : Pay(a, row.Int("money_type"), cost)))
                 {
                     a.Fail(CmdCode.ITEM_SHOP_BUY, "金钱不足");
                     return;

@@ -350,13 +350,14 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Pays what the client shows as gold (GameGuild.Money1_2): the second money first, then the first.
+        /// Pays the first money as what the client shows as gold (GameGuild.Money1_2): the second money first, what it has
+        /// beyond its own cost, then the first; the third money beside it.
         /// </summary>
-        bool PayGold(Account iAccount, int iValue)
+        bool PayGold(Account iAccount, int iValue, int iMoney2 = 0, int iMoney3 = 0)
         {
             Guild guild = iAccount.Guild;
-            int second = Math.Min(guild.money2, iValue);
-            return Pay(iAccount, iValue - second, second, 0);
+            int second = Math.Max(0, Math.Min(guild.money2 - iMoney2, iValue));
+            return Pay(iAccount, iValue - second, iMoney2 + second, iMoney3);
         }
 
         /// <summary>

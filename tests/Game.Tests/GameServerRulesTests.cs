@@ -25,15 +25,15 @@ public partial class GameServerTests
 
         bool trained = false;
         Singleton<MsgHandler>.Instance.HeroTrainingStartResult += list => trained = true;
-        int money1 = guild.Money1;
+        int money1 = guild.Money1_2;
         CClientSendMessage.SendHeroTrainingStart(hero);
         Pump(() => trained);
         CClientSendMessage.SendHeroTrainingSave(hero);
         Pump(() => hero.TrainingCount == 1);    // from HERO_UPDATE
-        Assert.Equal(money1 - SettingManager.TRAINING_MONEY.money_value, guild.Money1);
+        Assert.Equal(money1 - SettingManager.TRAINING_MONEY.money_value, guild.Money1_2);
         CClientSendMessage.SendHeroTrainingReset(hero);
         Pump(() => hero.TrainingCount == 0);
-        Assert.Equal(money1 - SettingManager.TRAINING_MONEY.money_value - SettingManager.TRAINING_RESET_MONEY.money_value, guild.Money1);
+        Assert.Equal(money1 - SettingManager.TRAINING_MONEY.money_value - SettingManager.TRAINING_RESET_MONEY.money_value, guild.Money1_2);
         Refused(() => CClientSendMessage.SendHeroTrainingReset(hero), "角色尚未鍛鍊，無法重置");
 
         int soul = CSVHero.GetHero(hero.TableID, (int)hero.Grade).soul;
@@ -82,14 +82,58 @@ public partial class GameServerTests
         Singleton<MsgHandler>.Instance.ItemComposeResult += () => composed = true;
         ComposeData compose = ComposeData.GetGuildComposeItemList()[0];
         compose.initDefautSelection(guild);
-        int money1 = guild.Money1, stones = guild.GetItemCount(compose.NeedItemList[1].ItemID);
+        int money1 = guild.Money1_2, stones = guild.GetItemCount(compose.NeedItemList[1].ItemID);
         CClientSendMessage.SendGuildItemCompose(compose);
         Pump(() => composed && guild.GetItemCount(compose.ComposeItem.ItemID) == 1);
         Assert.Null(guild.GetItem(sword.IndexID));
         Assert.Equal(stones - compose.NeedItemList[1].Count, guild.GetItemCount(compose.NeedItemList[1].ItemID));
-        Assert.Equal(money1 - compose.NeedMoney1, guild.Money1);
+        Assert.Equal(money1 - compose.NeedMoney1, guild.Money1_2);
         compose.initDefautSelection(guild);
         Refused(() => CClientSendMessage.SendGuildItemCompose(compose), "合成素材不足");
+    }
+
+    // A cost in the first money is paid from the gold the screens show (GameGuild.Money1_2): a guild born with 10 of the first
+    // money and 2000 of the second pays training, its reset, a skill, compose and the shop's potions; a cost above the two
+    // together is refused and nothing is paid.
+    [Fact]
+    public void FirstMoneyCostsArePaidFromTheGoldShown()
+    {
+        if (Sandbox.Enter(this)) return;
+        string resources = Path.Combine(mDir, "Resources");
+        string born = Path.Combine(resources, "Table", "born_guild.txt");
+        File.WriteAllText(born, File.ReadAllText(born).Replace("|1000|200|", "|10|2000|"));
+        mServer.Dispose();
+        using GameServer.Server server = new GameServer.Server(mPort, resources);
+        server.Start();
+        Login("spender");
+        GameGuild guild = GameWorld.MyGuild;
+        GameHero hero = guild.GetAllHeroList()[0];
+        int gold = guild.Money1_2;
+        bool trained = false;
+        Singleton<MsgHandler>.Instance.HeroTrainingStartResult += list => trained = true;
+        CClientSendMessage.SendHeroTrainingStart(hero);
+        Pump(() => trained);
+        CClientSendMessage.SendHeroTrainingSave(hero);
+        Pump(() => hero.TrainingCount == 1 && guild.Money1_2 == gold - 100);
+        CClientSendMessage.SendHeroTrainingReset(hero);
+        Pump(() => hero.TrainingCount == 0 && guild.Money1_2 == gold - 150);
+        CClientSendMessage.SendSkillLearn(hero, 10014);
+        Pump(() => guild.Money1_2 == gold - 250);
+        ComposeData compose = ComposeData.GetGuildComposeItemList()[0];
+        compose.initDefautSelection(guild);
+        CClientSendMessage.SendGuildItemCompose(compose);
+        Pump(() => guild.Money1_2 == gold - 450);
+
+        List<ShopItem> shop = null;
+        Singleton<MsgHandler>.Instance.ShopItemListResult += (list, data) => shop = list;
+        CSVShop.LoadCSVShop("Table/shop");
+        CClientSendMessage.SendEnterItemShop();
+        Pump(() => shop != null);
+        CClientSendMessage.SendShopItemBuy(1, 2);    // two potions at 10
+        Pump(() => guild.Money1_2 == gold - 470);
+        Assert.Equal(10, guild.Money1);
+        Refused(() => CClientSendMessage.SendShopItemBuy(3, 1), "金钱不足");    // the 精钢剑 at 2000
+        Assert.Equal(gold - 470, guild.Money1_2);
     }
 
     // A gem goes only into a free slot of the item's (item.txt's attachcount): the 铁剑 has none.

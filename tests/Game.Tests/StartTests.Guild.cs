@@ -160,14 +160,14 @@ public partial class StartTests
         UIShopCellHandler[] cells = shop.hScroll.grid.GetComponentsInChildren<UIShopCellHandler>();
         UIShopCellHandler potion = cells.First(c => c.labName.text == "生命药水");
         Assert.Equal("10", potion.labPrice.text);
-        int gold = GameWorld.MyGuild.Money1, potions = Count(4001);
+        int gold = GameWorld.MyGuild.Money1_2, potions = Count(4001);
 
         Click(potion.btnBuy);
         Click(shop.hdlDialog.btnAdd);
         Assert.Equal("10", shop.hdlDialog.labPrice.text);
         Assert.Equal("20", shop.hdlDialog.labTotalPrice.text);
         Click(shop.hdlDialog.btnBuy);
-        RunUntil(() => Count(4001) == potions + 2 && GameWorld.MyGuild.Money1 == gold - 20);
+        RunUntil(() => Count(4001) == potions + 2 && GameWorld.MyGuild.Money1_2 == gold - 20);
 
         Click(cells.First(c => c.labPrice.text == "2000").btnBuy);    // more gold than the guild has
         Click(shop.hdlDialog.btnBuy);
