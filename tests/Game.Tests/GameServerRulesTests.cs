@@ -292,11 +292,11 @@ public partial class GameServerTests
         CClientSendMessage.SendSkillLearn(hero, 10014);
         Pump(() => learnt == 2);
         Assert.Equal(0, hero.RemainTalentPoint);
-        int money1 = guild.Money1, money3 = guild.Money3;
+        int gold = guild.Money1_2, money3 = guild.Money3;
         Refused(() => CClientSendMessage.SendSkillLearn(hero, 10014), "技能点不足");
         Assert.Equal(2, hero.GetSkillById(10014).BaseLevel);
         Assert.Equal(0, hero.RemainTalentPoint);
-        Assert.Equal(money1, guild.Money1);
+        Assert.Equal(gold, guild.Money1_2);
         Assert.Equal(money3, guild.Money3);
     }
 
