@@ -303,20 +303,20 @@ public class ActorSkill
 		}
 		sb.AppendLine();
 
-		if (tableSkill.usehp > 0)
+		if (next.usehp > 0)
 		{
-			sb.Append(tableSkill.usehp + "生命 ");
+			sb.Append(next.usehp + "生命 ");
 		}
-		if (tableSkill.usemp > 0)
+		if (next.usemp > 0)
 		{
-			sb.Append(tableSkill.usemp + "耐力");
+			sb.Append(next.usemp + "耐力");
 		}
 
 		sb.AppendLine();
 
-		if (tableSkill.skillweapon != 0)
+		if (next.skillweapon != 0)
 		{
-			sb.AppendLine(Singleton<GameText>.Instance.GetText(Singleton<GameText>.Instance.Text_ItemType, tableSkill.skillweapon));
+			sb.AppendLine(Singleton<GameText>.Instance.GetText(Singleton<GameText>.Instance.Text_ItemType, next.skillweapon));
 		}
 
 
