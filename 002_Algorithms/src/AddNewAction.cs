@@ -41,7 +41,8 @@ public class AddNewAction : Singleton<AddNewAction>
         else if (www.isDone)
         {
             string result = www.text;
-            JsonData jd = JsonMapper.ToObject(www.text);
+            JsonData jd = null;
+            try { jd = JsonMapper.ToObject(www.text); } catch (Exception e) { Debug.LogWarning(e.Message); }
             if (jd != null)
             {
                 int errcode = -3;
@@ -123,7 +124,8 @@ public class AddNewAction : Singleton<AddNewAction>
         }
         else if (www.isDone)
         {
-            JsonData jd = JsonMapper.ToObject(www.text);
+            JsonData jd = null;
+            try { jd = JsonMapper.ToObject(www.text); } catch (Exception e) { Debug.LogWarning(e.Message); }
             if (jd != null)
             {
                 int errcode = 0;
@@ -162,6 +164,10 @@ public class AddNewAction : Singleton<AddNewAction>
 
 
 
+                }
+                else if (NotifyIsCDKResult != null)
+                {
+                    NotifyIsCDKResult(false, cdk, time);
                 }
             }
         }
@@ -213,7 +219,8 @@ public class AddNewAction : Singleton<AddNewAction>
         {
             if (www.isDone)
             {
-                JsonData jd = JsonMapper.ToObject(www.text);
+                JsonData jd = null;
+                try { jd = JsonMapper.ToObject(www.text); } catch (Exception e) { Debug.LogWarning(e.Message); }
                 if (jd != null)
                 {
                     int errcode = -2;
@@ -285,7 +292,7 @@ public class AddNewAction : Singleton<AddNewAction>
         {
             return false;
         }
-        string strRegex = @"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$";
+        string strRegex = @"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\.)+))([a-zA-Z]{2,}|[0-9]{1,3})(\]?)$";
         Regex re = new Regex(strRegex);
         if (re.IsMatch(inputEmail.Trim()))
         {
