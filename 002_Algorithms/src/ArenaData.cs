@@ -142,6 +142,7 @@ public class RankRewardData
         tmplist.Add(ActorItem.CreateRewardItem(table.item1, table.amount1));
         tmplist.Add(ActorItem.CreateRewardItem(table.item1, table.amount1));
         tmplist.Add(ActorItem.CreateRewardItem(table.item1, table.amount1));
+        RewardItemList = tmplist;
     }
     CSVArena_reward_rank table = null;
     CSVArena_reward_rank preTable = null;
