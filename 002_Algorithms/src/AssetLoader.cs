@@ -105,7 +105,7 @@ public class AssetLoader
     {
          
         isLoading = true;
-        WWW www = WWW.LoadFromCacheOrDownload(assetInfo.assetBundleFullPath, 0);
+        WWW www = WWW.LoadFromCacheOrDownload("file://" + assetInfo.assetBundleFullPath, 0);
        
         while (!www.isDone)
         {
@@ -134,6 +134,7 @@ public class AssetLoader
         {
             Done(null, string.Format("載入 {0} AssetBundle失敗。錯誤內容如下 \n {1}", assetInfo.assetBundleFullPath, www.error));
         }
+        www.Dispose();
 
         isLoading = false;
     }

@@ -14,7 +14,7 @@ namespace UnityEngine
         public void AddField(string fieldName, string value) { m_Fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
     }
 
-    public sealed class WWW
+    public sealed class WWW : IDisposable
     {
         static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
         readonly Task<(byte[] bytes, string error)> m_Task;
@@ -47,5 +47,6 @@ namespace UnityEngine
         // Asset bundles are not built: a bundle read from the disk is an empty one.
         public AssetBundle assetBundle { get { return isDone && error == null ? new AssetBundle() : null; } }
         public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url, null); }
+        public void Dispose() { }
     }
 }
