@@ -98,7 +98,7 @@ public class AssetManager : Singleton<AssetManager>
 					}
 					else
 					{
-						LoadGameObject(iAssetInfo, iCallBack, callbackData); 
+						InvokeCallback(iAssetInfo.id, iCallBack, null, callbackData);
 					}
 				};
 
@@ -201,7 +201,7 @@ public class AssetManager : Singleton<AssetManager>
 	{
 		isWorking = true;
 
-		WWW _WWW = WWW.LoadFromCacheOrDownload(iAssetInfo.assetBundleFullPath, 0);
+		WWW _WWW = WWW.LoadFromCacheOrDownload("file://" + iAssetInfo.assetBundleFullPath, 0);
 		while (_WWW.isDone == false)
 		{
 			yield return null;
@@ -213,6 +213,7 @@ public class AssetManager : Singleton<AssetManager>
 			AssetBundle _AssetBundle = _WWW.assetBundle;
 			Singleton<AssetBundleCacheManager>.instance.Cache(iAssetInfo, _WWW.assetBundle);
 		}
+		_WWW.Dispose();
 
 		if (iFinishCallback != null)
 			iFinishCallback(_Successful);
@@ -255,14 +256,14 @@ public class AssetManager : Singleton<AssetManager>
             string[] _TableGroup = _Line.Split(',');
             if (_TableGroup.Length != 3)
             {
-                mAssetTable = null;
+                Debug.LogError("素材資源清單異常");
                 continue;
             }
 
             AssetInfo _AssetInfo = new AssetInfo();
             if (!int.TryParse(_TableGroup[0], out _AssetInfo.id))
             {
-                mAssetTable = null;
+                Debug.LogError("素材資源清單異常");
                 continue;
             }
 			_AssetInfo.assetBundleName = _TableGroup[2].Replace('_', '/');
@@ -306,7 +307,8 @@ public class AssetManager : Singleton<AssetManager>
 			RecycleController _Controller = (iObject as GameObject).GetComponent<RecycleController>();
 			if (_Controller != null)
 			{
-				ObjectPool<RecycleController> _ObjectPool = mPreloadPool[_Controller.iAssetID];
+				ObjectPool<RecycleController> _ObjectPool;
+				mPreloadPool.TryGetValue(_Controller.iAssetID, out _ObjectPool);
 				_Controller.Destroy();
 				if (_ObjectPool != null)
 				{
@@ -545,6 +547,8 @@ public class AssetManager : Singleton<AssetManager>
 		{
 			AssetInfo _AssetInfo = GetAssetInfo(iAssetID);
 			UnityEngine.Object _Object = LoadAssetFormResourceWithAssetID(_AssetInfo);
+			if (_Object == null)
+				return null;
 			return GameObject.Instantiate(_Object) as GameObject;
 		}
 	}
