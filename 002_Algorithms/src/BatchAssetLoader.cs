@@ -124,6 +124,7 @@ public class BatchAssetLoader
 		if (asycLoadingTask != null)
 			return;
 
+		isDone = false;
 		asycLoadingTask = this.Loading();
 		ScriptThread.Start(asycLoadingTask);
 	}
@@ -149,7 +150,7 @@ public class BatchAssetLoader
 			}
 
 			// 更新進度
-			this.progress = i / _Count;
+			this.progress = (i + 1) / _Count;
         }
 		if (_ErrorAssetID.Count != 0)
 			this.Done(string.Format("載入這些AssetID的時候發生異常，詳細請閱讀該AssetInfo的Error。{0}", string.Join(",", _ErrorAssetID.ToArray())));
