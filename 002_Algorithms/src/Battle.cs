@@ -237,9 +237,13 @@ public class Battle
 		}
 		if (this.IsBattleLock)
 		{
+			this.ResetLastUpdateTime();
 			return;
 		}
-		this.MapObjectsHandler.doEventCheck();
+		if (this.MapObjectsHandler != null)
+		{
+			this.MapObjectsHandler.doEventCheck();
+		}
 		long currentTimeMillis = Utility.CurrentTimeMillis;
 		int num = (int)(currentTimeMillis - this.last_update_time);
 		for (int i = 0; i < this.allMyPlayers.Count; i++)

@@ -327,7 +327,7 @@ public class BattleManager {
         AddToFirstLoader(3110090, 3);
         
         //加入怪物素材
-        List<int> tMonsterAssetIDs = GameWorld.GlobalBattle.MapObjectsHandler.GetMonsterAssertIDList();
+        List<int> tMonsterAssetIDs = GameWorld.GlobalBattle.MapObjectsHandler != null ? GameWorld.GlobalBattle.MapObjectsHandler.GetMonsterAssertIDList() : new List<int>();
         foreach (var iAssetID in tMonsterAssetIDs) {
             AddToFirstLoader(iAssetID, 1);
         }
