@@ -86,6 +86,7 @@ public class BattleManager {
     }
     private bool RemoveActor(GameActor iGameActor) {
         if (mAllRoles.ContainsKey(iGameActor)) {
+            mEnemyActors.Remove(iGameActor);
             return mAllRoles.Remove(iGameActor);
         }
         return false;
@@ -816,7 +817,7 @@ public class BattleManager {
             if (tEffectResult.NpcPart != null) {
                 RolePartRegister part_register = tMonoGameActor.GetFirstPart(tEffectResult.NpcPart.PartID);
                 if (part_register == null)
-                    return;
+                    continue;
                 part_register.Shock();
                 part_register.Hit();
                 #region 產生由js上獲的受傷特效
