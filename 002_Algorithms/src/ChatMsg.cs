@@ -16,7 +16,7 @@ public class ChatMsg
     {
         ChatMsg n = new ChatMsg();
         n.updateData(data);
-        while (cacheChatMsgList.Count > MAX_CACHE_NUM)
+        while (cacheChatMsgList.Count >= MAX_CACHE_NUM)
         {
             cacheChatMsgList.RemoveAt(0);
         }
