@@ -511,6 +511,11 @@ public partial class CClientHandleMessage :ILogicHandleMessage
         S2CHeroInfo info = msg.DeSerializeProtocol<S2CHeroInfo>();
         int minId = info.hero.@base.miniId;
         GameHero gameHero = GameWorld.MyGuild.GetHeroByRoleId(minId);
+        if (gameHero == null)
+        {
+            Debug.LogError("hero = null?");
+            return;
+        }
         gameHero.UpdateAttribute(info.hero, CmdCode.HERO_INFO);
         gameHero.CheckTable();
         MsgHandler.doHeroInfo();
@@ -691,6 +696,11 @@ public partial class CClientHandleMessage :ILogicHandleMessage
     void HandleCityLineList(CNetRecvMsg msg)
     {
         S2CCityLineList lineList = msg.DeSerializeProtocol<S2CCityLineList>();
+        if (SceneCity.scene_city == null)
+        {
+            Debug.LogError(string.Empty);
+            return;
+        }
         SceneCity.scene_city.LoadLine(lineList);
         MsgHandler.NotifyCityLineList();
     }
@@ -713,12 +723,22 @@ public partial class CClientHandleMessage :ILogicHandleMessage
     void HandleMapPlayerOut(CNetRecvMsg msg)
     {
         S2CMapNoticePlayerOut notifyOut = msg.DeSerializeProtocol<S2CMapNoticePlayerOut>();
+        if (SceneCity.scene_city == null)
+        {
+            Debug.LogError(string.Empty);
+            return;
+        }
         SceneCity.scene_city.NotifyDelGuild(notifyOut.playerId);
         MsgHandler.NotifyMapPlayerOut();
     }
     void HandleMapPlayerChange(CNetRecvMsg msg)
     {
         S2CMapNoticePlayerChange playerChange = msg.DeSerializeProtocol<S2CMapNoticePlayerChange>();
+        if (SceneCity.scene_city == null)
+        {
+            Debug.LogError(string.Empty);
+            return;
+        }
         SceneCity.scene_city.NotifyPlayerChange(playerChange);
     }
     void HandleTeamCreate(CNetRecvMsg msg)
