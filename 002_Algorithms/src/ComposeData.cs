@@ -155,9 +155,13 @@ public class ComposeData
             if (isCanSelectItem(i))
             {
                 List<ActorItem> tmpList = guild.GetItemListByItemID(item.ItemID);
-                if (tmpList.Count > 0)
+                foreach (ActorItem owned in tmpList)
                 {
-                    SetItemByComposeIndex(i, tmpList[0]);
+                    if (!selectItemList.ContainsValue(owned))
+                    {
+                        SetItemByComposeIndex(i, owned);
+                        break;
+                    }
                 }
             }
         }
