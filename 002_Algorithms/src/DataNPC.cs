@@ -552,7 +552,7 @@ public class DataAIOrderMove : DataAIOrder
             }
             else
             {
-                targetPosition = (sourcePosition + targetPosition) * 2f / 3f;
+                targetPosition = sourcePosition + (targetPosition - sourcePosition) * 2f / 3f;
             }
         }
         Debug.LogError("目标点完全不可移动?");
