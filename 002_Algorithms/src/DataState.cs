@@ -117,7 +117,7 @@ public abstract class DataAIState
         {
             DataAIGroup group = ai_group_list[i];
             count += group.random;
-            if (count >= select)
+            if (count > select)
             {
                 return group;
             }
