@@ -88,6 +88,9 @@ public class DeviceInfoCatch : MonoBehaviour {
 	/// 打印Log
 	/// </summary>
 	private void OnLog(string condition, string stackTrace, LogType type) {
+		if (OnLogCallBack != null) {
+			OnLogCallBack(condition, stackTrace, type);
+		}
 		if (IsSaveLocal) {
 			string lContext = condition + ": " + stackTrace;
 			if (LogFileWriter != null) {
