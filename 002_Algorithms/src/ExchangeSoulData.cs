@@ -71,7 +71,7 @@ public class ExchangeSoulData {
     //替换掉指定对象
     public void updateExchangeObj(int oldId, int newid)
     {
-        int index = 0;
+        int index = -1;
         for (int i = 0; i < m_exchange_obj_list.Count; ++i)
         {
             ExchangeObject exchangeObj = m_exchange_obj_list[i];
@@ -85,6 +85,10 @@ public class ExchangeSoulData {
                 index = i;
                 break;
             }
+        }
+        if (index < 0)
+        {
+            return;
         }
         ExchangeObject newObj = new ExchangeObject(newid);
         if (index < m_exchange_obj_list.Count)
