@@ -43,7 +43,7 @@ public class FServerTime
 	public DateTime GetServerTimeChina(){
 		double utcOffset = 8;
 		try{
-			utcOffset = TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).Hours;
+			utcOffset = 8;
 		}
 		catch(Exception e){
 			Debug.LogError(e.StackTrace);
