@@ -97,7 +97,7 @@ public class FXPlayer : MonoBehaviour
                             pathStr = pathStr + findStr + "/";
                         }
 
-                        targetTrans = null;
+                        targetTrans = transform;
 
                         break;
                     }
@@ -123,6 +123,7 @@ public class FXPlayer : MonoBehaviour
         {
             if (argsList.Length < (local ? 12 : 11))
             {
+                Destroy(instanceFX);
                 return;
             }
 
