@@ -1241,13 +1241,13 @@ public class GameHero : GameActor
     public string GetUpGradeInfo()
     {
         StringBuilder sb = new StringBuilder();
-        sb.AppendLine("力量:" + GetGrowAttrFloat(tableHero.d100_nstr, tableHero.d100_nstrgrow) + " + " + GetGrowAttrFloat(tableHero.d100_nstr, tableHero.d100_nstrgrow));
-        sb.AppendLine("敏捷:" + GetGrowAttrFloat(tableHero.d100_agi, tableHero.d100_agigrow) + " + " + GetGrowAttrFloat(tableHero.d100_agi, tableHero.d100_agigrow));
-        sb.AppendLine("智力:" + GetGrowAttrFloat(tableHero.d100_ilt, tableHero.d100_iltgrow) + " + " + GetGrowAttrFloat(tableHero.d100_ilt, tableHero.d100_iltgrow));
-        sb.AppendLine("生命:" + GetGrowAttrFloat(tableHero.d100_hpvalue, tableHero.d100_hpgrow) + " + " + GetGrowAttrFloat(tableHero.d100_hpvalue, tableHero.d100_hpgrow));
-        sb.AppendLine("耐力:" + GetGrowAttrFloat(tableHero.d100_mpvalue, tableHero.d100_mpgrow) + " + " + GetGrowAttrFloat(tableHero.d100_mpvalue, tableHero.d100_mpgrow));
-        sb.AppendLine("攻击:" + GetGrowAttrFloat(tableHero.d100_atk, tableHero.d100_atkgrow) + " + " + GetGrowAttrFloat(tableHero.d100_atk, tableHero.d100_atkgrow));
-        sb.AppendLine("防御:" + GetGrowAttrFloat(tableHero.d100_def, tableHero.d100_defgrow) + " + " + GetGrowAttrFloat(tableHero.d100_def, tableHero.d100_defgrow));
+        sb.AppendLine("力量:" + GetGrowAttrFloat(tableHero.d100_nstr, tableHero.d100_nstrgrow) + " + " + GetStrGrow());
+        sb.AppendLine("敏捷:" + GetGrowAttrFloat(tableHero.d100_agi, tableHero.d100_agigrow) + " + " + GetAgiGrow());
+        sb.AppendLine("智力:" + GetGrowAttrFloat(tableHero.d100_ilt, tableHero.d100_iltgrow) + " + " + GetIltGrow());
+        sb.AppendLine("生命:" + GetGrowAttrFloat(tableHero.d100_hpvalue, tableHero.d100_hpgrow) + " + " + GetHPGrow());
+        sb.AppendLine("耐力:" + GetGrowAttrFloat(tableHero.d100_mpvalue, tableHero.d100_mpgrow) + " + " + GetMPGrow());
+        sb.AppendLine("攻击:" + GetGrowAttrFloat(tableHero.d100_atk, tableHero.d100_atkgrow) + " + " + GetAtkGrow());
+        sb.AppendLine("防御:" + GetGrowAttrFloat(tableHero.d100_def, tableHero.d100_defgrow) + " + " + GetDefGrow());
         return sb.ToString();
     }
 
@@ -1358,7 +1358,7 @@ public class GameHero : GameActor
     public string GetGodhoodNextEliteText()
     {
         int nextElite = GetGodhoodEliteByLevel(godLevel);
-        if (nextElite == 0)
+        if (nextElite <= 0)
         {
             return string.Empty;
         }
