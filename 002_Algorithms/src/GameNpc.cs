@@ -400,7 +400,7 @@ public class GameNpcPart
         }
         int halfHP = MaxHP / 2;
 
-        if (IsDie() || 
+        if ((IsDie() && oldHP > 0) ||
             (oldHP >= halfHP && CurrentHP < halfHP))
         {
             MsgHandler.NotifyMonsterPartDestroy(monster, (int)GetDestroyAnimID());
