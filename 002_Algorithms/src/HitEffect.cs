@@ -75,7 +75,7 @@ public class HitEffect : MonoBehaviour
 
         if (renderer == null || renderer.sharedMaterial == null) return;
 
-        mMaterial = renderer.sharedMaterial;
+        mMaterial = renderer.material;
 
         mSpeed = 15f;
 
