@@ -66,7 +66,7 @@ public class LocalAttackRangeChecker : MonoBehaviour
     IEnumerator Start()
     {
         // 等到下一次物理運算時才會精確
-        yield return null;
+        yield return new WaitForFixedUpdate();
 
         Destroy(gameObject);
     }
