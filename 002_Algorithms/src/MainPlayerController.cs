@@ -157,7 +157,7 @@ public class MainPlayerController : PlayerController
 	
 	protected override void OnTargetExit (MonoGameActor obj, RolePartRegister iTargetPart)
 	{
-		base.OnTargetEnter(obj, iTargetPart);
+		base.OnTargetExit(obj, iTargetPart);
 		
 		if (iTargetPart == nowTarget.Key)
 		{
