@@ -155,19 +155,22 @@ public class MapObjectControl : MonoGameActor
         {
             effectPosition = iCollider.ClosestPointOnBounds(transform.position);
         }
-        mDeathEffect.transform.position = effectPosition;
-
-        #region VFX
-
-        VFXData vfxData = mDeathEffect.GetComponent<VFXData>();
-        if(vfxData != null)
+        if (mDeathEffect != null)
         {
-            vfxData.AutoDestroy();
+            mDeathEffect.transform.position = effectPosition;
+
+            #region VFX
+
+            VFXData vfxData = mDeathEffect.GetComponent<VFXData>();
+            if(vfxData != null)
+            {
+                vfxData.AutoDestroy();
+            }
+
+            #endregion
+
+            mDeathEffect.SetActive(true);
         }
-
-        #endregion
-
-        mDeathEffect.SetActive(true);
 
         mapSign.EffectGO.SetActive(true);
         if (mapSign.EffectGO.particleSystem != null)
