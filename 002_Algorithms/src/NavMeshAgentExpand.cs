@@ -35,11 +35,11 @@ public static class NavMeshAgentExpand {
 		}
 		//判断距离
 
-		if (iNavMeshAgent.remainingDistance < iNavMeshAgent.stoppingDistance) {
+		if (!iNavMeshAgent.pathPending && iNavMeshAgent.remainingDistance <= iNavMeshAgent.stoppingDistance) {
+			lStateData.isMoving = false;
 			if (lStateData.stopCallback != null) {
 				lStateData.stopCallback();
 			}
-			lStateData.isMoving = false;
 
 		}
 	}

@@ -173,6 +173,7 @@ namespace UnityEngine
         public Vector3 destination { get; set; }
         public float speed { get; set; } = 3.5f;
         public float stoppingDistance { get; set; }
+        public bool pathPending { get { return false; } }
         public float remainingDistance { get { return Vector3.Distance(transform.position, destination); } }
         public bool SetDestination(Vector3 target) { destination = target; return true; }
     }
