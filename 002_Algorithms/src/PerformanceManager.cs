@@ -25,8 +25,8 @@ public class PerformanceManager
     /// <param name="iBaseScreenHeight">期望分辨高度</param>
     public static void AutoSetResolution(int iBaseScreenWidth, int iBaseScreenHeight)
     {
-        float w = (float)iBaseScreenWidth / (float)Screen.width;
-        float h = (float)iBaseScreenHeight / (float)Screen.height;
+        float w = (float)iBaseScreenWidth / (float)mDeviceScreenWidth;
+        float h = (float)iBaseScreenHeight / (float)mDeviceScreenHeight;
         float maxScreenScale = Mathf.Max(w, h);
         float iOptScreenScale = maxScreenScale >= 1.0f ? 1.0f : maxScreenScale;
         ScaleResolution(iOptScreenScale);
