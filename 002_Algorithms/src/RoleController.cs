@@ -405,7 +405,7 @@ public abstract class RoleController : MonoGameActor
         InitShadowObject();
         OnRoleStart();
 
-        while (!scriptableObjectCollect.isInitFinish)
+        while (scriptableObjectCollect != null && !scriptableObjectCollect.isInitFinish)
         {
             yield return null;
         }
@@ -1153,7 +1153,7 @@ public abstract class RoleController : MonoGameActor
     protected override GameObject OnReleaseGameObject()
     {
         base.OnReleaseGameObject();
-        mRagdollController.enableRagdoll = false;
+        SetRagdollEnable(false);
         mMoveCtrl.enabled = false;
         mRotateController.Stop();
         mRotateController.enabled = false;
@@ -1176,12 +1176,12 @@ public abstract class RoleController : MonoGameActor
 
     protected virtual void OnShadowDisable()
     {
-        mFkemShadowEnable = true;
+        fakemShadowEnable = true;
     }
 
     protected virtual void OnShadowEnable()
     {
-        mFkemShadowEnable = false;
+        fakemShadowEnable = false;
     }
 
     protected virtual void OnDirTurnAssert()
