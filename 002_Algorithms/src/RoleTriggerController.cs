@@ -88,7 +88,7 @@ public class RoleTriggerController : MonoBehaviour {
 
 	bool IsAttackTarget(string iTag) {
 		foreach (var item in mTargetTags) {
-			if (item.Contains(iTag)) {
+			if (item == iTag) {
 				return true;
 			}
 		}
@@ -104,7 +104,9 @@ public class RoleTriggerController : MonoBehaviour {
 		RolePartRegister lTargetPart = iCollider.gameObject.GetComponent<RolePartRegister>();
 		if (lTargetPart != null) {
 			RoleController lController = lTargetPart.roleController;
-			InvokeEvent(bodyExit, (MonoGameActor)lController, lTargetPart);
+			if (lController != null && iCollider.transform.root != gameObject.transform.root && IsAttackTarget(iCollider.transform.tag)) {
+				InvokeEvent(bodyExit, (MonoGameActor)lController, lTargetPart);
+			}
 			if (lTargetPart.isHitCollider && lController != null && mTargets.ContainsKey(lTargetPart)) {
 				mTargets.Remove(lTargetPart);
 				InvokeEvent(targetExit, (MonoGameActor)lController, lTargetPart);
