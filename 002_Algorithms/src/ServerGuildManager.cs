@@ -33,7 +33,7 @@ public class ServerGuildManager : Singleton<ServerGuildManager>
             if (cur_data == null)
                 break;
             int curMaxExp = cur_data.exp;
-            if (new_exp >= curMaxExp)
+            if (new_exp >= curMaxExp && GetGuildExpMax(guild.Level + 1) != null)
             {
                 //升级
                 guild.Level++;
@@ -254,10 +254,12 @@ public class ServerGuildManager : Singleton<ServerGuildManager>
         if (exp_table == null)
         {
             UnityEngine.Debug.LogError("ServerGuildManager.FromBytes() ERROR, expTable is null, guild.Level = " + guild.Level);
-            return;
         }
-        guild.MaxExp = exp_table.exp;
-        guild.MaxManual = exp_table.manual;
+        else
+        {
+            guild.MaxExp = exp_table.exp;
+            guild.MaxManual = exp_table.manual;
+        }
         //hero list
         short hero_count = reader.ReadInt16();
         for (int i = 0; i < hero_count; i++)

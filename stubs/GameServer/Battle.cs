@@ -393,7 +393,7 @@ namespace GameServer
                     guild.money2 += end.money2;
                     guild.money3 += end.money3;
                     guild.curManual = Math.Max(0, guild.curManual - mission.Int("req_manual"));
-                    for (guild.curtExp += exp; guild.maxExp > 0 && guild.curtExp >= guild.maxExp; SetGuildLevel(guild))
+                    for (guild.curtExp += exp; guild.maxExp > 0 && guild.curtExp >= guild.maxExp && mTables.Find("guild_exp", "guillevel", guild.level + 1) != null; SetGuildLevel(guild))
                     {
                         guild.curtExp -= guild.maxExp;
                         guild.level++;

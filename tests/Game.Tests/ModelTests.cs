@@ -90,6 +90,14 @@ public class ModelTests : IDisposable
         Assert.Equal(300, guild.MaxExp);
         Assert.Equal(120, guild.CurManual);
         Assert.Equal(2, guild.BuildingPoint);
+
+        // guild_exp's last level is 5: the guild stays there, and its save loads its hero back.
+        guild.Level = 5;
+        Singleton<ServerGuildManager>.Instance.AddValue(ServerGuildManager.Attribute_type.exp, 999999);
+        Assert.Equal(5, guild.Level);
+        Singleton<SaveLoad>.Instance.SaveGame();
+        Singleton<SaveLoad>.Instance.LoadGame();
+        Assert.Single(GameWorld.MyGuild.GetAllHeroList());
     }
 
     // Selling a stack pays unit price times count and removes it; new items fill the stacks first.
