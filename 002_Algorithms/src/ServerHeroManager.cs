@@ -50,6 +50,9 @@ public class ServerHeroManager : Singleton<ServerHeroManager>
             heroArray[move_id] = old_hero;
         }
         int hero_count = 0;
+        myGuild.FightHeroID1 = 0;
+        myGuild.FightHeroID2 = 0;
+        myGuild.FightHeroID3 = 0;
         //设置对应位置的英雄
         for (int i = 0; i < heroArray.Length; i++)
         {
