@@ -412,7 +412,7 @@ public class ServerItemManager : Singleton<ServerItemManager>
         }
         if (minValue != maxValue)
         {
-            resValue = UnityEngine.Random.Range(minValue, maxValue);
+            resValue = UnityEngine.Random.Range(minValue, maxValue + 1);
         }
         else
         {

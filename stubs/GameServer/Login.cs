@@ -249,12 +249,12 @@ namespace GameServer
         }
 
         /// <summary>
-        /// An intensify value by the item's degree, as ServerItemManager gives it: 60-68 for the first degree, ten more a degree, 100 for the fifth.
+        /// An intensify value by the item's degree, as ServerItemManager gives it: 60-69 for the first degree, ten more a degree, 100 for the fifth.
         /// </summary>
         int DegreeRandom(int iDegree)
         {
             int low = 60 + 10 * iDegree;
-            return iDegree >= (int)e_type_itemDegree.Degree_5 ? 100 : mRandom.Next(low, low + 9);
+            return iDegree >= (int)e_type_itemDegree.Degree_5 ? 100 : mRandom.Next(low, low + 10);
         }
 
         int Count(Account iAccount, int iModelId)
