@@ -261,13 +261,15 @@ public class SettingManager : Singleton<SettingManager>
                 Language = e_type_language.English;break;
         }
         //语言为繁体的时候再检测简体
-        if (Language == e_type_language.ZH_Hant && Application.platform != RuntimePlatform.WindowsEditor)
+        if (Language == e_type_language.ZH_Hant && Application.platform == RuntimePlatform.Android)
         {
-            AndroidJavaClass aj = new AndroidJavaClass("com.good.world2.W2DeviceImpl");
-            string lang = aj.CallStatic<string>("W2DeviceLanguageName");
-            if (lang != null && lang.Trim().Equals("ZH-Hans"))
+            using (AndroidJavaClass aj = new AndroidJavaClass("com.good.world2.W2DeviceImpl"))
             {
-                Language = e_type_language.ZH_Hans;
+                string lang = aj.CallStatic<string>("W2DeviceLanguageName");
+                if (lang != null && lang.Trim().Equals("ZH-Hans"))
+                {
+                    Language = e_type_language.ZH_Hans;
+                }
             }
         }
 

@@ -26,7 +26,7 @@ namespace UnityEngine
         public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
     }
 
-    public enum RuntimePlatform { WindowsEditor = 7, IPhonePlayer = 8, LinuxPlayer = 13 }
+    public enum RuntimePlatform { WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
     public enum SystemLanguage
     {
