@@ -258,6 +258,7 @@ public class SkillController : MonoBehaviour {
         if (mPauseComboTimerWorker != null) {
             StopCoroutine(mPauseComboTimerWorker);
             mPauseComboTimerWorker = null;
+            isPauseTimer = false;
         }
         Reset();
     }
