@@ -45,6 +45,7 @@ public class StatusEffectController : MonoBehaviour {
 
 	public void EnableStuts(int iEffectID) {
 		effectID = iEffectID;
+		StopStatus();
 		mUpdateTask = UpdateTask();
 		StartCoroutine(mUpdateTask);
 	}
