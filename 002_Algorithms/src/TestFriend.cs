@@ -17,6 +17,14 @@ public class TestFriend : MonoBehaviour
         Singleton<MsgHandler>.Instance.PushMessageResult += PushMessageResult;
     }
 
+    void OnDestroy()
+    {
+        Singleton<MsgHandler>.Instance.SearchFriendListResult -= SearchFriendResult;
+        Singleton<MsgHandler>.Instance.GetFriendListResult -= FindMyFriendResult;
+        Singleton<MsgHandler>.Instance.PushMessageNotify -= PushMessgeNotify;
+        Singleton<MsgHandler>.Instance.PushMessageResult -= PushMessageResult;
+    }
+
     // Update is called once per frame
     void Update()
     {
@@ -24,7 +32,7 @@ public class TestFriend : MonoBehaviour
         {
             CClientSendMessage.SendSearchFriendList("50001010");
         }
-        if (Input.GetKeyDown(KeyCode.B))
+        if (Input.GetKeyDown(KeyCode.B) && searchFriendResultList != null && searchFriendResultList.Count > 0)
         {
             CClientSendMessage.SendAddFriend(searchFriendResultList[0].GlobalID);
         }
@@ -32,15 +40,15 @@ public class TestFriend : MonoBehaviour
         {
             CClientSendMessage.SendGetFriendList();
         }
-        if (Input.GetKeyDown(KeyCode.D))
+        if (Input.GetKeyDown(KeyCode.D) && myFriendList != null && myFriendList.Count > 0)
         {
             CClientSendMessage.SendShieldFriend(myFriendList[0].GlobalID);
         }
-        if (Input.GetKeyDown(KeyCode.E))
+        if (Input.GetKeyDown(KeyCode.E) && myFriendList != null && myFriendList.Count > 0)
         {
             CClientSendMessage.SendOffShieldFriend(myFriendList[0].GlobalID);
         }
-        if (Input.GetKeyDown(KeyCode.F))
+        if (Input.GetKeyDown(KeyCode.F) && myFriendList != null && myFriendList.Count > 0)
         {
             CClientSendMessage.SendDeleteFriend(myFriendList[0].GlobalID);
         }
