@@ -105,7 +105,9 @@ public class TestItem : MonoBehaviour {
 				}
 			}
 			
-			CClientSendMessage.SendItemInlay(weapon,gem);
+			if(gem!=null){
+				CClientSendMessage.SendItemInlay(weapon,gem);
+			}
 		}
 		//宝石替换
 		if(Input.GetKeyDown(KeyCode.Alpha7)){
@@ -127,7 +129,9 @@ public class TestItem : MonoBehaviour {
 					break;
 				}
 			}
-			CClientSendMessage.SendItemInlayReplace(item,gem.ItemID);
+			if(gem!=null){
+				CClientSendMessage.SendItemInlayReplace(item,gem.ItemID);
+			}
 		}
 		//分解
 		if(Input.GetKeyDown(KeyCode.Alpha8)){
