@@ -19,6 +19,19 @@ public class TestMail : MonoBehaviour {
         Singleton<MsgHandler>.Instance.GetMailNumResult += OnGetMailNumResult;
 	}
 	
+	void OnDestroy ()
+	{
+        Singleton<MsgHandler>.Instance.GetMailDetailResult -= OnGetMailResult;
+        Singleton<MsgHandler>.Instance.FindMailListResult -= OnFindMailListResult;
+        Singleton<MsgHandler>.Instance.GetAttachmentResult -= OnGetAttachmentResult;
+        Singleton<MsgHandler>.Instance.SendPlayerMailResult -= OnSendPlayerMailResult;
+        Singleton<MsgHandler>.Instance.SendGmMailResult -= OnSendGmMailResult;
+        Singleton<MsgHandler>.Instance.DeleteMailResult -= OnDeleteMailResult;
+        Singleton<MsgHandler>.Instance.NewMailNoticeResult -= OnNewMailNotify;
+        Singleton<MsgHandler>.Instance.ExtractAttachmentByTypeResult -= OnExtractAttachmentByType;
+        Singleton<MsgHandler>.Instance.GetMailNumResult -= OnGetMailNumResult;
+	}
+
 	// Update is called once per frame
 	void Update () 
 	{
@@ -38,12 +51,14 @@ public class TestMail : MonoBehaviour {
 	[ContextMenu("获取邮件详情")]
 	public void TestGetMailDetail()
 	{
+		if (mailBaseList == null || mailBaseList.Count == 0) return;
 		CClientSendMessage.SendGetMailDetail(mailBaseList[0]);
 	}
 	
 	[ContextMenu("获取邮件附件")]
 	public void TestGetAttachment()
 	{
+		if (mailBaseList == null || mailBaseList.Count == 0) return;
 		CClientSendMessage.SendGetAttachment(mailBaseList[0]);
 	}
 	
@@ -63,6 +78,7 @@ public class TestMail : MonoBehaviour {
 	[ContextMenu("删除邮件")]
 	public void TestDelMail()
 	{
+		if (mailBaseList == null) return;
 		CClientSendMessage.SendDeleteMail(mailBaseList);
 	}
 	
