@@ -25,6 +25,7 @@ public class TestRaidInfoUI : MonoBehaviour {
 	
 	public void OnClickStartBattle(GameObject go)
 	{
+		if( raidData == null )	return;
 		CClientSendMessage.SendEnterRoom( raidData.RaidID );
 	}
 	
