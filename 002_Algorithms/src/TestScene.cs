@@ -37,6 +37,23 @@ public class TestScene : MonoBehaviour
         Singleton<MsgHandler>.Instance.TeamDisbandResult += OnTeamDisbandResult;
 	}
 	
+	void OnDestroy ()
+    {
+        Singleton<MsgHandler>.Instance.SandMapPointListResult -= new MsgHandler.OnSandMapPointList(OnSandMapPointListResult);
+        Singleton<MsgHandler>.Instance.EnterSceneCityResult -= OnEnterSceneCityResult;
+        Singleton<MsgHandler>.Instance.ExitSceneCityResult -= OnExitSceneCityResult;
+        Singleton<MsgHandler>.Instance.MapPlayerInResult -= OnMapPlayerInResult;
+        Singleton<MsgHandler>.Instance.MapPlayerOutResult -= OnMapPlayerOutResult;
+        Singleton<MsgHandler>.Instance.CityLineListResult -= OnCityLineListResult;
+        Singleton<MsgHandler>.Instance.MapPlayerChangeResult -= OnMapPlayerChangeResult;
+        Singleton<MsgHandler>.Instance.PushMessageNotify -= OnPushMessageNotify;
+        Singleton<MsgHandler>.Instance.TeamCreateResult -= OnTeamCreateResult;
+        Singleton<MsgHandler>.Instance.TeamPlayerInResult -= OnTeamPlayerInResult;
+        Singleton<MsgHandler>.Instance.TeamPlayerOutResult -= OnTeamPlayerOutResult;
+        Singleton<MsgHandler>.Instance.TeamLeaderChangeResult -= OnTeamLeaderChangeResult;
+        Singleton<MsgHandler>.Instance.TeamDisbandResult -= OnTeamDisbandResult;
+	}
+
 	// Update is called once per frame
 	void Update () {
 	
