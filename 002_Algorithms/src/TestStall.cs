@@ -28,6 +28,16 @@ public class TestStall : MonoBehaviour {
         Singleton<MsgHandler>.Instance.StallEndResult                += OnStallEnd;
     }
 
+    void OnDestroy()
+    {
+        Singleton<MsgHandler>.Instance.StartStallResult              -= OnStallStartResult;
+        Singleton<MsgHandler>.Instance.FindStallGoodsListResult      -= OnFindStallGoodsListResult;
+        Singleton<MsgHandler>.Instance.StallGoodsBoughtNotify        -= OnStallGoodsBoughtNotify;
+        Singleton<MsgHandler>.Instance.StallGoodsBuyResult           -= OnStallGoodsBuyResult;
+        Singleton<MsgHandler>.Instance.StallGetLogResult             -= OnStallGetLogResult;
+        Singleton<MsgHandler>.Instance.StallEndResult                -= OnStallEnd;
+    }
+
     void Update()
     {
 
