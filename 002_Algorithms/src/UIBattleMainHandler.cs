@@ -325,7 +325,7 @@ public class UIBattleMainHandler : UIHandler
 
         TimeSpan t = new TimeSpan(0,0,0,0,GameWorld.GlobalBattleManager.battleLeftTime);
         battleTimerMinute.text = t.Minutes.ToString();
-        battleTimerSceond.text = ":" + t.Seconds.ToString();
+        battleTimerSceond.text = ":" + t.Seconds.ToString("00");
     }
 
 
