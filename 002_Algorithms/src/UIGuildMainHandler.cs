@@ -158,7 +158,7 @@ public class UIGuildMainHandler : UIHandler
 
         foreach (var tPair in new List<KeyValuePair<eGuildNPC, UIHudWithEnumHandler>>(dictNpcHud))
         {
-            if (tPair.Value.handle.behaviour.target == null)
+            if (tPair.Value.handle.behaviour == null || tPair.Value.handle.behaviour.target == null)
             {
                 GameObject tGO = tPair.Value.gameObject;
                 dictNpcHud.Remove(tPair.Key);
