@@ -85,7 +85,7 @@ public class UIHeroExerciseHandler : UIHandler
         SetText(labCurNum, mCacheHero.TrainingCount);
         SetText(labTotalNum, eGameText.DIVISION, SettingManager.TRAININT_TIME_MAX);
 
-        if (SettingManager.TRAINING_RESET_MONEY.money_type == e_type_money.moneyType_money1)
+        if (SettingManager.TRAINING_MONEY.money_type == e_type_money.moneyType_money1)
         {
             DisplayMoneyMini(sprCoinType, e_type_money.moneyType_money1);
         }
@@ -159,6 +159,13 @@ public class UIHeroExerciseHandler : UIHandler
     private void OnGiveupFinish()
     {
 
+    }
+
+    private void OnDestroy()
+    {
+        MsgHandler.Instance.HeroTrainingStartResult -= HeroTrainingStartResult;
+        MsgHandler.Instance.HeroTrainingSaveResult -= OnExerciseFinish;
+        MsgHandler.Instance.HeroTrainingResetResult -= OnResetFinish;
     }
 
 
