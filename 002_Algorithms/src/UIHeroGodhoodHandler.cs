@@ -58,7 +58,7 @@ public class UIHeroGodhoodHandler : UIHandler
         UIHeroGodhoodTipHandler[] gem = gameObject.GetComponentsInChildren<UIHeroGodhoodTipHandler>(true);
         for (int i = 0; i < gem.Length; i++)
         {
-            dictTip.Add(i + 1, gem[i]);
+            dictTip[i + 1] = gem[i];
         }
 
     }
