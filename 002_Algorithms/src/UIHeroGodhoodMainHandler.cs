@@ -184,6 +184,7 @@ public class UIHeroGodhoodMainHandler : UIHandler
     void OnPrayerFinish()
     {
         EliteTemp = 0;
+        EliteNextLv = mCacheHero.GetGodhoodEliteByLevel(mCacheHero.GodhoodLevel) - mCacheHero.GodhoodElite;
         Display();
     }
 
@@ -197,9 +198,13 @@ public class UIHeroGodhoodMainHandler : UIHandler
             if (EliteTemp >= EliteNextLv)
             {
                 EliteTemp = EliteNextLv;
-                SetText(labEliteCount, GameWorld.MyGuild.Elite - Mathf.Round(EliteTemp));
-                hdlGodhoodHandler.Display(Mathf.Round(EliteTemp));
             }
+            if (EliteTemp > GameWorld.MyGuild.Elite)
+            {
+                EliteTemp = (float)GameWorld.MyGuild.Elite;
+            }
+            SetText(labEliteCount, GameWorld.MyGuild.Elite - Mathf.Round(EliteTemp));
+            hdlGodhoodHandler.Display(Mathf.Round(EliteTemp));
             
         }
     }
