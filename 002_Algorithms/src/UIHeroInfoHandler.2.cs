@@ -174,9 +174,10 @@ public class UIHeroInfoHandle
 
                 CheckCloseLevelUp();
             }
-            catch
+            catch (System.Exception e)
             {
-
+                Debug.LogException(e);
+                break;
             }
             yield return null;
         }

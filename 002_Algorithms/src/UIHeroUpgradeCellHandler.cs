@@ -151,8 +151,10 @@ public class UIHeroUpgradeCellHandler : UIHandler
                 }
                 DisplayExp(_CurExp, _CurMaxExp);
             }
-            catch
+            catch (System.Exception e)
             {
+                Debug.LogException(e);
+                break;
             }
             yield return null;
         }
