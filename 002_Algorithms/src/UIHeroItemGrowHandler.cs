@@ -131,7 +131,10 @@ public class UIHeroItemGrowHandler : UIHandler
             {
                 dialogIntensify.Display(_cacheItem);
             }
-            dialogInlay.Display(_cacheItem);
+            else
+            {
+                dialogInlay.Display(_cacheItem);
+            }
         }
         else
         {
