@@ -160,7 +160,7 @@ public class UIHeroSkillTreeCellHandler : UIHandler
 
 		if (to > from)
 		{
-			if (to / 5 == from / 5)
+			if ((to - 1) / 5 == (from - 1) / 5)
 			{
 				return eDirection.Right;
 			}
@@ -168,7 +168,7 @@ public class UIHeroSkillTreeCellHandler : UIHandler
 			return eDirection.Down;
 		}
 		
-		if (to / 5 == from / 5)
+		if ((to - 1) / 5 == (from - 1) / 5)
 		{
 			return eDirection.Left;
 		}
