@@ -68,7 +68,7 @@ public class UIHyperTextManager : Singleton<UIHyperTextManager>
             return;
         }
 
-        string[] sModes = sUrl.Split(SPLIT);
+        string[] sModes = sUrl.Split(new char[] { SPLIT }, 2);
         if (sModes.Length != 2)
         {
             return;
