@@ -35,7 +35,15 @@ public class UIItemCompositeInfoHandler : UIHandler
             for (int i = 0; i < hdlItemStuff.Count; i++)
             {
                 int _Index = i;
-                hdlItemStuff[i].OnClick = () => { ActorItem item = mCacheComposeData.NeedItemList[_Index]; value(_Index, item); };
+                hdlItemStuff[i].OnClick = () =>
+                {
+                    if (_Index >= mCacheComposeData.NeedItemList.Count)
+                        return;
+                    ActorItem item = mCacheComposeData.NeedItemList[_Index];
+                    if (item == null)
+                        return;
+                    value(_Index, item);
+                };
             }
     } }
     #endregion

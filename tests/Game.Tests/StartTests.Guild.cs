@@ -202,6 +202,7 @@ public partial class StartTests
         UIIconHandler stuff = compose.UICompositeInfoHandler.hdlItemStuff[1];
         Assert.Equal(Count(stone.ItemID) + "/" + stone.Count, stuff.labText.text);
         Assert.Equal(data.NeedMoney1.ToString(), compose.UICompositeInfoHandler.hdlItemStuff[2].labText.text);
+        Click(compose.UICompositeInfoHandler.hdlItemStuff[2].btn);    // the money's slot holds no item to show
 
         int stones = Count(stone.ItemID);
         Click(stuff.btn);
