@@ -214,9 +214,12 @@ public class UIItemDecomMainHandler : UIItemMainHandler
                 RemoveItem(_Item);
         }
 
+        var _KeepList = mDecomItemList.ToArray();
         DisplayItemStorag();
-        UIScrollViewHandler.ActiveToggleCell(_iItem => { return mDecomItemList.Contains(_iItem); });
+        mIsResetting = true;
+        UIScrollViewHandler.ActiveToggleCell(_iItem => { return _KeepList.Contains(_iItem); });
         mIsResetting = false;
+        UICountInfoHandler.Display(mDecomItemList.Count, UIScrollViewHandler.CellCount);
         OnClickOpenDialogDecom();
     }
 }
