@@ -143,7 +143,7 @@ public class UIItemIconHandle:UIBtnWithEnumValueHandle<e_type_item_sort, ItemIco
             DisplayIcon();
             if (this.goIcon != null)
             {
-                this.goIcon.SetActive( this.mAdapter.gameHero != null);
+                this.goIcon.SetActive( this.mAdapter.actorItem != null);
             }
         }
         DisplayLabel();
