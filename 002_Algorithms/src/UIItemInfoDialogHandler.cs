@@ -207,8 +207,6 @@ public class UIItemInfoDialogHandler : UIHandler
 				this.SetText(this.labInfo, this.mCacheItem.GetInfo());
 				break;
 			}
-
-			this.SetText(this.labInfo, this.mCacheItem.GetInfo());
 		}
 
 		switch(this.State)
