@@ -179,6 +179,9 @@ public class UIItemInlayDialogHandler : UIHandler
 
     private void OnInlayItemFinish()
     {
+        if (!gameObject.activeSelf || mCacheItem == null)
+            return;
+
         Display();
     }
 }
