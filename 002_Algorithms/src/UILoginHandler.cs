@@ -109,6 +109,8 @@ public class UILoginHandler : UIHandler
 
     private void DisplayPushAnyKey(bool iIsDisplay)
     {
+        if (iIsDisplay)
+            btnPushAnyKey.enabled = true;
         animPushAnyKey.Play(iIsDisplay);
         animLogo.Play(!iIsDisplay);
     }

@@ -68,6 +68,29 @@ public partial class StartTests : IDisposable
         Assert.Empty(mErrors);    // the AI data is loaded once, at the start
     }
 
+    // The guild's naming closed, then the main menu: the press-any-key screen takes a touch again.
+    [Fact]
+    public void LoginScreenTakesATouchAgainAfterTheGuildsNamingIsClosed()
+    {
+        if (Sandbox.Enter(this)) return;
+        int port = Sandbox.FreePort();
+        mServer = new GameServer.Server(port);
+        mServer.Start();
+        Boot(false, port);
+        UILoginHandler login = WaitFor<UILoginHandler>();
+        bool platformLogin = false;
+        Singleton<MsgHandler>.Instance.PlatformLoginResult += () => platformLogin = true;
+        Click(login.btnPushAnyKey);
+        Click(login.handleMainMenu.btnLoginMenu);
+        login.handleInputAccount.inputAccount.value = "closer";
+        login.handleInputAccount.inputPassword.value = "secret";
+        Click(login.handleInputAccount.btnOK);
+        RunUntil(() => platformLogin);
+        Click(login.handleCreatGuild.btnClose);
+        Click(login.handleMainMenu.btnClose);
+        Assert.True(login.btnPushAnyKey.enabled);
+    }
+
     // A second start of the player on the same data folder (a fresh load of the game, as a new process), online: the login
     // screen offers the account that the first start saved in its PlayerPrefs, and its OK logs straight into the world.
     [Fact]
