@@ -198,6 +198,11 @@ public class UILoginSelectServerHandle
 
     private void OnGetServerListResult(List<ServerInfo> iList)
     {
+        if (anim == null)
+        {
+            Singleton<MsgHandler>.Instance.serverListResult -= OnGetServerListResult;
+            return;
+        }
         DisplayGridServer(iList);
         Display(true);
     }
