@@ -194,6 +194,10 @@ public class UIMessageDialogHandler : UIHandler {
         {
             this.inputCancel = new InputHendlerKeyboardKey(iBtnOkKeyCode);
         }
+        else
+        {
+            this.inputCancel = null;
+        }
 
         this.Display(iContent,iBtnOkText, null, string.Empty, null, false);
     }//void Display(string iContent, string iBtnOkText)
@@ -227,10 +231,18 @@ public class UIMessageDialogHandler : UIHandler {
         {
             this.inputConfirm = new InputHendlerKeyboardKey(iBtnConfirmKeyCode);
         }
+        else
+        {
+            this.inputConfirm = null;
+        }
 
         if (iBtnCancelKeyCode != KeyCode.None)
         {
             this.inputCancel = new InputHendlerKeyboardKey(iBtnCancelKeyCode);
+        }
+        else
+        {
+            this.inputCancel = null;
         }
 
         this.SetKeyCodeUI(this.inputConfirm,this.goBtnConfirmKeyCode,this.labBtnConfirmKeyCode);
