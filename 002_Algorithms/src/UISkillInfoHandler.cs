@@ -140,7 +140,7 @@ public class UISkillInfoHandler : UIHandler
             goWarn.SetActive(true);
 
             SetText(labCondition, string.Format("需要{0} {1}/{2}", sItem.GetName(), hasCount, needCount));
-            SetText(labPointCount, eColor.Red, string.Format("需要建筑点数{0}", 1));
+            SetText(labPointCount, eColor.Red, string.Format("需要建筑点数{0}", ((GuildBuildingData)mSkill).BuildPointCost));
         }
     }
 }
