@@ -88,6 +88,7 @@ public class UITownBusiness_Cell_ItemInfo : UIDisplayHandler<Order>
 
     private void BtnOtherOrderHandle(Order _order)
     {
+        UI_Item_Info.gameObject.SetActive(true);
         UI_Item_Info.State = UIItemInfoDialogHandler.eState.ViewOtherOrders;
         UI_Item_Info.Display(_order.Item);
         ActorItem tMyItem = null;
