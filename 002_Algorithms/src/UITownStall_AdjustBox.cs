@@ -139,15 +139,6 @@ public class UITownStall_AdjustBox : UIHandler
         {
             Label_CurrentlyAmount.gameObject.SetActive(false);
             SetText(Label_Amount, nowOrder.Count.ToString());
-            if (GameWorld.MyGuild.VIPLevel < ExchangeGoods.NoTaxVipLevel())
-            {
-                SetText(Label_Fee,
-                    ((int)(nowOrder.Money1 *ExchangeGoods.ExchangeTaxPer() / mTaxRate)).ToString());
-            }
-            else
-            {
-                SetText(Label_Fee, "Free");
-            }
         }
         else if (nowType == UIItemLibraryMainHandler.eLibraryHandleType.EXCHANGEGOODS)
         {
@@ -190,6 +181,18 @@ public class UITownStall_AdjustBox : UIHandler
         {
             Debug.LogError("totalPrice : "+e);
             totalPrice = 0;
+        }
+        if (nowType == UIItemLibraryMainHandler.eLibraryHandleType.ORDERGOODS)
+        {
+            if (GameWorld.MyGuild.VIPLevel < ExchangeGoods.NoTaxVipLevel())
+            {
+                SetText(Label_Fee,
+                    ((int)(nowOrder.Money1 *ExchangeGoods.ExchangeTaxPer() / mTaxRate)).ToString());
+            }
+            else
+            {
+                SetText(Label_Fee, "Free");
+            }
         }
         SetText(Label_TotalPrice, totalPrice.ToString ());
     }
