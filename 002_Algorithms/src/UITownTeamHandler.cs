@@ -129,9 +129,11 @@ public class UITownTeamHandler : UIHandler
     }
     void FindFriendListResult(List<GameGuild> _friendList)
     {
-        // Shows nowFriendList, the list last stored by MyFriendListResult.
+        // Stores the received list in nowFriendList and shows it.
+        nowFriendList = _friendList;
         nowHeroList = nowFriendList;
         ResetHeroList();
+        SetBtnText();
     }
 
 
