@@ -52,6 +52,8 @@ public class UITown_Global_TeamDialogHandler : UIHandler
     public void Display(GameHero _hero, Transform _anchor)
     {
         nowHero = _hero;
+		w2InputBtn1     = null;
+		w2InputBtn2     = null;
         if (nowHero != null)
         {
             this.gameObject.transform.position = _anchor.position;
@@ -94,6 +96,8 @@ public class UITown_Global_TeamDialogHandler : UIHandler
 		nowTeamMember   = _Team.guild;
 		nowType         = _Team.type;
 		onFinish        = _Team.onFinish;
+		w2InputBtn1     = null;
+		w2InputBtn2     = null;
         if (nowTeamMember != null)
         {
             this.gameObject.transform.position = _anchor.position;
@@ -111,6 +115,8 @@ public class UITown_Global_TeamDialogHandler : UIHandler
 
             Label_Corps.gameObject.SetActive(false);
 
+			nowHero = nowTeamMember.CaptainHero;
+			Label_Name.gameObject.SetActive(true);
 			SetText(Label_Lv, eGameText.LEVEL, nowTeamMember.Level);
 			SetText(Label_Name, nowTeamMember.Name, false);
 			SetText(Label_Hero, Label_Hero.GetComponent<UITextFormat>(), nowTeamMember.CaptainHero.GetName());
