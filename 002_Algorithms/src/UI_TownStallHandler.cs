@@ -287,7 +287,7 @@ public class UITownStallHandler : UIHandler
 
             if (nowStallType == eStallType.SELLLOG)
             {
-                UI_Content_SellLog.Display(nowSellList);
+                OnStallGetLogResult(nowSellList);
             }
             else if (nowStallType == eStallType.SELF)
             {
