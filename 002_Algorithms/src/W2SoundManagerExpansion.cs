@@ -18,6 +18,7 @@ public static class W2SoundManagerExpansion
     private static GameObject mAudioSourceRoot = null;
     private static ObjectPool<AudioPlayer> mAudioSourcePool = null;
     private static Dictionary<AudioClip, AudioPlayer> mSingleSEPlayer = new Dictionary<AudioClip, AudioPlayer>();
+    private static Queue<AudioClip> mSingleSEOrder = new Queue<AudioClip>();
 
     static W2SoundManagerExpansion()
     {
@@ -72,8 +73,27 @@ public static class W2SoundManagerExpansion
         }
         else
         {
-            player = mAudioSourcePool.Acquire();
+            if (mSingleSEPlayer.Count >= AUDIO_SOURCE_POOL_MAX_SIZE)
+            {
+                // 达到上限时复用最早的播放器
+                AudioClip oldClip = mSingleSEOrder.Dequeue();
+                player = mSingleSEPlayer[oldClip];
+                mSingleSEPlayer.Remove(oldClip);
+                if (player != null)
+                {
+                    player.Stop();
+                }
+                else
+                {
+                    player = mAudioSourcePool.Acquire();
+                }
+            }
+            else
+            {
+                player = mAudioSourcePool.Acquire();
+            }
             mSingleSEPlayer[iAudio] = player;
+            mSingleSEOrder.Enqueue(iAudio);
         }
         player.clip = iAudio;
         player.volume = iVolumeScale;
