@@ -371,7 +371,7 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
                 return Read(((Proto_JavaNet.DefineMeg)(value)), source);
             case 159:
                 // Key 159 is the DevelopmentType enumeration. Every enumeration key (56, 89, 150,
-                // 155, 156, 159, 193, 331 and 333) goes through its helper in ProtoSerializer.14.cs,
+                // 155, 156, 159, 193, 331 and 333) goes through its helper in ProtoSerializer.EnumReaders.cs,
                 // which hands the existing value, or the enumeration's default, to its Read.
                 return _159(value, source);
             case 160:
