@@ -245,23 +245,23 @@ public class Battle
 			this.MapObjectsHandler.doEventCheck();
 		}
 		long currentTimeMillis = Utility.CurrentTimeMillis;
-		int num = (int)(currentTimeMillis - this.last_update_time);
+		int deltaTime = (int)(currentTimeMillis - this.last_update_time);
 		for (int i = 0; i < this.allMyPlayers.Count; i++)
 		{
-			this.allMyPlayers[i].DoBattleUpdate(num);
-			this.allMyPlayers[i].FightGameObj.DoUpdateBattle(num);
+			this.allMyPlayers[i].DoBattleUpdate(deltaTime);
+			this.allMyPlayers[i].FightGameObj.DoUpdateBattle(deltaTime);
 		}
 		for (int j = 0; j < this.allEnemyPlayers.Count; j++)
 		{
-			this.allEnemyPlayers[j].DoBattleUpdate(num);
-			this.allEnemyPlayers[j].FightGameObj.DoUpdateBattle(num);
+			this.allEnemyPlayers[j].DoBattleUpdate(deltaTime);
+			this.allEnemyPlayers[j].FightGameObj.DoUpdateBattle(deltaTime);
 		}
 		for (int k = 0; k < this.allNPCs.Count; k++)
 		{
-			this.allNPCs[k].DoBattleUpdate(num);
-			this.allNPCs[k].FightGameObj.DoUpdateBattle(num);
+			this.allNPCs[k].DoBattleUpdate(deltaTime);
+			this.allNPCs[k].FightGameObj.DoUpdateBattle(deltaTime);
 		}
-		this.remain_time -= num;
+		this.remain_time -= deltaTime;
 		if (currentTimeMillis - this.last_sync_time >= 5000L)
 		{
 			this.last_sync_time = currentTimeMillis;
@@ -556,36 +556,36 @@ public class Battle
 
 	public RoleController GetAITarget(GameActor self, AITargetType target_type, List<GameActor> list = null)
 	{
-		List<GameActor> list2 = null;
+		List<GameActor> targetList = null;
 		ACTOR_TYPE rolType = self.RoleType;
 		if (list == null || list.Count <= 0)
 		{
-			list2 = this.GetAllTargetList(self);
+			targetList = this.GetAllTargetList(self);
 		}
 		else
 		{
-			list2 = list;
+			targetList = list;
 		}
-		list2 = this.FilterTargetList(list2);
-		if (list2 == null || list2.Count <= 0)
+		targetList = this.FilterTargetList(targetList);
+		if (targetList == null || targetList.Count <= 0)
 		{
 			return null;
 		}
 		switch (target_type)
 		{
 		case AITargetType.Attacker:
-			return this.GetTargetByRandom(list2);
+			return this.GetTargetByRandom(targetList);
 		case AITargetType.Self_Leader:
-			return this.GetTargetByLeader(rolType, list2, true);
+			return this.GetTargetByLeader(rolType, targetList, true);
 		case AITargetType.None:
 		case AITargetType.Enemy_Random:
-			return this.GetTargetByRandom(list2);
+			return this.GetTargetByRandom(targetList);
 		case AITargetType.Enemy_Leader:
-			return this.GetTargetByLeader(rolType, list2, false);
+			return this.GetTargetByLeader(rolType, targetList, false);
 		case AITargetType.Enemy_MinHP:
-			return this.GetTargetByHP(list2, true);
+			return this.GetTargetByHP(targetList, true);
 		case AITargetType.Enemy_MaxHP:
-			return this.GetTargetByHP(list2, false);
+			return this.GetTargetByHP(targetList, false);
 		default:
 			Debug.LogError("find not ai_target = " + target_type);
 			return null;
@@ -633,33 +633,33 @@ public class Battle
 			return null;
 		}
 		Vector3 position = acotrGameObject.Position;
-		float num = float.MaxValue;
-		float num2 = float.MinValue;
+		float minDistance = float.MaxValue;
+		float maxDistance = float.MinValue;
 		RoleController result = null;
 		for (int i = 0; i < target_list.Count; i++)
 		{
 			GameActor actor = target_list[i];
-			RoleController acotrGameObject2 = GameWorld.GlobalBattleManager.GetAcotrGameObject(actor);
-			if (acotrGameObject2 == null)
+			RoleController targetObject = GameWorld.GlobalBattleManager.GetAcotrGameObject(actor);
+			if (targetObject == null)
 			{
 				Debug.LogError(string.Empty);
 			}
 			else
 			{
-				Vector3 position2 = acotrGameObject2.Position;
-				float distance = Vector3.Distance(position, position2);
+				Vector3 targetPosition = targetObject.Position;
+				float distance = Vector3.Distance(position, targetPosition);
 				if (isMin)
 				{
-					if (num > distance)
+					if (minDistance > distance)
 					{
-						num = distance;
-						result = acotrGameObject2;
+						minDistance = distance;
+						result = targetObject;
 					}
 				}
-				else if (num2 < distance)
+				else if (maxDistance < distance)
 				{
-					num2 = distance;
-					result = acotrGameObject2;
+					maxDistance = distance;
+					result = targetObject;
 				}
 			}
 		}
@@ -668,8 +668,8 @@ public class Battle
 
 	private RoleController GetTargetByHP(List<GameActor> target_list, bool isMin)
 	{
-		int num = 2147483647;
-		int num2 = -2147483648;
+		int minHP = 2147483647;
+		int maxHP = -2147483648;
 		GameActor actor = null;
 		for (int i = 0; i < target_list.Count; i++)
 		{
@@ -683,15 +683,15 @@ public class Battle
 				int curHP = gameActor.CurHP;
 				if (isMin)
 				{
-					if (curHP < num)
+					if (curHP < minHP)
 					{
-						num = curHP;
+						minHP = curHP;
 						actor = gameActor;
 					}
 				}
-				else if (curHP > num2)
+				else if (curHP > maxHP)
 				{
-					num2 = curHP;
+					maxHP = curHP;
 					actor = gameActor;
 				}
 			}
