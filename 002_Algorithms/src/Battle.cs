@@ -668,8 +668,8 @@ public class Battle
 
 	private RoleController GetTargetByHP(List<GameActor> target_list, bool isMin)
 	{
-		int minHP = 2147483647;
-		int maxHP = -2147483648;
+		int minHP = int.MaxValue;
+		int maxHP = int.MinValue;
 		GameActor actor = null;
 		for (int i = 0; i < target_list.Count; i++)
 		{
