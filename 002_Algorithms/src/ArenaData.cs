@@ -81,7 +81,7 @@ public class ArenaData
         PKCount = data.pkCount;
 
         int arenaHeroId = data.heroId;
-        ArenaHero = GameWorld.MyGuild.GetHeroByRoleId((int)arenaHeroId);
+        ArenaHero = GameWorld.MyGuild.GetHeroByRoleId(arenaHeroId);
     }
 
     public static ArenaData UpdateArenaData(S2CEnterColiseum data)
@@ -136,7 +136,7 @@ public class RankRewardData
             table = new CSVArena_reward_rank();
         }
         this.table = table;
-        int preId = (int)(table.id - 1);
+        int preId = table.id - 1;
         preTable = CSVArena_reward_rank.GetArena_reward_rank(preId);
         List<ActorItem> tmplist = new List<ActorItem>();
         tmplist.Add(ActorItem.CreateRewardItem(table.item1, table.amount1));
@@ -148,7 +148,7 @@ public class RankRewardData
     CSVArena_reward_rank preTable = null;
     public int RankID
     {
-        get { return (int)table.id; }
+        get { return table.id; }
     }
     public int StartRangeID
     {
@@ -156,7 +156,7 @@ public class RankRewardData
     }
     public int EndRangeID
     {
-        get { return (int)table.ranking; }
+        get { return table.ranking; }
     }
     public int RewardMoney2
     {

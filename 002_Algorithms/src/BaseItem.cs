@@ -81,7 +81,7 @@ public class BaseItem
 
     public int StackNumMax
     {
-        get { return (int)itemDatabase.stacknum; }
+        get { return itemDatabase.stacknum; }
     }
 
     public bool isWeapon()

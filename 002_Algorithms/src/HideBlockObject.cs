@@ -92,8 +92,8 @@ public class HideBlockObject : MonoBehaviour
             foreach (MeshRenderer renderer in renderers) {
                 GameObject go = renderer.gameObject;
 
-                if (!mBlockObjects.ContainsKey((int)go.GetHashCode())) {
-                    mBlockObjects.Add((int)go.GetHashCode(), go);
+                if (!mBlockObjects.ContainsKey(go.GetHashCode())) {
+                    mBlockObjects.Add(go.GetHashCode(), go);
                 }
             }
         }

@@ -88,7 +88,7 @@ public class TargetEffectResult
             this.comboIndex = data.comboIndex;
         }
 
-        this.hpValue = (int)((data.hpChange));
+        this.hpValue = data.hpChange;
         isCritical = data.critical;
         isDie = data.isDead;
         if (this.attacker != null && this.hitTarget != null)

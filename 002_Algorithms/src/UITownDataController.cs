@@ -602,7 +602,7 @@ public class UITownDataController : UIHandler
             orderSearch.AllMoneyMin = _minMoney;
             orderSearch.AllMoneyMax = _maxMoney;
             orderSearch.Rank1 = e_type_ExchangeRank.Rank_none;
-            orderSearch.Grade = (int)-1;
+            orderSearch.Grade = -1;
             orderSearch.SortType = -1;
         }
         else
@@ -623,7 +623,7 @@ public class UITownDataController : UIHandler
             saleSearch.IntensifyMax = _maxIntensify;            
             saleSearch.AttrPowerType = _attrPower;
             saleSearch.Rank1 = e_type_ExchangeRank.Rank_none;
-            saleSearch.Grade = (int)-1;
+            saleSearch.Grade = -1;
             saleSearch.SortType = -1;
         }
         UI_SendFindExchangeGoods(_bussinessType);
