@@ -9,7 +9,7 @@ public static class NGUITools
     // A copy of prefab under parent, named like it, at the parent's origin, on the parent's layer.
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = (GameObject)Object.Instantiate(prefab);
+        GameObject go = Object.Instantiate(prefab);
         go.name = prefab.name;
         if (parent != null)
         {
