@@ -68,7 +68,7 @@ namespace GameServer
                     FightObj target = room.Find(hit);
                     if (target == null || target.curHp <= 0)
                         continue;
-                    int damage = Math.Min(target.curHp, Math.Max(1, Stat(attacker, "atk") + Buff(attacker, e_type_buff.buffType_add_atk)
+                    int damage = Math.Min(target.curHp, Math.Max(ServerBattleManager.MIN_DAMAGE, Stat(attacker, "atk") + Buff(attacker, e_type_buff.buffType_add_atk)
                         - Stat(target, "def") - Buff(target, e_type_buff.buffType_add_def)));
                     target.curHp -= damage;
                     PartObj part = target.parts.Find(p => p.partId == hit.partid);
