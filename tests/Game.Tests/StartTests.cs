@@ -73,19 +73,7 @@ public partial class StartTests : IDisposable
     public void LoginScreenTakesATouchAgainAfterTheGuildsNamingIsClosed()
     {
         if (Sandbox.Enter(this)) return;
-        int port = Sandbox.FreePort();
-        mServer = new GameServer.Server(port);
-        mServer.Start();
-        Boot(false, port);
-        UILoginHandler login = WaitFor<UILoginHandler>();
-        bool platformLogin = false;
-        Singleton<MsgHandler>.Instance.PlatformLoginResult += () => platformLogin = true;
-        Click(login.btnPushAnyKey);
-        Click(login.handleMainMenu.btnLoginMenu);
-        login.handleInputAccount.inputAccount.value = "closer";
-        login.handleInputAccount.inputPassword.value = "secret";
-        Click(login.handleInputAccount.btnOK);
-        RunUntil(() => platformLogin);
+        UILoginHandler login = SignIn(StartServer(), "closer");
         Click(login.handleCreatGuild.btnClose);
         Click(login.handleMainMenu.btnClose);
         Assert.True(login.btnPushAnyKey.enabled);
@@ -145,14 +133,31 @@ public partial class StartTests : IDisposable
 
     void EnterWorldOnline(int iHero = 0)
     {
+        LoginOnline(StartServer(), "tester", iHero);
+    }
+
+    // Starts the GameServer stand-in on a free port and gives the port.
+    int StartServer()
+    {
         int port = Sandbox.FreePort();
         mServer = new GameServer.Server(port);
         mServer.Start();
-        LoginOnline(port, "tester", iHero);
+        return port;
     }
 
     // Boots online, makes the account, its guild and its hero through the login screens and enters the world.
     internal void LoginOnline(int iPort, string iAccount = "tester", int iHero = 0)
+    {
+        UILoginHandler login = SignIn(iPort, iAccount);
+        Assert.False(Singleton<UserInfo>.Instance.isHasGuild);
+
+        login.handleCreatGuild.intputGuildName.value = iAccount + "s";
+        Click(login.handleCreatGuild.btnOK);
+        CreateHeroAndReachWorld(iHero);
+    }
+
+    // Boots online and signs the account in through the login screens, up to the platform's answer.
+    UILoginHandler SignIn(int iPort, string iAccount)
     {
         Boot(false, iPort);
         UILoginHandler login = WaitFor<UILoginHandler>();
@@ -165,11 +170,7 @@ public partial class StartTests : IDisposable
         login.handleInputAccount.inputPassword.value = "secret";
         Click(login.handleInputAccount.btnOK);
         RunUntil(() => platformLogin);
-        Assert.False(Singleton<UserInfo>.Instance.isHasGuild);
-
-        login.handleCreatGuild.intputGuildName.value = iAccount + "s";
-        Click(login.handleCreatGuild.btnOK);
-        CreateHeroAndReachWorld(iHero);
+        return login;
     }
 
     // Creates the first hero, or, pressing the up arrow, the iHero-th after it.
