@@ -79,14 +79,7 @@ public static class W2SoundManagerExpansion
                 AudioClip oldClip = mSingleSEOrder.Dequeue();
                 player = mSingleSEPlayer[oldClip];
                 mSingleSEPlayer.Remove(oldClip);
-                if (player != null)
-                {
-                    player.Stop();
-                }
-                else
-                {
-                    player = mAudioSourcePool.Acquire();
-                }
+                player.Stop();
             }
             else
             {
