@@ -201,7 +201,7 @@ public class UIHeroGodhoodMainHandler : UIHandler
             }
             if (EliteTemp > GameWorld.MyGuild.Elite)
             {
-                EliteTemp = (float)GameWorld.MyGuild.Elite;
+                EliteTemp = GameWorld.MyGuild.Elite;
             }
             SetText(labEliteCount, GameWorld.MyGuild.Elite - Mathf.Round(EliteTemp));
             hdlGodhoodHandler.Display(Mathf.Round(EliteTemp));
