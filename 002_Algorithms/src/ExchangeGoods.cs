@@ -537,57 +537,54 @@ public class GoodsComparer : IComparer<Goods>
         { 
              case e_type_ExchangeRank.Rank_fightValue:
                 case e_type_ExchangeRank.Rank_fightValue_desc:
-                if (g1.Item.isWeapon() && !g2.Item.isWeapon() && sortType == e_type_ExchangeRank.Rank_fightValue)
+                if (g1.Item.isWeapon() != g2.Item.isWeapon())
                 {
-                    return 1;
+                    return g1.Item.isWeapon() == (sortType == e_type_ExchangeRank.Rank_fightValue) ? 1 : -1;
                 }
-                if (!g1.Item.isWeapon() && g2.Item.isWeapon() && sortType == e_type_ExchangeRank.Rank_fightValue_desc)
+                if (g1.Item.isWeapon())
                 {
-                    return 1;
-                }   
-                if(g1.Item.isWeapon() && g2.Item.isWeapon() && g1.Item.GetFightValue() >= g2.Item.GetFightValue() && sortType == e_type_ExchangeRank.Rank_fightValue )
-                {
-                    return 1;
+                    int fightValue = g1.Item.GetFightValue().CompareTo(g2.Item.GetFightValue());
+                    return sortType == e_type_ExchangeRank.Rank_fightValue ? fightValue : -fightValue;
                 }
                 break;   
             case e_type_ExchangeRank.Rank_count:
-                if (g1.GoodsCount >= g2.GoodsCount)
+                if (g1.GoodsCount != g2.GoodsCount)
                 {
-                    return 1;
+                    return g1.GoodsCount > g2.GoodsCount ? 1 : -1;
                 }
                 break;  
             case e_type_ExchangeRank.Rank_count_desc:
-                if (g1.GoodsCount <= g2.GoodsCount)
+                if (g1.GoodsCount != g2.GoodsCount)
                 {
-                    return 1;
+                    return g1.GoodsCount < g2.GoodsCount ? 1 : -1;
                 }
                 break;  
             case e_type_ExchangeRank.Rank_price:
-                if (g1.Money1 >= g2.Money1)
+                if (g1.Money1 != g2.Money1)
                 {
-                    return 1;
+                    return g1.Money1 > g2.Money1 ? 1 : -1;
                 }
                 break; 
             case e_type_ExchangeRank.Rank_price_desc:
-                if (g1.Money1 <= g2.Money1)
+                if (g1.Money1 != g2.Money1)
                 {
-                    return 1;
+                    return g1.Money1 < g2.Money1 ? 1 : -1;
                 }
                 break; 
             case e_type_ExchangeRank.Rank_total:
-                if (g1.GoodsCount * g1.Money1 >= g2.GoodsCount * g2.Money1)
+                if (g1.GoodsCount * g1.Money1 != g2.GoodsCount * g2.Money1)
                 {
-                    return 1;
+                    return g1.GoodsCount * g1.Money1 > g2.GoodsCount * g2.Money1 ? 1 : -1;
                 }
                 break; 
             case e_type_ExchangeRank.Rank_total_desc:
-                if (g1.GoodsCount * g1.Money1 <= g2.GoodsCount * g2.Money1)
+                if (g1.GoodsCount * g1.Money1 != g2.GoodsCount * g2.Money1)
                 {
-                    return 1;
+                    return g1.GoodsCount * g1.Money1 < g2.GoodsCount * g2.Money1 ? 1 : -1;
                 }
                 break;
         }
-        return -1;
+        return 0;
     }
 
     #endregion
@@ -608,57 +605,54 @@ public class OrdersComparer : IComparer<Order>
         {
                 case e_type_ExchangeRank.Rank_fightValue:
                 case e_type_ExchangeRank.Rank_fightValue_desc:
-                if (o1.Item.isWeapon() && !o2.Item.isWeapon() && sortType == e_type_ExchangeRank.Rank_fightValue)
+                if (o1.Item.isWeapon() != o2.Item.isWeapon())
                 {
-                    return 1;
+                    return o1.Item.isWeapon() == (sortType == e_type_ExchangeRank.Rank_fightValue) ? 1 : -1;
                 }
-                if (!o1.Item.isWeapon() && o2.Item.isWeapon() && sortType == e_type_ExchangeRank.Rank_fightValue_desc)
+                if (o1.Item.isWeapon())
                 {
-                    return 1;
-                }
-                if (o1.Item.isWeapon() && o2.Item.isWeapon() && o1.Item.GetFightValue() >= o2.Item.GetFightValue() && sortType == e_type_ExchangeRank.Rank_fightValue)
-                {
-                    return 1;
+                    int fightValue = o1.Item.GetFightValue().CompareTo(o2.Item.GetFightValue());
+                    return sortType == e_type_ExchangeRank.Rank_fightValue ? fightValue : -fightValue;
                 }
                 break;        
             case e_type_ExchangeRank.Rank_count:
-                if (o1.Count >= o2.Count)
+                if (o1.Count != o2.Count)
                 {
-                    return 1;
+                    return o1.Count > o2.Count ? 1 : -1;
                 }
                 break;
             case e_type_ExchangeRank.Rank_count_desc:
-                if (o1.Count <= o2.Count)
+                if (o1.Count != o2.Count)
                 {
-                    return 1;
+                    return o1.Count < o2.Count ? 1 : -1;
                 }
                 break;
             case e_type_ExchangeRank.Rank_price:
-                if (o1.Money1 >= o2.Money1)
+                if (o1.Money1 != o2.Money1)
                 {
-                    return 1;
+                    return o1.Money1 > o2.Money1 ? 1 : -1;
                 }
                 break;
             case e_type_ExchangeRank.Rank_price_desc:
-                if (o1.Money1 <= o2.Money1)
+                if (o1.Money1 != o2.Money1)
                 {
-                    return 1;
+                    return o1.Money1 < o2.Money1 ? 1 : -1;
                 }
                 break;
             case e_type_ExchangeRank.Rank_total:
-                if (o1.Count * o1.Money1 >= o2.Count * o2.Money1)
+                if (o1.Count * o1.Money1 != o2.Count * o2.Money1)
                 {
-                    return 1;
+                    return o1.Count * o1.Money1 > o2.Count * o2.Money1 ? 1 : -1;
                 }
                 break;
             case e_type_ExchangeRank.Rank_total_desc:
-                if (o1.Count * o1.Money1 <= o2.Count * o2.Money1)
+                if (o1.Count * o1.Money1 != o2.Count * o2.Money1)
                 {
-                    return 1;
+                    return o1.Count * o1.Money1 < o2.Count * o2.Money1 ? 1 : -1;
                 }
                 break;
         }
-        return -1;
+        return 0;
     }
 
     #endregion

@@ -188,4 +188,18 @@ public class ModelTests : IDisposable
         Assert.Contains("生命+100", armour.GetInfo());
         Assert.Equal("生命-5", Power.GetPowerMsg(104, -5));
     }
+
+    // The market's lists sort as its rank buttons ask: by fight value from the highest, equipment before the rest.
+    [Fact]
+    public void MarketGoodsSortByFightValueFromTheHighest()
+    {
+        if (Sandbox.Enter(this)) return;
+        List<Goods> goods = new List<Goods>();
+        foreach (int[] item in new[] { new[] { 2001, 1 }, new[] { 4001, 0 }, new[] { 2001, 3 }, new[] { 2001, 2 } })
+            goods.Add(Goods.CreateGoods(new Proto_JavaNet.Goods { goodsCount = 1, money1 = 10, goodsItem = new Proto_JavaNet.Item { modelId = item[0], inlayCount = item[1] } }));
+
+        ExchangeGoods.SortSellGoodsList(goods, e_type_ExchangeRank.Rank_fightValue_desc);
+
+        Assert.Equal(new[] { 3, 2, 1, 0 }, goods.ConvertAll(_goods => _goods.Item.GetInlayCount()));
+    }
 }
