@@ -40,6 +40,6 @@ public class UITownStall_Cell_Sell_Handler : UIDisplayHandler<SellLog>
         UI_Coin_Total.SetActive(false);
         SetText(Label_Name, mSellLog.PlayerName);
         SetText(Label_Total,  (mSellLog.Money1 * mSellLog.GoodsCount).ToString());
-        SetText(Label_Item_Name, Singleton<GameText>.Instance.GetText(eGameText.CROSS, mSellLog.Item.IndexID, mSellLog.GoodsCount));
+        SetText(Label_Item_Name, Singleton<GameText>.Instance.GetText(eGameText.CROSS, mSellLog.Item.GetName(), mSellLog.GoodsCount));
     }
 }

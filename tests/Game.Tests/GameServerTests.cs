@@ -196,12 +196,20 @@ public partial class GameServerTests : IDisposable
         Singleton<MsgHandler>.Instance.StartStallResult += () => open = true;
         Singleton<MsgHandler>.Instance.StallGoodsBoughtNotify += (log, over, count, money1) => sold = over && money1 == 20;
         ActorItem rest = GameWorld.MyGuild.ItemList.Values.First(i => i.ItemID == itemId && i.RoleID <= 0);
+        EnterCity();    // where the stall stands
         CClientSendMessage.SendStallStart("stall", e_type_Stall.Stall_type_default, new List<StallGoods> { Stall.CreateStallItem(rest, 1, 20) });
         Pump(() => open);
         other.Send(CmdCode.ITEM_STALL_GOODS_LIST, new C2SStallGoodsList { playerId = GameWorld.MyGuild.GlobalID });
         Proto_JavaNet.StallGoods goods = Assert.Single(other.Expect<S2CStallGoodsList>(CmdCode.ITEM_STALL_GOODS_LIST).goodsList);
         other.Send(CmdCode.ITEM_STALL_BUY_GOODS, new C2SStallBuy { playerId = GameWorld.MyGuild.GlobalID, goodsId = goods.goodsId });
         Pump(() => sold);
+
+        // The stall's sales record names what was sold.
+        Singleton<UIManager>.Instance.GetHandler<UITownDataController>().SetStallType(UITownStallHandler.eStallType.SELF);
+        UITownStallHandler stall = Open<UITownStallHandler>(eUIView.Town_Stall);
+        stall.BTN_SalesRecord.value = true;
+        Pump(() => stall.UI_Content_SellLog.grid.GetComponentInChildren<UITownStall_Cell_Sell_Handler>() != null);
+        Assert.Equal(rest.GetName() + "x1", stall.UI_Content_SellLog.grid.GetComponentInChildren<UITownStall_Cell_Sell_Handler>().Label_Item_Name.text);
     }
 
     [Fact]
