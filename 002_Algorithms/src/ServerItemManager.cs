@@ -310,6 +310,12 @@ public class ServerItemManager : Singleton<ServerItemManager>
             }
         }
         //金币胜利值精英值
+        if (myGuild.Money1 < m_curComposeRequestData.NeedMoney1 || myGuild.Money2 < m_curComposeRequestData.NeedMoney2
+            || myGuild.Money3 < m_curComposeRequestData.NeedMoney3 || myGuild.Elite < m_curComposeRequestData.NeedElite)
+        {
+            LocalServer.SendCommontError(cmdCode, "金钱不足");
+            return;
+        }
         Singleton<ServerGuildManager>.Instance.AddValue(ServerGuildManager.Attribute_type.money1, -m_curComposeRequestData.NeedMoney1);
         Singleton<ServerGuildManager>.Instance.AddValue(ServerGuildManager.Attribute_type.money2, -m_curComposeRequestData.NeedMoney2);
         Singleton<ServerGuildManager>.Instance.AddValue(ServerGuildManager.Attribute_type.money3, -m_curComposeRequestData.NeedMoney3);

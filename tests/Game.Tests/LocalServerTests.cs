@@ -45,6 +45,11 @@ public class LocalServerTests
         ComposeData recipe = ComposeData.GetGuildComposeItemList()[0];
         recipe.initDefautSelection(guild);
         int money1 = guild.Money1;
+        guild.Money1 = recipe.NeedMoney1 - 1;    // short of its gold it is refused, and nothing is taken
+        CClientSendMessage.SendGuildItemCompose(recipe);
+        Assert.True(NetworkTests.RunUntil(() => UnityEngine.Object.FindObjectsOfType<UILabel>().Any(l => l.text.Contains("金钱不足"))));
+        Assert.NotNull(guild.GetItem(sword.IndexID));
+        guild.Money1 = money1;
         CClientSendMessage.SendGuildItemCompose(recipe);
         Assert.True(NetworkTests.RunUntil(() => composed));
         Assert.Null(guild.GetItem(sword.IndexID));
