@@ -28,7 +28,7 @@ public class UIHeroGodhoodHandler : UIHandler
         {
             tmpCurLvElite = mCacheHero.GodhoodElite - mCacheHero.GetGodhoodEliteByLevel(mCacheHero.GodhoodLevel-1);
         }
-        sprGodhoodBg.fillAmount = (tmpCurLvElite) / (float)mCacheHero.GetGodhoodEliteByLevel(mCacheHero.GodhoodLevel);
+        sprGodhoodBg.fillAmount = (tmpCurLvElite) / (float)(tmpCurLvElite + mCacheHero.GetGodhoodNeedEliteByLevel(mCacheHero.GodhoodLevel));
         GemColle();
 
         foreach (var tPair in dictTip)
@@ -49,8 +49,8 @@ public class UIHeroGodhoodHandler : UIHandler
         {
             NowElite = mCacheHero.GodhoodElite - mCacheHero.GetGodhoodEliteByLevel(mCacheHero.GodhoodLevel-1);
         }
-        sprGodhoodBg.fillAmount = (NowElite + EliteAdd) / mCacheHero.GetGodhoodEliteByLevel(mCacheHero.GodhoodLevel);
-        SetText(dictTip[mCacheHero.GodhoodLevel].labCurNum, NowElite + EliteAdd);
+        sprGodhoodBg.fillAmount = (NowElite + EliteAdd) / (NowElite + mCacheHero.GetGodhoodNeedEliteByLevel(mCacheHero.GodhoodLevel));
+        SetText(dictTip[mCacheHero.GodhoodLevel].labCurNum, mCacheHero.GodhoodElite + EliteAdd);
     }
 
     private void GemColle()

@@ -81,7 +81,6 @@ public class UIHeroInfoHandler : UIHandler
             mCacheHero = iHero;
             UpdateHeroModel();
             SetText(labName, mCacheHero.GetName());
-            SetText(labSpriteCur, mCacheHero.GetCurSprite());
             SetText(labDescription, mCacheHero.GetStory());
         }
         Display();
@@ -140,6 +139,7 @@ public class UIHeroInfoHandler : UIHandler
     {
         SetText(labGrade, mCacheHero.GetGradeText());
 
+        SetText(labSpriteCur, mCacheHero.GetCurSprite());
         SetText(labSpriteMax, Singleton<GameText>.Instance.GetText(eGameText.DIVISION, mCacheHero.GetAdvanceSprite()));
         barSprite.value = Divide01(mCacheHero.GetCurSprite(), mCacheHero.GetAdvanceSprite());
 

@@ -147,6 +147,25 @@ public partial class StartTests
         Click(skills.handlerSkillReset.btnConfirm);
         RunUntil(() => skills.labCount.text == "2");
         Assert.Equal(0, smash.GetCurLevel());
+
+        // The advance, with a soul more than it takes, shows the souls left.
+        int left = hero.GetCurSprite() + 1;
+        CClientSendMessage.SendCheatCode_AddItem(hero.TableHero.soul, hero.GetAdvanceSprite() + 1);
+        RunUntil(() => hero.GetCurSprite() == hero.GetAdvanceSprite() + left);
+        bool advanced = false;
+        MsgHandler.Instance.HeroUpGradeResult += () => advanced = true;
+        Click(grow.btnAdvanced.btn);
+        Click(grow.dialogAdvanced.btnConfirm);
+        RunUntil(() => advanced);
+        Assert.Equal(left, hero.GetCurSprite());
+        Assert.Equal(left.ToString(), grow.handlerHeroInfo.labSpriteCur.text);
+
+        // The god's bar fills by the share of its level's own elite: 10 of level 2's 20 (30 in all, 10 of them level 1's).
+        hero.GodhoodLevel = 2;
+        hero.GodhoodElite = 20;
+        Click(grow.btnGod.btn);
+        RunUntil(() => grow.dialogGod.GetComponentInChildren<UIHeroGodhoodHandler>() != null);
+        Assert.Equal(0.5f, grow.dialogGod.GetComponentInChildren<UIHeroGodhoodHandler>().sprGodhoodBg.fillAmount);
         Assert.Empty(mErrors);
     }
 
