@@ -140,8 +140,8 @@ public class RankRewardData
         preTable = CSVArena_reward_rank.GetArena_reward_rank(preId);
         List<ActorItem> tmplist = new List<ActorItem>();
         tmplist.Add(ActorItem.CreateRewardItem(table.item1, table.amount1));
-        tmplist.Add(ActorItem.CreateRewardItem(table.item1, table.amount1));
-        tmplist.Add(ActorItem.CreateRewardItem(table.item1, table.amount1));
+        tmplist.Add(ActorItem.CreateRewardItem(table.item2, table.amount2));
+        tmplist.Add(ActorItem.CreateRewardItem(table.item3, table.amount3));
         RewardItemList = tmplist;
     }
     CSVArena_reward_rank table = null;

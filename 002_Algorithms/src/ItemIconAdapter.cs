@@ -79,9 +79,9 @@ public class ItemIconAdapter
     public System.Func<bool> IsEnough;
 
     public ItemIconAdapter() { InitFunc(); }
-    public ItemIconAdapter(ActorItem iItem) { Adapter(iItem); }
-    public ItemIconAdapter(GameHero iHero) { Adapter(iHero); }
-    public ItemIconAdapter(eRewardType iType, int iValue) { Adapter(iType, iValue); }
+    public ItemIconAdapter(ActorItem iItem) : this() { Adapter(iItem); }
+    public ItemIconAdapter(GameHero iHero) : this() { Adapter(iHero); }
+    public ItemIconAdapter(eRewardType iType, int iValue) : this() { Adapter(iType, iValue); }
 
     private void InitFunc()
     {

@@ -32,11 +32,11 @@ public class UIBattleNewHero3DHandler : UIHandler
                     var displayCtrl = kv.Value.AddComponent<HeroDisplayAnimationCtrl>();
                     displayCtrl.RandomPlayAnimation();
                     displayCtrl.enabled = false;
+                }
 
-                    if (onAnimFinish != null)
-                    {
-                        onAnimFinish();
-                    }
+                if (onAnimFinish != null)
+                {
+                    onAnimFinish();
                 }
             };
             anim.PlayForward();
